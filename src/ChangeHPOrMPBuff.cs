@@ -1,0 +1,129 @@
+using UnityEngine;
+
+/// <summary>
+/// 改变生命或魔法
+/// </summary>
+public class ChangeHPOrMPBuff : BuffBase
+{
+    private float m_changeBlood;
+
+    private float m_changeBloodAdd;
+
+    private float m_targetLoseBloodPercent;
+
+    private float m_targetLoseBloodPercentAdd;
+
+    private float m_targetCurrentBloodPercent;
+
+    private float m_targetCurrentBloodPercentAdd;
+
+    private float m_changeBloodPercent;
+
+    private float m_changeBloodPercentAdd;
+
+    private float m_atkChange;
+
+    private float m_atkChangeAdd;
+
+    private bool m_isRandom;
+
+    private bool m_isHP = true;
+
+    public ChangeHPOrMPBuff(BuffData data, int skillLevel, int skillMaxLevel, bool isHP) : base(data, skillLevel, skillMaxLevel)
+    {
+        m_isHP = isHP;
+        m_isRandom = (m_buffData.FunctionParam1 == 1);
+        m_changeBlood = (float)m_buffData.FunctionParam6;
+        m_changeBloodAdd = (float)m_buffData.UpgradeParam6;
+        m_targetLoseBloodPercent = (float)m_buffData.FunctionParam7;
+        m_targetLoseBloodPercentAdd = (float)m_buffData.UpgradeParam7;
+        m_targetCurrentBloodPercent = (float)m_buffData.FunctionParam8;
+        m_targetCurrentBloodPercentAdd = (float)m_buffData.UpgradeParam8;
+        m_changeBloodPercent = (float)m_buffData.FunctionParam9;
+        m_changeBloodPercentAdd = (float)m_buffData.UpgradeParam9;
+        m_atkChange = (float) m_buffData.FunctionParam10;
+        m_atkChangeAdd = (float) m_buffData.UpgradeParam10;
+    }
+
+    protected override void TakeEffect()
+    {
+        // Every term is multiplied by the stack count, so three stacks apply three times the
+        // change.
+        float value = (float)m_count * SkillCalculater.GetLevelUpgrade(m_changeBlood, m_changeBloodAdd, m_skillLevel);
+        float num2 = 0f;
+        float num3 = 0f;
+        int num4 = 0;
+        if (m_isHP)
+        {
+            // Lost-health, current-health and max-health percents are divided by
+            // otherCalculateBase before the level upgrade is applied.
+            num2 = (float)m_count * (SkillCalculater.GetLevelUpgrade(m_targetLoseBloodPercent / SkillCalculater.otherCalculateBase, m_targetLoseBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)(m_targetActor.GetActorProperty().MaxHP - m_targetActor.GetActorProperty().GetCurrentHP()));
+            num3 = (float)m_count * (SkillCalculater.GetLevelUpgrade(m_targetCurrentBloodPercent / (float)SkillCalculater.otherCalculateBase, m_targetCurrentBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetCurrentHP());
+            // This term is cast to int before the count multiply, so fractions of max HP or MP are
+            // cut off.
+            num4 = m_count * (int)(SkillCalculater.GetLevelUpgrade(m_changeBloodPercent / (float)SkillCalculater.otherCalculateBase, m_changeBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().MaxHP);
+        }
+        else
+        {
+            num2 = (float)m_count * (SkillCalculater.GetLevelUpgrade(m_targetLoseBloodPercent / (float)SkillCalculater.otherCalculateBase, m_targetLoseBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)(m_targetActor.GetActorProperty().GetMaxMP() - m_targetActor.GetActorProperty().GetCurrentMP()));
+            num3 = (float)m_count * (SkillCalculater.GetLevelUpgrade(m_targetCurrentBloodPercent / (float)SkillCalculater.otherCalculateBase, m_targetCurrentBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetCurrentMP());
+            num4 = m_count * (int)(SkillCalculater.GetLevelUpgrade(m_changeBloodPercent / (float)SkillCalculater.otherCalculateBase, m_changeBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetMaxMP());
+        }
+
+        // The attack term uses the caster's ATK, not the target's.
+        float num5 = m_count * (SkillCalculater.GetLevelUpgrade(m_atkChange, m_atkChangeAdd, m_skillLevel) * m_castActor.GetActorProperty().GetAttributeVal(Property.AttributeType.ATK));
+        float num = value + (num2 + num3 + num4) + num5;
+        if (m_isRandom)
+        {
+            // With the random flag, the total is scaled by a factor picked between 0.95 and 1.05.
+            num *= SkillCalculater.GetTargetFloat(0.95f, 1.05f, m_castActor.GetActorProperty());
+        }
+        if (m_isHP)
+        {
+            // A positive total heals and a negative total damages; each goes through its own
+            // correction.
+            if (num > 0.0)
+            {
+                num = SkillCalculater.HealValueRecorrect(num, m_targetActor.GetActorProperty());
+            }
+            else
+            {
+                // Damage is negative, so Min against a positive cap always keeps the corrected
+                // damage; for example ATK 100 at level 10 gives a cap of 100 × 1.1 × 20 = 2200.
+                num = Mathf.Min(SkillCalculater.HurtValueRecorrect(num, m_targetActor.GetActorProperty()), m_castActor.GetActorProperty().ATK * (1f + 0.01f * (float)m_castActor.GetActorProperty().Level) * 20);
+            }
+
+            // A zero change applies nothing and writes no report entry.
+            if (num == 0)
+            {
+                return;
+            }
+
+            m_targetActor.ChangeHP((int)num, m_castActor, ActorBase.GetBreakHurtPercent(),
+                                    false, false, false, (SkillEnum.FloatTextType)m_buffData.DamageNumType);
+
+            // Only in the OnCalculate report mode is the HP change recorded for the frame; MP
+            // changes are never recorded.
+            if (GlobalValue.ReportType == GameEnum.ReportCalulate.OnCalculate)
+            {
+                tutorial.OneBufferResultInfo info = new tutorial.OneBufferResultInfo();
+                info.BufferedPlayerUID = m_targetActor.ServerID;
+                info.BufferID = m_buffData.ID;
+                info.BufferUID = ServerID;
+                info.BufferType = 0;
+                info.BufferValue = (int)num;
+
+                Manager.FightDataSerilizer.AddSingleBuffResult(Manager.Handler.FrameCount, info);
+            }
+        }
+        else
+        {
+            m_targetActor.ChangeMP((int)num, true);
+        }
+    }
+
+    protected override void OnIncreaseCount()
+    {
+        TakeEffect();
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Implemented by objects that take GameEvent notifications.
+/// </summary>
+public interface IEventReceiver {
+    void OnEvent(GameEvent e);
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// A weighted spawn position. Position holds its coordinates.
+/// </summary>
+public class MonsterPositionData
+{
+    public int ID;
+    public int Weight;
+    public float[] Position;
+}
