@@ -4,16 +4,10 @@ using System.Collections.Generic;
  
  
 using SLua;
-using DaldatoGames;
 using System;
-using CommonConst;
 using System.Security.AccessControl;
-using WFNetUIKit;
-using OrbitSystem;
-using TrueSync;
 
 using EasyAlphabetArabic;
-using SDK;
 
 public partial class Launcher : MonoBehaviour,DownloadDelegate
 {

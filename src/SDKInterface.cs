@@ -49,7 +49,7 @@ public abstract partial class SDKInterface : MonoBehaviour
                 goto case GameConst.LoginType.Default;
             case GameConst.LoginType.Thirdz:
                 LoginThird (callback);
-                EventRecordManager.GetInstance().CSRecordDLogCostumEvent((int)DlogEventID.ClickLaunchAccount,"Type","2",string.Empty);
+                EventRecordManager.GetInstance().CSRecordDLogCostumEvent((int)DlogUrlType.ClickLaunchAccount,"Type","2",string.Empty);
                 break;
         }       
     }
@@ -104,7 +104,7 @@ public abstract partial class SDKInterface : MonoBehaviour
     public void LoginResult(string result, int status)
     {
 		Debug.Log("result = "+result);
-        EventRecordManager.GetInstance().SendDlogUrlEvent((int)DlogEventID.AccountURLRequest, m_lastTime, status);
+        EventRecordManager.GetInstance().SendDlogUrlEvent((int)DlogUrlType.AccountURLRequest, m_lastTime, status);
         Destroy(_httpClient);
 
         if(result.Length>0)
@@ -140,7 +140,7 @@ public abstract partial class SDKInterface : MonoBehaviour
     public void BindResult(string result, int status)
     {
 		Debug.Log("result = "+result);
-        EventRecordManager.GetInstance().SendDlogUrlEvent((int)DlogEventID.BindAccountURLRequest, m_lastTime, status);
+        EventRecordManager.GetInstance().SendDlogUrlEvent((int)DlogUrlType.BindAccountURLRequest, m_lastTime, status);
         Destroy(_httpClient);
         if (result.Length > 0)
         {

@@ -129,7 +129,6 @@ public sealed class WWWEX
             WWWHander.Dispose();
             IsDisposed = true;
             WWWHander = null;
-            Debug.LogError("Dispose");
         }
     }
     /// <summary>
@@ -167,7 +166,7 @@ public sealed class WWWEX
         if (MaxWaitCount < TimeOutValue)
             MaxWaitCount = TimeOutValue;
         // Only a strict rise in progress resets the stall counter. Each call without one adds 1,
-        // so with the limit of 330 the 331st call in a row flags a timeout.
+        // so with the default limit of 330 the 331st call in a row flags a timeout.
         if (progress > progressLastFrame)
         {
             progressLastFrame = progress;
@@ -176,7 +175,7 @@ public sealed class WWWEX
         else
         {
             TimeOutValue++;
-            if (TimeOutValue > DefTimeOutCount)
+            if (TimeOutValue > TimeOut)
             {
                 isTimeOut = true;
             }

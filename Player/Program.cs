@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Does the Unity player's part: reads the settings, holds the table of what each scene's root objects carry,
+/// loads the first scene (the launcher) and runs frames.
+/// Options: --frames N (stop after N frames), --editor (run as the editor does: resources from Assets/AbRes),
+/// --res URL (another resource server), --persistent DIR (another download folder).
+/// </summary>
+public static class Program
+{
+    static readonly Dictionary<string, string> s_settings = new Dictionary<string, string>();
+
+    public static int Main(string[] args)
+    {
+        string dir = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "PlayerDir").Value;
+        foreach (string line in File.ReadAllLines(Path.Combine(dir, "player.settings")))
+        {
+            int eq = line.IndexOf('=');
+            if (eq > 0 && !line.StartsWith("#")) s_settings[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
+        }
+        int frames = -1;
+        for (int i = 0; i < args.Length; i++)
+        {
+            switch (args[i])
+            {
+                case "--frames": frames = int.Parse(args[++i]); break;
+                case "--editor": Application.platform = RuntimePlatform.LinuxEditor; break;
+                case "--res": s_settings["ResourceUrl"] = args[++i]; break;
+                case "--persistent": s_settings["PersistentDataPath"] = args[++i]; break;
+                default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+            }
+        }
+        Application.dataPath = Path.GetFullPath(Path.Combine(dir, s_settings["DataPath"]));
+        Application.persistentDataPath = Path.GetFullPath(Path.Combine(dir, s_settings["PersistentDataPath"]));
+        AppEngine.Domain = s_settings["Domain"];
+        string res = s_settings["ResourceUrl"];
+        string resourceUrl = res.Contains("://") ? res : "file://" + Path.GetFullPath(Path.Combine(dir, res));
+
+        SceneManager.AddScene("Launcher", () =>
+        {
+            GameObject go = new GameObject("Launcher");
+            go.SetActive(false);
+            Launcher launcher = go.AddComponent<Launcher>();
+            launcher.ResoureUrl = resourceUrl;
+            launcher.m_isTestFight = false;
+            go.SetActive(true);
+        });
+        SceneManager.LoadScene("Launcher");
+
+        HashSet<UnityEngine.UI.Button> tapped = new HashSet<UnityEngine.UI.Button>();
+        string[] taps = s_settings["Tap"].Split(',', StringSplitOptions.RemoveEmptyEntries);
+        for (int frame = 0; frames < 0 || frame < frames; frame++)
+        {
+            EngineLoop.Frame();
+            foreach (UnityEngine.UI.Button button in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Button>())
+            {
+                if (Array.IndexOf(taps, button.name) < 0 || !tapped.Add(button)) continue;
+                Console.WriteLine("[Player] tap " + button.name);
+                button.onClick.Invoke();
+            }
+        }
+
+        Console.WriteLine("[Player] screen after " + Time.frameCount + " frames:");
+        foreach (UnityEngine.UI.Text text in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>())
+            if (!string.IsNullOrEmpty(text.text)) Console.WriteLine("  " + text.name + ": " + text.text.Replace("\n", " | "));
+        return 0;
+    }
+}

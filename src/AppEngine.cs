@@ -1,0 +1,112 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using SLua;
+
+/// <summary>
+/// The game's root object: it owns the Lua state, knows where resources come from and starts the game logic
+/// once the launcher's resource check is done.
+/// </summary>
+public class AppEngine : CSingletonMonoBehaviour<AppEngine>
+{
+    /// <summary>
+    /// The account server's host name; a setting, pointed at this machine unless the player sets another.
+    /// </summary>
+    public static string Domain = "localhost";
+    private static string s_userCenterIP;
+
+    /// <summary>
+    /// Set once the game logic has started; a launcher scene entered again then skips the start-up.
+    /// </summary>
+    public bool m_hasInit = false;
+    public bool m_isTestFight = false;
+
+    private LuaSvr m_luaSvr;
+    private FpsWatcher m_fpsWatcher;
+
+    public string ResoureUrl { get; set; }
+
+    public Launcher Launcher { get; set; }
+
+    public static string GetDomain()
+    {
+        return Domain;
+    }
+
+    /// <summary>
+    /// The account server's address as IPConvert resolved it, or the host name before that.
+    /// </summary>
+    public static string GetUserCenterIP()
+    {
+        return string.IsNullOrEmpty(s_userCenterIP) ? Domain : s_userCenterIP;
+    }
+
+    /// <summary>
+    /// Resources are read from the project's AbRes folders in the editor, and from bundles in a built game.
+    /// </summary>
+    public bool IsResEidtor()
+    {
+        return Application.isEditor;
+    }
+
+    public LuaState GetLuaState()
+    {
+        return LuaSvr.mainState;
+    }
+
+    public void InitEngine()
+    {
+        m_luaSvr = new LuaSvr();
+        m_luaSvr.init(null, () => Debug.Log("Lua state ready"));
+
+        m_fpsWatcher = new FpsWatcher();
+        if (Launcher != null)
+        {
+            Launcher.BuglyInit();
+        }
+        CSingletonMonoBehaviour<AppsflyerMgr>.Instance.Initialize();
+    }
+
+    /// <summary>
+    /// Resolves the account server's host to an address (IPv4 first, then IPv6), then calls done.
+    /// </summary>
+    public void IPConvert(Action done)
+    {
+        try
+        {
+            IPAddress[] addresses = Dns.GetHostAddresses(Domain);
+            IPAddress chosen = Array.Find(addresses, a => a.AddressFamily == AddressFamily.InterNetwork);
+            if (chosen == null && addresses.Length > 0)
+            {
+                chosen = addresses[0];
+            }
+            s_userCenterIP = chosen != null ? chosen.ToString() : null;
+        }
+        catch (SocketException e)
+        {
+            Debug.LogWarning("IPConvert: " + Domain + " not resolved: " + e.Message);
+            s_userCenterIP = null;
+        }
+        Debug.Log("IPConvert: " + Domain + " -> " + GetUserCenterIP());
+        if (done != null)
+        {
+            done();
+        }
+    }
+
+    public void StartGameLogic()
+    {
+        m_hasInit = true;
+        CSingletonMonoBehaviour<AssetBundleManager>.Instance.InitManifest();
+        Debug.Log("Game logic started (bundle manifest " + (CSingletonMonoBehaviour<AssetBundleManager>.Instance.IsInit() ? "loaded" : "not found") + ")");
+    }
+
+    private void Update()
+    {
+        if (m_fpsWatcher != null)
+        {
+            m_fpsWatcher.OnUIUpdate();
+        }
+    }
+}

@@ -1,0 +1,33 @@
+/// <summary>
+/// Where C# calls into the game's Lua scripts.
+/// </summary>
+public class CsharpCallLuaMgr
+{
+    public static readonly CsharpCallLuaMgr instance = new CsharpCallLuaMgr();
+
+    /// <summary>
+    /// Runs a chunk of Lua code, such as include("WaitingLayer").startWait(99), in the game's Lua state.
+    /// </summary>
+    public void CallLuaFun(string luaCode)
+    {
+        SLua.LuaState state = AppEngine.Instance.GetLuaState();
+        if (state != null)
+        {
+            state.doString(luaCode);
+        }
+    }
+
+    /// <summary>
+    /// Calls the game's global Lua function of that name with the arguments, if the scripts define it.
+    /// </summary>
+    public object Call(string funcName, params object[] args)
+    {
+        SLua.LuaState state = AppEngine.Instance.GetLuaState();
+        SLua.LuaFunction func = state != null ? state.getFunction(funcName) : null;
+        if (func == null)
+        {
+            return null;
+        }
+        return args == null ? func.call() : func.call(args);
+    }
+}

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// One event: its id and the parameters the sender added, in order.
+/// </summary>
+public class GameEvent
+{
+    private int m_eventType;
+    private readonly List<object> m_params = new List<object>();
+
+    public int GetEventType()
+    {
+        return m_eventType;
+    }
+
+    public void SetEventType(int eventType)
+    {
+        m_eventType = eventType;
+    }
+
+    public void AddParamData(object data)
+    {
+        m_params.Add(data);
+    }
+
+    public List<object> GetParamData()
+    {
+        return m_params;
+    }
+
+    /// <summary>
+    /// Null when the sender added fewer parameters.
+    /// </summary>
+    public object GetParamDataByIndex(int index)
+    {
+        if (index < 0 || index >= m_params.Count)
+        {
+            return null;
+        }
+        return m_params[index];
+    }
+}
