@@ -35,6 +35,7 @@ namespace SLua
         readonly List<LuaFunction> m_keep = new List<LuaFunction>();
         readonly KeraLua.LuaFunction m_print, m_searcher, m_traceback;
         internal readonly ObjectCache cache = new ObjectCache();
+        internal LuaObject.StateInfo info;
 
         public IntPtr L { get { return lua.Handle; } }
 
@@ -72,7 +73,6 @@ namespace SLua
             {
                 if (i > 1) sb.Append('\t');
                 sb.Append(state.ToString(i, true) ?? "nil");
-                state.Pop(1);
             }
             if (logDelegate != null) logDelegate(sb.ToString());
             else UnityEngine.Debug.Log(sb.ToString());
@@ -225,39 +225,47 @@ namespace SLua
         public LuaFunction getFunction(string key) { return getObject(key) as LuaFunction; }
         public LuaTable getTable(string key) { return getObject(key) as LuaTable; }
 
+        internal object ToObject(int idx) { return ToObject(lua, idx); }
+        internal void Push(object o) { Push(lua, o); }
+
         /// <summary>The C# value of the Lua value at idx: numbers come back as double, tables and functions as references.</summary>
-        internal object ToObject(int idx)
+        internal object ToObject(Lua L, int idx)
         {
-            switch (lua.Type(idx))
+            switch (L.Type(idx))
             {
                 case LuaType.Nil: case LuaType.None: return null;
-                case LuaType.Boolean: return lua.ToBoolean(idx);
-                case LuaType.Number: return lua.ToNumber(idx);
-                case LuaType.String: return lua.ToString(idx, false);
-                case LuaType.Table: lua.PushCopy(idx); return new LuaTable(this, lua.Ref(LuaRegistry.Index));
-                case LuaType.Function: lua.PushCopy(idx); return new LuaFunction(this, lua.Ref(LuaRegistry.Index));
-                case LuaType.UserData: return cache.Get(lua, idx);
+                case LuaType.Boolean: return L.ToBoolean(idx);
+                case LuaType.Number: return L.ToNumber(idx);
+                case LuaType.String: return L.ToString(idx, false);
+                case LuaType.Table: L.PushCopy(idx); return new LuaTable(this, L.Ref(LuaRegistry.Index));
+                case LuaType.Function: L.PushCopy(idx); return new LuaFunction(this, L.Ref(LuaRegistry.Index));
+                case LuaType.UserData: return cache.Get(L, idx);
                 default: return null;
             }
         }
 
-        internal void Push(object o)
+        /// <summary>Pushes a C# value: numbers, strings and booleans as themselves, enums as numbers, vectors and colours as
+        /// tables {x, y, z} / {r, g, b, a}, references as what they refer to, other objects as userdata of their class.</summary>
+        internal void Push(Lua L, object o)
         {
             switch (o)
             {
-                case null: lua.PushNil(); break;
-                case bool b: lua.PushBoolean(b); break;
-                case string s: lua.PushString(s); break;
-                case int i: lua.PushInteger(i); break;
-                case long lg: lua.PushInteger(lg); break;
-                case short sh: lua.PushInteger(sh); break;
-                case byte by: lua.PushInteger(by); break;
-                case uint ui: lua.PushInteger(ui); break;
-                case float f: lua.PushNumber(f); break;
-                case double d: lua.PushNumber(d); break;
-                case LuaVar v: v.push(lua); break;
-                case Enum e: lua.PushInteger(Convert.ToInt64(e)); break;
-                default: cache.Push(this, o); break;
+                case null: L.PushNil(); break;
+                case bool b: L.PushBoolean(b); break;
+                case string s: L.PushString(s); break;
+                case int i: L.PushInteger(i); break;
+                case long lg: L.PushInteger(lg); break;
+                case short sh: L.PushInteger(sh); break;
+                case byte by: L.PushInteger(by); break;
+                case uint ui: L.PushInteger(ui); break;
+                case char ch: L.PushInteger(ch); break;
+                case float f: L.PushNumber(f); break;
+                case double d: L.PushNumber(d); break;
+                case LuaVar v: v.push(L); break;
+                case Enum e: L.PushInteger(Convert.ToInt64(e)); break;
+                case UnityEngine.Vector2 _: case UnityEngine.Vector3 _: case UnityEngine.Vector4 _: case UnityEngine.Quaternion _: case UnityEngine.Color _:
+                    LuaObject.PushValueType(this, L, o); break;
+                default: cache.Push(this, L, o); break;
             }
         }
 
@@ -269,31 +277,59 @@ namespace SLua
         }
     }
 
-    /// <summary>C# objects held by Lua: a userdata holding an index into this table.</summary>
+    /// <summary>C# objects held by Lua: a userdata holds an id into this table, and one userdata stands for an object while
+    /// Lua keeps it (a weak registry table maps ids to userdata); its finaliser lets the object go.</summary>
     internal sealed class ObjectCache
     {
-        readonly List<object> m_objects = new List<object> { null };
+        readonly Dictionary<int, object> m_objects = new Dictionary<int, object>();
         readonly Dictionary<object, int> m_ids = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
+        int m_next = 1;
+        int m_userdata;
 
-        internal void Push(LuaState state, object o)
+        internal void Push(LuaState state, Lua L, object o)
         {
-            if (!m_ids.TryGetValue(o, out int id))
+            if (m_userdata == 0)
             {
-                id = m_objects.Count;
-                m_objects.Add(o);
-                m_ids[o] = id;
+                L.NewTable();
+                L.NewTable();
+                L.PushString("v");
+                L.SetField(-2, "__mode");
+                L.SetMetaTable(-2);
+                m_userdata = L.Ref(LuaRegistry.Index);
             }
-            IntPtr block = state.lua.NewUserData(sizeof(int));
+            L.RawGetInteger(LuaRegistry.Index, m_userdata);
+            if (m_ids.TryGetValue(o, out int id))
+            {
+                if (L.RawGetInteger(-1, id) == LuaType.UserData)
+                {
+                    L.Remove(-2);
+                    return;
+                }
+                L.Pop(1);
+            }
+            id = m_next++;
+            m_objects[id] = o;
+            m_ids[o] = id;
+            IntPtr block = L.NewUserData(sizeof(int));
             System.Runtime.InteropServices.Marshal.WriteInt32(block, id);
-            LuaObject.SetMetatable(state, o.GetType());
+            LuaObject.SetMetatable(state, L, o.GetType());
+            L.PushCopy(-1);
+            L.RawSetInteger(-3, id);
+            L.Remove(-2);
         }
 
         internal object Get(Lua lua, int idx)
         {
             IntPtr block = lua.ToUserData(idx);
             if (block == IntPtr.Zero) return null;
-            int id = System.Runtime.InteropServices.Marshal.ReadInt32(block);
-            return id > 0 && id < m_objects.Count ? m_objects[id] : null;
+            return m_objects.TryGetValue(System.Runtime.InteropServices.Marshal.ReadInt32(block), out object o) ? o : null;
+        }
+
+        internal void Release(int id)
+        {
+            if (!m_objects.TryGetValue(id, out object o)) return;
+            m_objects.Remove(id);
+            if (m_ids.TryGetValue(o, out int current) && current == id) m_ids.Remove(o);
         }
     }
 
@@ -450,6 +486,7 @@ namespace SLua
     public class ByteArray
     {
         readonly byte[] m_data;
+        public ByteArray() : this(new byte[0]) { }
         public ByteArray(byte[] data) { m_data = data; }
         public byte[] GetData() { return m_data; }
         public int Length { get { return m_data.Length; } }

@@ -1,0 +1,24 @@
+using System;
+
+namespace SLua
+{
+    /// <summary>
+    /// The generated bindings of the project's classes; LuaSvr registers each at start.
+    /// </summary>
+    [LuaBinder(3)]
+    public class BindCustom
+    {
+        public static Action<IntPtr>[] GetBindList()
+        {
+            Action<IntPtr>[] list =
+            {
+                Lua_CSharpUtils.reg,
+                Lua_DontDestroy.reg,
+                Lua_DownloadManager.reg,
+                Lua_IntList.reg,
+                Lua_Vector3List.reg,
+            };
+            return list;
+        }
+    }
+}

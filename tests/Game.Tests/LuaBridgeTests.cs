@@ -1,0 +1,77 @@
+using System;
+using SLua;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Lua scripts run by the program's own Lua state (as AppEngine starts it) reaching the C# side.
+/// </summary>
+public class LuaBridgeTests : IDisposable
+{
+    readonly LuaState m_lua;
+
+    public LuaBridgeTests()
+    {
+        EngineLoop.Reset();
+        CSingletonMonoBehaviour<AppEngine>.Instance.InitEngine();
+        m_lua = AppEngine.Instance.GetLuaState();
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+    }
+
+    object[] Run(string lua)
+    {
+        object r = m_lua.doString(lua);
+        return r as object[] ?? new[] { r };
+    }
+
+    [Fact]
+    public void LuaBuildsListsAndCallsTheUtilities()
+    {
+        object[] r = Run(@"
+            local ints = IntList()
+            ints:Add(3)
+            ints:Add(5)
+            local points = Vector3List()
+            points:Add({ x = 1, y = 2, z = 3 })
+            local p = points:get(1)
+            return ints.Count, ints:get(2), p.z, CSharpUtils.md5('abc'), CSharpUtils.Int('12.7'), CSharpUtils.String(7),
+                CSharpUtils.RemoveRelativePathAndExtension('a/b/c.prefab'), CSharpUtils.RemoveExtension('a/b/c.prefab')");
+
+        Assert.Equal(new object[] { 2.0, 5.0, 3.0, "900150983cd24fb0d6963f7d28e17f72", 12.0, "7", "c", "a/b/c" }, r);
+    }
+
+    [Fact]
+    public void ABadArgumentComesBackToLuaAsAnError()
+    {
+        object[] r = Run("local ints = IntList() return pcall(function() return ints:get('x') end)");
+
+        Assert.Equal(false, r[0]);
+        Assert.Contains("expect Int32", (string)r[1]);
+    }
+
+    [Fact]
+    public void StaticMembersAreReachedThroughTheBaseTypes()
+    {
+        object[] r = Run(@"
+            CSharpUtils.curBattleSceneType = 4
+            local dm = DownloadManager.Instance
+            return CSharpUtils.curBattleSceneType, dm:GetResVerNumber(false), dm.DownGroups[0], DownloadManager.GetAddGroupName()");
+
+        Assert.Equal(new object[] { 4.0, 0.0, "default", "add" }, r);
+        Assert.Same(DownloadManager.Instance, m_lua.doString("return DownloadManager.Instance"));
+    }
+
+    [Fact]
+    public void LuaFunctionsBecomeDelegates()
+    {
+        Run(@"CSharpUtils.Instance:SplitFiles('a|1|2\nb|3', function(d) files = d end)");
+
+        var files = (System.Collections.Generic.Dictionary<string, string[]>)m_lua["files"];
+        Assert.Equal(new[] { "1", "2" }, files["a"]);
+        Assert.Equal(new[] { "3" }, files["b"]);
+    }
+}
