@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.Input: no device is attached, so there are no touches, no pressed buttons and no axes.
-// Tests may place touches in Input.touches to act as a finger.
+// Stand-in for UnityEngine.Input: no device is attached. Tests act as a finger with Input.SetTouches; as on a phone, the
+// first touch also works the mouse (button 0, position, and the "Mouse X"/"Mouse Y" axes from its movement).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -22,8 +22,31 @@ namespace UnityEngine
         public static int touchCount { get { return s_touches.Count; } }
         public static Touch GetTouch(int index) { return s_touches[index]; }
         public static Vector3 mousePosition { get; set; }
-        public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
-        public static float GetAxis(string axisName) { return 0f; }
+
+        /// <summary>For tests: the touches of the frames to come (none lifts every finger); the first one moves the mouse.</summary>
+        public static void SetTouches(params Touch[] touches)
+        {
+            s_touches.Clear();
+            s_touches.AddRange(touches);
+            if (touches.Length > 0) mousePosition = touches[0].position;
+        }
+
+        static bool FirstTouchIn(bool ended)
+        {
+            if (s_touches.Count == 0) return false;
+            TouchPhase p = s_touches[0].phase;
+            return (p == TouchPhase.Ended || p == TouchPhase.Canceled) == ended;
+        }
+        public static bool GetMouseButton(int button) { return button == 0 && FirstTouchIn(false); }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && FirstTouchIn(true); }
+
+        // The engine's default mouse sensitivity is 0.1 per pixel.
+        public static float GetAxis(string axisName)
+        {
+            if (!FirstTouchIn(false)) return 0f;
+            if (axisName == "Mouse X") return s_touches[0].deltaPosition.x * 0.1f;
+            if (axisName == "Mouse Y") return s_touches[0].deltaPosition.y * 0.1f;
+            return 0f;
+        }
     }
 }
