@@ -284,6 +284,7 @@ namespace UnityEngine
             if (go.m_isAsset) return;
             foreach (Component c in go.m_components.ToArray())
             {
+                if (nowActive && c is ParticleSystem ps) ps.PlayOnAwake();
                 if (!(c is MonoBehaviour mb) || mb.m_destroyed) continue;
                 if (nowActive) Activate(mb);
                 else
@@ -391,6 +392,7 @@ namespace UnityEngine
             Each("Update");
             PollCoroutines(Phase.Update);
             RunInvokes();
+            Animator.UpdateAll();
             Each("LateUpdate");
             s_stamp++;
             PollCoroutines(Phase.EndOfFrame);
@@ -468,6 +470,7 @@ namespace UnityEngine
             Time.frameCount = 0;
             Time.time = Time.unscaledTime = Time.fixedTime = Time.realtimeSinceStartup = Time.levelLoadTime = 0;
             Time.timeScale = 1f;
+            Input.SetTouches();
         }
     }
 }

@@ -243,6 +243,11 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        public static GameObject CreatePrimitive(PrimitiveType type)
+        {
+            return new GameObject(type.ToString(), typeof(MeshFilter), typeof(MeshRenderer));
+        }
+
         internal override void DestroyNow()
         {
             if (m_destroyed) return;

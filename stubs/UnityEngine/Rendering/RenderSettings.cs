@@ -39,12 +39,6 @@ namespace UnityEngine
         public static LightmapData[] lightmaps { get { return (LightmapData[])s_lightmaps.Clone(); } set { s_lightmaps = value != null ? (LightmapData[])value.Clone() : new LightmapData[0]; } }
     }
 
-    public static class QualitySettings
-    {
-        // The level a fresh install starts at (the "Medium" of the default levels).
-        public static int GetQualityLevel() { return 2; }
-    }
-
     public sealed class Projector : Behaviour { }
 
     public static class Graphics
@@ -52,13 +46,6 @@ namespace UnityEngine
         // Copies a texture into another through a material's shader; nothing is drawn here.
         public static void Blit(Texture source, RenderTexture dest) { }
         public static void Blit(Texture source, RenderTexture dest, Material mat) { }
-    }
-
-    public static class Gizmos
-    {
-        public static Color color { get; set; } = Color.white;
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
-        public static void DrawLine(Vector3 from, Vector3 to) { }
     }
 
     public static class GeometryUtility
