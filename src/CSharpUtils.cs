@@ -110,6 +110,11 @@ public static class CSharpUtils
         Debug.LogError(message);
     }
 
+    public static void LogWarning(object message)
+    {
+        Debug.LogWarning(message);
+    }
+
     /// <summary>
     /// Splits on the separators (a comma when none is given), drops empty parts and converts each part to T.
     /// </summary>

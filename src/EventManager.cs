@@ -67,17 +67,21 @@ public class EventManager : IUpdator
     {
         GameEvent e = new GameEvent();
         e.SetEventType(eventType);
-        m_posted.Add(e);
+        // Posted from any thread (the game socket's among them).
+        lock (m_posted)
+        {
+            m_posted.Add(e);
+        }
     }
 
     public void UpdateByTime(float time)
     {
-        if (m_posted.Count == 0)
+        GameEvent[] posted;
+        lock (m_posted)
         {
-            return;
+            posted = m_posted.ToArray();
+            m_posted.Clear();
         }
-        GameEvent[] posted = m_posted.ToArray();
-        m_posted.Clear();
         foreach (GameEvent e in posted)
         {
             SendEvent(e.GetEventType(), e);

@@ -70,9 +70,8 @@ public class SocketManager {
     }
 
     /// <summary>
-    /// Clears the read/write counters before tearing down. The socket is shut down in finally, so
-    /// it is closed even when aborting the receive thread throws, though the method then returns
-    /// false.
+    /// Clears the read/write counters before tearing down. With _isrunning cleared the socket thread
+    /// leaves its loop, and is waited for before the socket is shut down in finally.
     /// </summary>
     bool _close() {
         mReadBufExpectedDataSize = 0;
@@ -82,10 +81,10 @@ public class SocketManager {
         _isrunning = false;
         try {
             if (receiveThread != null) {
-                if (receiveThread.IsAlive) {
-                    receiveThread.Abort();
-                    receiveThread = null;
+                if (receiveThread != System.Threading.Thread.CurrentThread) {
+                    receiveThread.Join();
                 }
+                receiveThread = null;
             }
             return true;
         } catch (System.Exception e) {
@@ -109,18 +108,11 @@ public class SocketManager {
         }
     }
 
+    /// <summary>
+    /// Threads cannot be aborted on this runtime; the connect thread makes its one attempt and ends.
+    /// </summary>
     void _stopConnectThread() {
-        try {
-            if (connectThread != null) {
-                if (connectThread.IsAlive) {
-                    connectThread.Abort();
-                    connectThread = null;
-                }
-            }
-        } catch (System.Exception e) //异常处理
-        {
-            UnityEngine.Debug.LogWarning(" _stopConnectThread " + e.ToString());
-        }
+        connectThread = null;
     }
 
     void _StartConnectASynSocket() {
@@ -152,6 +144,7 @@ public class SocketManager {
 
         } catch (System.Exception ex) {
             UnityEngine.Debug.LogError(ex.ToString());
+            _onConnect_Outtime();
         }
     }
 
@@ -277,9 +270,10 @@ public class SocketManager {
     }
 
     /// <summary>
-    /// Two phases. While fewer than STMINPKLENSIZE bytes are held, a header chunk is read and the
-    /// first 4 bytes are decoded as the total packet length, host byte order. Then the remainder is
-    /// read up to that length. A declared length above the read buffer size closes the socket.
+    /// Two phases. While fewer than STMINPKLENSIZE bytes are held, the rest of a header chunk is read
+    /// and the first 4 bytes are decoded as the total packet length, host byte order; a packet no
+    /// longer than the header chunk is then whole. Otherwise the remainder is read up to that
+    /// length. A declared length above the read buffer size closes the socket.
     /// </summary>
     private int _readfromsocket() {
         //如果接收到的数据小于最小包长
@@ -287,7 +281,7 @@ public class SocketManager {
             System.Net.Sockets.SocketError err;
             //从客户端接收数据
             int availableBytes = clientSocket.Receive(
-                                        mReadBuf, mReadBufDataReadAvailableSize, Constants.STMINHEADERSIZE, System.Net.Sockets.SocketFlags.None, out err);
+                                        mReadBuf, mReadBufDataReadAvailableSize, Constants.STMINHEADERSIZE - mReadBufDataReadAvailableSize, System.Net.Sockets.SocketFlags.None, out err);
             if (err == System.Net.Sockets.SocketError.Success) {
                 //有可用数据
                 if (availableBytes > 0) {
@@ -304,6 +298,11 @@ public class SocketManager {
                     if (mReadBufExpectedDataSize > Constants.STMAXREADBUFSIZE) {
                         UnityEngine.Debug.LogError(" Socket  packet size is too large, close socket");
                         return -1;
+                    }
+                    if (mReadBufDataReadAvailableSize == mReadBufExpectedDataSize) {
+                        notifyrecvdata(ref mReadBuf, mReadBufExpectedDataSize);
+                        mReadBufDataReadAvailableSize = 0;
+                        mReadBufExpectedDataSize = 0;
                     }
                 }
 
