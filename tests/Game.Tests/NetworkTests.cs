@@ -1,10 +1,16 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
+using SLua;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The network area: protobuf messages through Serilizer, the game socket against the server stand-in.
+/// The network area: protobuf messages through Serilizer, the game socket against the server stand-in, HTTP
+/// against a local listener, the network checks.
 /// </summary>
 public class NetworkTests : IDisposable
 {
@@ -17,7 +23,56 @@ public class NetworkTests : IDisposable
         net.loginFlow = LoginFlow.None;
         while (net.PopMessage(out _)) { }
         m_server.Dispose();
-        UnityEngine.EngineLoop.Reset();
+        EngineLoop.Reset();
+    }
+
+    /// <summary>An HTTP listener on this machine answering "METHOD /path body" (404 for /missing); gives its address.</summary>
+    static HttpListener Listen(int port, out string url)
+    {
+        HttpListener http = new HttpListener();
+        url = "http://localhost:" + port + "/";
+        http.Prefixes.Add(url);
+        http.Start();
+        System.Threading.Tasks.Task.Run(async () =>
+        {
+            while (http.IsListening)
+            {
+                HttpListenerContext c;
+                try { c = await http.GetContextAsync(); }
+                catch (HttpListenerException) { return; }
+                catch (ObjectDisposedException) { return; }
+                string body = new StreamReader(c.Request.InputStream).ReadToEnd();
+                byte[] answer = Encoding.UTF8.GetBytes(c.Request.HttpMethod + " " + c.Request.RawUrl + " " + body);
+                c.Response.StatusCode = c.Request.RawUrl == "/missing" ? 404 : 200;
+                c.Response.OutputStream.Write(answer, 0, answer.Length);
+                c.Response.Close();
+            }
+        });
+        return http;
+    }
+
+    static int FreePort()
+    {
+        System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// <summary>A Lua function that stores its argument in the global of that name.</summary>
+    static LuaFunction Store(string global)
+    {
+        return (LuaFunction)LuaSvr.mainState.doString("return function(b) " + global + " = b end");
+    }
+
+    static void FramesUntil(Func<bool> done)
+    {
+        WaitUntil(() =>
+        {
+            EngineLoop.Frame();
+            return done();
+        });
     }
 
     static void WaitUntil(Func<bool> done)
@@ -108,5 +163,59 @@ public class NetworkTests : IDisposable
         WaitUntil(() => ServerFrames() == 2);
         Assert.True(net.IsConnected);
         Assert.Equal(m_server.Received[0], m_server.Received[1]);
+    }
+
+    [Fact]
+    public void HttpGetAndPostHandTheBodyToTheLuaCallback()
+    {
+        new LuaSvr();
+        string url;
+        using (HttpListener http = Listen(FreePort(), out url))
+        {
+            HttpClientManager.LuaInstance().HttpGetDataRequest(url + "list?x=1", Store("got"), Store("failed"));
+            HttpClientManager.LuaInstance().PostData(url + "save", "a=1", Store("posted"), Store("failed"));
+            FramesUntil(() => LuaSvr.mainState["got"] != null && LuaSvr.mainState["posted"] != null);
+        }
+
+        Assert.Equal("GET /list?x=1 ", LuaSvr.mainState["got"]);
+        Assert.Equal("POST /save a=1", LuaSvr.mainState["posted"]);
+        Assert.Null(LuaSvr.mainState["failed"]);
+    }
+
+    [Fact]
+    public void AnHttpErrorGoesToTheFailureCallback()
+    {
+        new LuaSvr();
+        string url;
+        using (HttpListener http = Listen(FreePort(), out url))
+        {
+            HttpClientManager.LuaInstance().HttpGetDataRequest(url + "missing", Store("got"), Store("failed"));
+            FramesUntil(() => LuaSvr.mainState["failed"] != null);
+        }
+
+        Assert.StartsWith("404", (string)LuaSvr.mainState["failed"]);
+        Assert.Null(LuaSvr.mainState["got"]);
+    }
+
+    [Fact]
+    public void NetCheckerReportsTheServerHostOnThisMachine()
+    {
+        Assert.True(NetChecker.instance.HasNet());
+        Assert.Equal(NetChecker.Reachable, NetChecker.instance.NetStatus());
+        Assert.Equal("127.0.0.1", NetChecker.instance.GetLocalIP());
+    }
+
+    [Fact]
+    public void PingToolReportsTheRoundTripToThisMachineAndGoesAway()
+    {
+        int result = -2;
+        PingTool ping = PingTool.CreatePing("127.0.0.1", ms => result = ms);
+        ping.StartCheckPing();
+
+        FramesUntil(() => result != -2);
+
+        Assert.InRange(result, 0, 1000);
+        EngineLoop.Frame();
+        Assert.Null(GameObject.Find("PingTool"));
     }
 }
