@@ -66,6 +66,7 @@ public class AppEngine : CSingletonMonoBehaviour<AppEngine>
             Launcher.BuglyInit();
         }
         CSingletonMonoBehaviour<AppsflyerMgr>.Instance.Initialize();
+        EventRecordManager.GetInstance().Init();
     }
 
     /// <summary>

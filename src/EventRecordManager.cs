@@ -18,10 +18,9 @@ public class EventRecordManager : CSingletonMonoBehaviour<EventRecordManager>
     public const string TutorialId = "8_4";
 
     /// <summary>
-    /// Static, so recorders registered in Init are shared by all instances; the m_isInit guard
-    /// prevents duplicate registrations.
+    /// The recorders Init registers; the m_isInit guard prevents duplicate registrations.
     /// </summary>
-    static List<EventRecorder> m_eventRecorderList = new List<EventRecorder>();
+    List<EventRecorder> m_eventRecorderList = new List<EventRecorder>();
 
     private bool m_isInit;
 
@@ -54,6 +53,7 @@ public class EventRecordManager : CSingletonMonoBehaviour<EventRecordManager>
 
         //Adjust
         m_eventRecorderList.Add(new EventRecorderAdjust());
+        m_eventRecorderList.Add(new EventRecorderAppsFlyer());
         //公司数据统计
         m_eventRecorderList.Add(new EventRecorderFacebook());
         m_eventRecorderList.Add(new EventRecorderDlog());
@@ -241,13 +241,11 @@ public class EventRecordManager : CSingletonMonoBehaviour<EventRecordManager>
     public void CSRecordDLogCostumEvent(int eventId, string eventParam, string eventParamValue, string extStr1)
     {
         // Empty arguments become "empty" so the '='-joined string keeps its pair positions. For
-        // example, ("", "x", "") yields "EventParam=empty= EventParamValue=x= extStr1=empty".
+        // example, ("", "x", "") yields "EventParam=empty=EventParamValue=x=extStr1=empty".
         eventParam = !string.IsNullOrEmpty(eventParam) ? eventParam : "empty";
         eventParamValue = !string.IsNullOrEmpty(eventParamValue) ? eventParamValue : "empty";
         extStr1 = !string.IsNullOrEmpty(extStr1) ? extStr1 : "empty";
-        // Segments after the first start with a space, so those keys arrive as " EventParamValue"
-        // and " extStr1", not matching the exact-key lookups in EventRecorderDlog.
-        RecordCostumEvent(eventId.ToString(), "EventParam=" + eventParam + "= EventParamValue=" + eventParamValue + "= extStr1=" + extStr1);
+        RecordCostumEvent(eventId.ToString(), "EventParam=" + eventParam + "=EventParamValue=" + eventParamValue + "=extStr1=" + extStr1);
     }
 
     /// <summary>

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Sends purchases as AppsFlyer rich events. It is not added to the recorder list in
-/// EventRecordManager.Init.
+/// Sends purchases and custom events as AppsFlyer rich events.
 /// </summary>
 public class EventRecorderAppsFlyer : EventRecorder
 {

@@ -10,7 +10,7 @@ using Xunit;
 
 /// <summary>
 /// The network area: protobuf messages through Serilizer, the game socket against the server stand-in, HTTP
-/// against a local listener, the network checks.
+/// against a local listener, the network checks and the analytics recorders.
 /// </summary>
 public class NetworkTests : IDisposable
 {
@@ -31,7 +31,7 @@ public class NetworkTests : IDisposable
     {
         HttpListener http = new HttpListener();
         url = "http://localhost:" + port + "/";
-        http.Prefixes.Add(url);
+        http.Prefixes.Add("http://*:" + port + "/");
         http.Start();
         System.Threading.Tasks.Task.Run(async () =>
         {
@@ -217,5 +217,20 @@ public class NetworkTests : IDisposable
         Assert.InRange(result, 0, 1000);
         EngineLoop.Frame();
         Assert.Null(GameObject.Find("PingTool"));
+    }
+
+    [Fact]
+    public void ACustomEventGoesToEveryRecorderOnceWithItsKeys()
+    {
+        EventRecordManager.GetInstance().Init();
+        EngineLoop.Reset();
+        EventRecordManager.GetInstance().Init();
+        AppsFlyer.Calls.Clear();
+        AndroidJavaObject.Calls.Clear();
+
+        EventRecordManager.GetInstance().CSRecordDLogCostumEvent((int)DlogUrlType.ClickLaunchAccount, "Type", "2", string.Empty);
+
+        Assert.Equal(new[] { "trackRichEvent 1 EventParam=Type,EventParamValue=2,extStr1=" }, AppsFlyer.Calls);
+        Assert.Equal(new[] { "com.main.support.DLogManager.instance.CustomEventFlow" }, AndroidJavaObject.Calls);
     }
 }
