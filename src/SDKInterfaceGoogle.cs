@@ -53,7 +53,7 @@ public class SDKInterfaceGoogle : SDKInterfaceAndroid
 						platformId = platformId.Replace( "_", string.Empty);
 						m_plattype = "0";
                         Debug.Log("登录成功platformId =  " + platformId); 
-						EventRecordManager.GetInstance().CSRecordDLogCostumEvent((int)DlogEventID.ClickLaunchAccount,"Type","1",string.Empty);
+						EventRecordManager.GetInstance().CSRecordDLogCostumEvent((int)DlogUrlType.ClickLaunchAccount,"Type","1",string.Empty);
 
                     }
                     else
@@ -62,7 +62,7 @@ public class SDKInterfaceGoogle : SDKInterfaceAndroid
                         SetLoginType((int)GameConst.LoginType.Default);
                         platformId = string.Empty;
                         m_plattype = string.Empty;
-						EventRecordManager.GetInstance().CSRecordDLogCostumEvent((int)DlogEventID.ClickLaunchAccount,"Type","0",string.Empty);
+						EventRecordManager.GetInstance().CSRecordDLogCostumEvent((int)DlogUrlType.ClickLaunchAccount,"Type","0",string.Empty);
                     }
                     SendLoginRequest();
                 });

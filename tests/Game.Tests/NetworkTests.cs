@@ -10,7 +10,7 @@ using Xunit;
 
 /// <summary>
 /// The network area: protobuf messages through Serilizer, the game socket against the server stand-in, HTTP
-/// against a local listener, the network checks and the analytics recorders.
+/// against a local listener, the network checks, the SDK login and the analytics recorders.
 /// </summary>
 public class NetworkTests : IDisposable
 {
@@ -232,5 +232,27 @@ public class NetworkTests : IDisposable
 
         Assert.Equal(new[] { "trackRichEvent 1 EventParam=Type,EventParamValue=2,extStr1=" }, AppsFlyer.Calls);
         Assert.Equal(new[] { "com.main.support.DLogManager.instance.CustomEventFlow" }, AndroidJavaObject.Calls);
+    }
+
+    [Fact]
+    public void AGoogleLoginWithNoSignInGoesOnAsAGuestThroughTheAccountServer()
+    {
+        new LuaSvr();
+        EventRecordManager.GetInstance().Init();
+        AppsFlyer.Calls.Clear();
+        SDKInterface sdk = new GameObject("SDKMgr", typeof(SDKInterfaceGoogle)).GetComponent<SDKInterfaceGoogle>();
+        sdk.SetLoginType((int)GameConst.LoginType.Third);
+        string url;
+        using (HttpListener http = Listen(18080, out url))
+        {
+            sdk.Login(Store("account"));
+            FramesUntil(() => LuaSvr.mainState["account"] != null);
+        }
+
+        string request = (string)LuaSvr.mainState["account"];
+        Assert.StartsWith("GET /GetGarbedorUserID_DW.php?platformid=&adid=", request);
+        Assert.EndsWith("&plattype= ", request);
+        Assert.Equal((int)GameConst.LoginType.Default, sdk.GetLoginType());
+        Assert.Contains("trackRichEvent 1 EventParam=Type,EventParamValue=0,extStr1=", AppsFlyer.Calls);
     }
 }
