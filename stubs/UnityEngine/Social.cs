@@ -28,7 +28,7 @@ namespace UnityEngine
         sealed class Local : ISocialPlatform, ILocalUser
         {
             public ILocalUser localUser { get { return this; } }
-            public string id { get { return "0"; } }
+            public string id { get { return string.Empty; } }
             public bool authenticated { get { return false; } }
             public void Authenticate(Action<bool> callback) { callback(false); }
         }
