@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.EventSystems.EventTrigger and its event data: entries keep their callbacks, and a test or
-// the input stand-in raises them with Invoke.
+// Stand-in for UnityEngine.EventSystems.EventTrigger: entries keep their callbacks, and each handler the event system
+// would call (OnPointerClick, OnDrag...) runs the entries of its type, as Unity's does.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -11,9 +11,9 @@ namespace UnityEngine.EventSystems
         UpdateSelected = 8, Select = 9, Deselect = 10, Move = 11, InitializePotentialDrag = 12, BeginDrag = 13, EndDrag = 14, Submit = 15, Cancel = 16
     }
 
-    public class BaseEventData { }
-
-    public class EventTrigger : MonoBehaviour
+    public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler,
+        IPointerClickHandler, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler, IDropHandler,
+        IScrollHandler, ISelectHandler, IDeselectHandler, ISubmitHandler, ICancelHandler
     {
         public class TriggerEvent : UnityEvent<BaseEventData> { }
 
@@ -24,5 +24,27 @@ namespace UnityEngine.EventSystems
         }
 
         public List<Entry> triggers { get; set; } = new List<Entry>();
+
+        void Execute(EventTriggerType id, BaseEventData eventData)
+        {
+            foreach (Entry e in triggers.ToArray())
+                if (e.eventID == id && e.callback != null) e.callback.Invoke(eventData);
+        }
+
+        public virtual void OnPointerEnter(PointerEventData eventData) { Execute(EventTriggerType.PointerEnter, eventData); }
+        public virtual void OnPointerExit(PointerEventData eventData) { Execute(EventTriggerType.PointerExit, eventData); }
+        public virtual void OnPointerDown(PointerEventData eventData) { Execute(EventTriggerType.PointerDown, eventData); }
+        public virtual void OnPointerUp(PointerEventData eventData) { Execute(EventTriggerType.PointerUp, eventData); }
+        public virtual void OnPointerClick(PointerEventData eventData) { Execute(EventTriggerType.PointerClick, eventData); }
+        public virtual void OnInitializePotentialDrag(PointerEventData eventData) { Execute(EventTriggerType.InitializePotentialDrag, eventData); }
+        public virtual void OnBeginDrag(PointerEventData eventData) { Execute(EventTriggerType.BeginDrag, eventData); }
+        public virtual void OnDrag(PointerEventData eventData) { Execute(EventTriggerType.Drag, eventData); }
+        public virtual void OnEndDrag(PointerEventData eventData) { Execute(EventTriggerType.EndDrag, eventData); }
+        public virtual void OnDrop(PointerEventData eventData) { Execute(EventTriggerType.Drop, eventData); }
+        public virtual void OnScroll(PointerEventData eventData) { Execute(EventTriggerType.Scroll, eventData); }
+        public virtual void OnSelect(BaseEventData eventData) { Execute(EventTriggerType.Select, eventData); }
+        public virtual void OnDeselect(BaseEventData eventData) { Execute(EventTriggerType.Deselect, eventData); }
+        public virtual void OnSubmit(BaseEventData eventData) { Execute(EventTriggerType.Submit, eventData); }
+        public virtual void OnCancel(BaseEventData eventData) { Execute(EventTriggerType.Cancel, eventData); }
     }
 }
