@@ -266,6 +266,14 @@ namespace UnityEngine
             sizeDelta = sd;
         }
         static Vector2 Mul(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
+        public void GetLocalCorners(Vector3[] fourCornersArray)
+        {
+            Rect r = rect;
+            fourCornersArray[0] = new Vector3(r.xMin, r.yMin, 0);
+            fourCornersArray[1] = new Vector3(r.xMin, r.yMax, 0);
+            fourCornersArray[2] = new Vector3(r.xMax, r.yMax, 0);
+            fourCornersArray[3] = new Vector3(r.xMax, r.yMin, 0);
+        }
         public void GetWorldCorners(Vector3[] fourCornersArray)
         {
             Rect r = rect;
