@@ -3,7 +3,6 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 using SLua;
-using LuaInterface;
 
 
 /// <summary>
