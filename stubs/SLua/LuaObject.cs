@@ -364,8 +364,10 @@ return lib";
             int top = L.GetTop();
             try
             {
-                L.PushBoolean(true);
+                // The flag goes in below the results, so f sees only the call's own arguments.
                 int n = f(L);
+                L.PushBoolean(true);
+                L.Insert(top + 1);
                 return n + 1;
             }
             catch (Exception e)
