@@ -27,6 +27,7 @@ public partial class UIRecycleScroll : MonoBehaviour
         m_ScrollRect = GetComponentInParent<ScrollRect>();
         m_ScrollRect.horizontal = m_direction == Direction.Horizontal;
         m_ScrollRect.vertical = m_direction == Direction.Vertical;
+        m_ScrollRect.onValueChanged.AddListener((a) => { OnValueChanged(); });
         m_Rect = GetComponent<RectTransform>();
     }
 
@@ -55,11 +56,18 @@ public partial class UIRecycleScroll : MonoBehaviour
         Reset();
         SetContentSize();
         RefreshCells();
-        m_ScrollRect.onValueChanged.AddListener((a) => { OnValueChanged(); });
     }
 
     public void Reset()
     {
+        foreach (var cell in m_usedObjectDic.Values)
+        {
+            Destroy(cell);
+        }
+        foreach (var cell in m_freedObjectDic.Values)
+        {
+            Destroy(cell);
+        }
         m_usedObjectDic.Clear();
         m_freedObjectDic.Clear();
         m_cellPosDic.Clear();
@@ -195,6 +203,8 @@ public partial class UIRecycleScroll : MonoBehaviour
         var newPos = m_Rect.anchoredPosition;
         //innerPos表示内容相对scrollView起点的滚动偏移
         float innerPos = m_direction == Direction.Horizontal ? -newPos.x : newPos.y;
+        var viewSize = m_ScrollRect.GetComponent<RectTransform>().sizeDelta;
+        float viewLength = m_direction == Direction.Horizontal ? viewSize.x : viewSize.y;
 
         // Count / 3 relies on GetPanelLength storing exactly three keys per cell.
         for (int i = 0; i < m_cellPosDic.Count / 3; i++)
@@ -205,7 +215,7 @@ public partial class UIRecycleScroll : MonoBehaviour
                 // Freed objects stay keyed by their index, so they are reused only for that same
                 // index.
                 if (m_cellPosDic["beginPos" + i] < innerPos ||
-                    m_cellPosDic["endPos" + i] > m_ScrollRect.GetComponent<RectTransform>().sizeDelta.y + innerPos)
+                    m_cellPosDic["endPos" + i] > viewLength + innerPos)
                 {
                     this.FreeCell(cell,i);
                 }
@@ -215,7 +225,7 @@ public partial class UIRecycleScroll : MonoBehaviour
         for (int i = 0; i < m_cellPosDic.Count / 3; i++)
         {
             if (m_cellPosDic["beginPos" + i] >= innerPos && 
-                m_cellPosDic["endPos" + i] <= m_ScrollRect.GetComponent<RectTransform>().sizeDelta.y + innerPos)
+                m_cellPosDic["endPos" + i] <= viewLength + innerPos)
             {
                 if (!m_usedObjectDic.ContainsKey("index" + i))
                 {

@@ -84,7 +84,7 @@ public partial class UiTabButton : MonoBehaviour
         UiUpdate();
     }
 
-    private void UiUpdate()
+    public virtual void UiUpdate()
     {
         if (!m_init)
         {
@@ -100,7 +100,7 @@ public partial class UiTabButton : MonoBehaviour
         UiUpdetaTogglesGraphic();
     }
 
-    private void UiUpdetaTogglesGraphic()
+    public virtual void UiUpdetaTogglesGraphic()
     {
         if (m_init)
         {
@@ -125,13 +125,13 @@ public partial class UiTabButton : MonoBehaviour
         }
     }
 
-    private Toggle GetSelecedToggle()
+    protected Toggle GetSelecedToggle()
     {
         // Assumes SelectedIndex is within m_toggles.
         return m_toggles[this.SelectedIndex];
     }
 
-    private bool CheckIndex(int index, bool needLog = true)
+    protected bool CheckIndex(int index, bool needLog = true)
     {
         // Before init the toggle count is unknown, so only the lower bound is checked.
         bool iRet = index >= 0;

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public partial class UIParticleScale2
+{
+    private Vector3 scale;
+}
