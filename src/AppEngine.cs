@@ -8,7 +8,7 @@ using SLua;
 /// The game's root object: it owns the Lua state, knows where resources come from and starts the game logic
 /// once the launcher's resource check is done.
 /// </summary>
-public class AppEngine : CSingletonMonoBehaviour<AppEngine>
+public partial class AppEngine : CSingletonMonoBehaviour<AppEngine>
 {
     /// <summary>
     /// The account server's host name; a setting, pointed at this machine unless the player sets another.
