@@ -43,9 +43,9 @@ public class AudioMgr : CSingletonMonoBehaviour<AudioMgr>
 			sfxVolume = UserDefault.getInstance().getFloatForKey("SFXVolume", 1.0f);
 			bgmVolume = UserDefault.getInstance().getFloatForKey("BGMVolume", 1.0f);
 
-			// The saved BGM volume is applied to the controller's global volume, not to the Music
-			// category.
-			SingletonMonoBehaviour<AudioController>.Instance.Volume = bgmVolume;
+			// The saved volumes go to their categories, as the setters put them.
+			SetBGMVolume(bgmVolume);
+			SetSfxVolume(sfxVolume);
 
 			// This object carries the AudioListener, so it must survive scene loads along with the
 			// music parent.
@@ -124,6 +124,7 @@ public class AudioMgr : CSingletonMonoBehaviour<AudioMgr>
 	{
 		// Volumes are clamped to 0..1 before being saved, so stored values stay in range.
 		var v = Mathf.Clamp01(value);
+		bgmVolume = v;
 		UserDefault.getInstance().setFloatForKey("BGMVolume", v);
 		AudioController.SetCategoryVolume("Music", v);
 	}
@@ -133,6 +134,7 @@ public class AudioMgr : CSingletonMonoBehaviour<AudioMgr>
 	{
 		var v = Mathf.Clamp01(value);
 
+		sfxVolume = v;
 		UserDefault.getInstance().setFloatForKey("SFXVolume", v);
 		AudioController.SetCategoryVolume("UISFX", v);
 		AudioController.SetCategoryVolume("Hero", v);
@@ -150,10 +152,16 @@ public class AudioMgr : CSingletonMonoBehaviour<AudioMgr>
 	}
 
 	//更具audio id播放音效
-	public void PlayAudio(int id, string category, int loopCount, float volume = 1f)
+	public void PlayAudio(int id, string category, int loopCount = 1, float volume = 1f)
 	{
 		string name = ResourcePoolManager.GetInstance().GetNameByIDp(id);
 		PlayAudio(name, category, loopCount, volume);
+	}
+
+	//根据场景播放音效：场景名就是音效的分类
+	public void PlayAudio(int id, Scene_Enum.SceneType scene, Audio_Type type)
+	{
+		PlayAudio(id, scene.ToString());
 	}
 
 	//根据音效名称播放音效

@@ -24,7 +24,8 @@ public partial class AutoDestruction : MonoBehaviour
 
 	public void AutoDestory()
 	{
-		// Each call queues another DelayFunc; calls are not cancelled or deduplicated.
+		// A DelayFunc still pending from the object's last use is dropped, so a reused object gets its full time.
+		CancelInvoke("DelayFunc");
 		Invoke("DelayFunc", delayTime);
 	}
 

@@ -47,7 +47,12 @@ class CSharpReadLuaTable
             foreach (LuaTable.TablePair item in mRowLuaTable)
             {
                 string fieldName = item.key as string;
-                // Keys with no matching public field are ignored.
+                // Keys that are not names (the row's array part) and keys with no matching public
+                // field are ignored.
+                if (fieldName == null)
+                {
+                    continue;
+                }
                 FieldInfo fieldInfo = mEntry.GetType().GetField(fieldName);
                 if (fieldInfo == null)
                 {

@@ -12,10 +12,10 @@ class CSharpWriteLuaTable
      * */
     public static LuaTable CreateLuaTable<T>(List<T> objList) {
         LuaTable newLuaTable = new LuaTable(LuaSvr.mainState);
-        // Keys start at 0, unlike the 1-based rows the reader expects.
+        // Keys start at 1, as Lua arrays do.
         for (int i = 0; i < objList.Count; i++)
         {
-            newLuaTable[i] = objList[i];
+            newLuaTable[i + 1] = objList[i];
         }
         return newLuaTable;
     }

@@ -181,6 +181,14 @@ public class MyTimeTool : MonoBehaviour  {
         return minute + ":" + sec;
     }
 
+    /// <summary>
+    /// The time the given number of frames take at the current frame time.
+    /// </summary>
+    public float GetTargetPoundTime(int frameCount)
+    {
+        return frameCount * Time.deltaTime;
+    }
+
     public Action FixedUpdateAction
     {
         get { return _fixedUpdateAction; }

@@ -19,6 +19,7 @@ namespace SLua
                 Lua_IntList.reg,
                 Lua_NetChecker.reg,
                 Lua_PathLine.reg,
+                Lua_SceneLoader.reg,
                 Lua_SDKInterface.reg,
                 Lua_Vector3List.reg,
             };
