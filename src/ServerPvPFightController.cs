@@ -85,6 +85,11 @@ public class ServerPvPFightController : FightController
         return 180;
     }
 
+    public override int GetMapResourceID()
+    {
+        return 0;
+    }
+
     public void ResetPlayerVo(List<HeroVo> attackers, List<HeroVo> defenders)
     {
         m_attackersVo = attackers;

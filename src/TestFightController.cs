@@ -13,6 +13,11 @@ public class TestFightController : FightController
         m_fightType = FightType.War;
     }
 
+    public override void GameDataInit()
+    {
+        CreateBeginActors();
+    }
+
     public override void CreateBeginActors()
     {
         //先清空角色

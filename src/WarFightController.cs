@@ -80,6 +80,11 @@ public class WarFightController : FightController
         return star;
     }
 
+    public override void GameDataInit()
+    {
+        CreateBeginActors();
+    }
+
     public override void CreateBeginActors()
     {
         //先清空角色
