@@ -353,10 +353,10 @@ public class FightVideoPlayManager : IUpdator
                     }
                     attackedActor.Hurt();
                     // Negative HpChange is damage and positive is healing; the number shown is the
-                    // magnitude. For example, -120 with IsCrit shows 120 as CRIT_DAMAGE and lowers
+                    // magnitude. For example, -120 with IsCrit shows 120 as CritHurt and lowers
                     // HP by 120.
-                    FightHUDText.Type hudType = (result.HpChange <= 0) ? (result.IsCrit ? FightHUDText.Type.CRIT_DAMAGE : FightHUDText.Type.DAMAGE) :
-                        (result.IsCrit ? FightHUDText.Type.CRIT_ADD : FightHUDText.Type.CURE);
+                    FightHUDText.Type hudType = (result.HpChange <= 0) ? (result.IsCrit ? FightHUDText.Type.CritHurt : FightHUDText.Type.NormalHurt) :
+                        (result.IsCrit ? FightHUDText.Type.CritHeal : FightHUDText.Type.NormalHeal);
                     attackedActor.AddHUDText(Mathf.Abs((int)result.HpChange), hudType);
                     attackedActor.ChangeHP((int)result.HpChange);
 
@@ -416,8 +416,8 @@ public class FightVideoPlayManager : IUpdator
                         actor.ChangeHP(buffInfo.BufferValue);
                         if (buffInfo.BufferValue != 0)
                         {
-                            // DamageNumType selects a text type counted onward from BUFF_DAMAGE.
-                            actor.AddHUDText(buffInfo.BufferValue, buffInfo.BufferValue <= 0 ? FightHUDText.Type.BUFF_DAMAGE + buffData.DamageNumType : FightHUDText.Type.CURE);
+                            // DamageNumType selects a text type counted onward from Dot.
+                            actor.AddHUDText(buffInfo.BufferValue, buffInfo.BufferValue <= 0 ? FightHUDText.Type.Dot + buffData.DamageNumType : FightHUDText.Type.NormalHeal);
                         }
                         break;
                     case E_Buff_Type.E_BUFFER_TYPE_MP:
@@ -437,7 +437,7 @@ public class FightVideoPlayManager : IUpdator
                         actor.GetController().SetBloodBarCurrent(actor.GetActorProperty().GetCurrentShieldPercent(), false);
                         if (buffInfo.BufferValue != 0)
                         {
-                            actor.AddHUDText(Mathf.Abs(buffInfo.BufferValue), FightHUDText.Type.ABSORB);
+                            actor.AddHUDText(Mathf.Abs(buffInfo.BufferValue), FightHUDText.Type.DamageToShield);
                         }
                         break;
                     default:
