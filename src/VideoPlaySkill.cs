@@ -1,5 +1,4 @@
 using UnityEngine;
-using Thrift.Protocol;
 using tutorial;
 
 /// <summary>
@@ -16,7 +15,7 @@ public class VideoPlaySkill : SkillBase
     {
         // Only single-cast skills get a SingleController here; other cast types get none from this
         // constructor.
-        if (m_skillData.CastType == (int)SkillEnum.SkillCastType.Single)
+        if (m_skillData.CastType == (int)SkillEnum.CastType.Single)
         {
             m_controller = new SingleController(this);
         }
@@ -65,10 +64,12 @@ public class VideoPlaySkill : SkillBase
 
     /// <summary>
     /// End is stored before base.Use, so components that read End during the cast see this result.
+    /// The index is the recorded cast's unique id, which BreakSkill matches.
     /// </summary>
     public void Use(tutorial.SkillResultInfo endinfo)
     {
         m_end = endinfo;
+        m_index = endinfo != null ? (int)endinfo.SkillUniqueID : 0;
         base.Use();
     }
 
