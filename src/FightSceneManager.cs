@@ -503,7 +503,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			if (this.m_gold != value)
 			{
 				this.m_gold = value;
-				this._fightManager.EventMgr.SendEvent(20020, null);
+				this._fightManager.EventMgr.SendEvent(20020);
 			}
 		}
 	}
@@ -522,7 +522,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			if (this.m_treasure != value)
 			{
 				this.m_treasure = value;
-				this._fightManager.EventMgr.SendEvent(20021, null);
+				this._fightManager.EventMgr.SendEvent(20021);
 			}
 		}
 	}
@@ -844,7 +844,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		}
 		if (this.m_map != null)
 		{
-			ResourcePoolManager.GetInstance().DespawnResource(this.m_map.transform, false, 0uL);
+			ResourcePoolManager.GetInstance().DespawnResource(this.m_map.transform);
 			this.m_map = null;
 		}
 	}
@@ -1877,7 +1877,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		FightSideInfo sideInfo = this.GetSideInfo(isAttacker);
 		if (isAttacker)
 		{
-			this._fightManager.EventMgr.SendEvent((!show) ? 20041 : 20040, null);
+			this._fightManager.EventMgr.SendEvent((!show) ? 20041 : 20040);
 		}
 		foreach (ActorBase current in sideInfo.GetActorList())
 		{
@@ -2698,7 +2698,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 	{
 		if (this.m_map != null)
 		{
-			ResourcePoolManager.GetInstance().DespawnResource(this.m_map.transform, false, 0uL);
+			ResourcePoolManager.GetInstance().DespawnResource(this.m_map.transform);
 			this.m_map = null;
 		}
 	}
