@@ -30,4 +30,28 @@ public class CsharpCallLuaMgr
         }
         return args == null ? func.call() : func.call(args);
     }
+
+    /// <summary>
+    /// Tells the Lua scripts how far a PvE battle has come (the guide steps of the Lua global CallPVE).
+    /// </summary>
+    public void CallPVE(int step)
+    {
+        Call("CallPVE", step);
+    }
+
+    /// <summary>
+    /// Tells the Lua scripts a PvE battle has ended, won or lost, and with how many stars.
+    /// </summary>
+    public void CallPVEend(bool win, int star)
+    {
+        Call("CallPVEend", win, star);
+    }
+
+    /// <summary>
+    /// Tells the Lua scripts a PvP battle has ended and whether the player won.
+    /// </summary>
+    public void CallPVPend(bool win)
+    {
+        Call("CallPVPend", win);
+    }
 }

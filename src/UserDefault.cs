@@ -16,6 +16,11 @@ public class UserDefault
         return s_instance;
     }
 
+    public bool getBoolForKey(string key)
+    {
+        return getBoolForKey(key, false);
+    }
+
     public bool getBoolForKey(string key, bool defaultValue)
     {
         return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0;
