@@ -347,7 +347,7 @@ public class ResourcePoolManager : MonoBehaviour, IEventReceiver, IUpdator
             var resourceData = GetResourceByID(resourceId);
             if (resourceData == null) continue;
 
-            string abName = CSingletonMonoBehaviour<AssetBundleManager>.Instance.GetFileName(resourceData.Name);
+            string abName = CSingletonMonoBehaviour<AssetBundleManager>.Instance.GetFileName(resourceData.AbName);
 
             // Many resources can share one bundle; each bundle name is listed once.
             if (!list.Contains(abName))
