@@ -323,9 +323,14 @@ public class AssetManager : CSingletonMonoBehaviour<AssetManager>
             else
             {
                 AssetBundle ab = CSingletonMonoBehaviour<AssetBundleManager>.Instance.LoadAssetBundle(abName);
-                TextAsset ta = ab.LoadAsset<TextAsset>(abName);
-                m_luaDict.Add(abName, ta.bytes);
-                CSingletonMonoBehaviour<AssetBundleManager>.Instance.UnloadAssetBundle(abName);
+                // A script with no bundle is not cached, so null is returned below and the script
+                // loader goes on to its other searchers.
+                if (ab != null)
+                {
+                    TextAsset ta = ab.LoadAsset<TextAsset>(abName);
+                    m_luaDict.Add(abName, ta.bytes);
+                    CSingletonMonoBehaviour<AssetBundleManager>.Instance.UnloadAssetBundle(abName);
+                }
             }
         }
 
@@ -369,10 +374,8 @@ public class AssetManager : CSingletonMonoBehaviour<AssetManager>
     private byte[] LoadLuaScriptForEditor(string path)
     {
         string strPath = Application.dataPath;
-        strPath = strPath + "/AbRes/Lua/" + path;
-        // Dots become folders, so "app.script.x" reads Assets/AbRes/Lua/app/script/x.lua. Dots in
-        // dataPath are replaced as well.
-        strPath = strPath.Replace(".", "/");
+        // Dots become folders, so "app.script.x" reads Assets/AbRes/Lua/app/script/x.lua.
+        strPath = strPath + "/AbRes/Lua/" + path.Replace(".", "/");
         strPath = strPath + ".lua";
         return File.ReadAllBytes(strPath);
     }
