@@ -8,7 +8,7 @@ using SLua;
 /// The game's root object: it owns the Lua state, knows where resources come from and starts the game logic
 /// once the launcher's resource check is done.
 /// </summary>
-public class AppEngine : CSingletonMonoBehaviour<AppEngine>
+public partial class AppEngine : CSingletonMonoBehaviour<AppEngine>
 {
     /// <summary>
     /// The account server's host name; a setting, pointed at this machine unless the player sets another.
@@ -58,6 +58,7 @@ public class AppEngine : CSingletonMonoBehaviour<AppEngine>
     public void InitEngine()
     {
         m_luaSvr = new LuaSvr();
+        InitEngineHooks();
         m_luaSvr.init(null, () => Debug.Log("Lua state ready"));
 
         m_fpsWatcher = new FpsWatcher();
@@ -101,7 +102,15 @@ public class AppEngine : CSingletonMonoBehaviour<AppEngine>
         m_hasInit = true;
         CSingletonMonoBehaviour<AssetBundleManager>.Instance.InitManifest();
         Debug.Log("Game logic started (bundle manifest " + (CSingletonMonoBehaviour<AssetBundleManager>.Instance.IsInit() ? "loaded" : "not found") + ")");
+        StartGameLogicHooks();
     }
+
+    /// <summary>
+    /// What the engine start and the game logic start hand on to the asset, pool and fight code
+    /// (AppEngine.Battle.cs).
+    /// </summary>
+    partial void InitEngineHooks();
+    partial void StartGameLogicHooks();
 
     private void Update()
     {
