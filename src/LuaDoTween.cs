@@ -366,8 +366,7 @@ public class LuaDoTween : Singleton<LuaDoTween>
         GameObject g = Singleton<ObjectIndexManager>.Instance.GetGameObjectByIndex(gameObject);
         if (g != null)
         {
-            // This completes tweens whose target is the transform. Tweens on the GameObject, such
-            // as those killed by DOKill(int, bool), are not touched.
+            // This completes tweens whose target is the transform, as every helper here makes them.
             DG.Tweening.DOTween.Complete(g.transform);
         }
     }
@@ -443,9 +442,7 @@ public class LuaDoTween : Singleton<LuaDoTween>
         GameObject g = Singleton<ObjectIndexManager>.Instance.GetGameObjectByIndex(gameObject);
         if (g != null)
         {
-            // This targets the GameObject itself. Tweens built on g.transform by the helpers here
-            // have the transform as their target and may not be matched.
-            DOTween.Kill(g,complete);
+            DOTween.Kill(g.transform,complete);
         }
     }
 
