@@ -279,14 +279,12 @@ public class ResourcePoolManager : MonoBehaviour, IEventReceiver, IUpdator
         PreloadResource(resourceIds, preloadComplete);
     }
 
-    bool m_loadComplete;
-
     //预加载
     public void PreloadResource(List<int> resourceIds, Action preloadComplete = null)
     {
-        // This flag is one field shared by every preload call, so a newer call resets it, and a
-        // finished call blocks the callbacks of other calls still running.
-        m_loadComplete = false;
+        // Each call has its own flag, so its callback runs once, whatever other preloads are
+        // running.
+        bool m_loadComplete = false;
         try
         {
             var resourceNames = GetResInfoNamesForAdd(resourceIds);
