@@ -1,5 +1,4 @@
 using UnityEngine;
-using Sheets;
 
 public class Crystal : Monster
 {

@@ -1,8 +1,7 @@
 using UnityEngine;
-using GameEnum;
+using static GameEnum;
 using DG.Tweening;
 using System.Collections.Generic;
-using DarkTonic.MasterAudio;
 using System;
 using SLua;
 

@@ -1,6 +1,5 @@
 using SLua;
 using UnityEngine;
-using pbdefine;
 
 /// <summary>
 /// Empty type kept as a Lua-side definition holder.

@@ -1,6 +1,5 @@
 using UnityEngine;
-using GameEnum;
-using DarkTonic.MasterAudio;
+using static GameEnum;
 
 public class WorldMapScene : MonoBehaviour, iScene
 {
