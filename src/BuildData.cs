@@ -83,7 +83,7 @@ public class BuildData : MonoBehaviour
     {
 
     }
-    void OnDestory()
+    void OnDestroy()
     {
         if (m_buildRoot != null)
         {

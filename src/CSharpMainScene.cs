@@ -150,7 +150,7 @@ public class CSharpMainScene : MonoBehaviour, iScene
         UIShow = false;
         if (this.water != null)
         {
-            Material waterMat = this.water.GetComponent<Material>();
+            Material waterMat = this.water.GetComponent<Renderer>().sharedMaterial;
             if (waterMat != null)
             {
                 if (QualitySettings.GetQualityLevel() == 0)
@@ -391,12 +391,11 @@ public class CSharpMainScene : MonoBehaviour, iScene
         {
             Look = Look * (YUp - Pos_Target.y) / Look.y;
         }
-        if (Look.y < 0 && Pos_Target.y - YDown < Look.y)
+        if (Look.y < 0 && Pos_Target.y - YDown < -Look.y)
         {
-            Look = Look * (Pos_Target.y - YDown / Look.y);
+            Look = Look * (Pos_Target.y - YDown) / -Look.y;
         }
-        // The setters clamp the result again, so the bounds still hold even when the scaling above
-        // does not stop at the limit.
+        // The setters clamp the result again.
         Ypos = Pos_Target.y + Look.y;
         Zpos = Pos_Target.z + Look.z;
         Xpos = Pos_Target.x + Look.x;

@@ -56,8 +56,10 @@ public class CarController : MonoBehaviour {
 				// snaps to it once within 0.02.
 				_state.speed = Mathf.Lerp (_state.speed, speed, 2 * Time.deltaTime);
 				if (Mathf.Abs (_state.speed - speed) < 0.02f)
+				{
 					_state.speed = speed;
-				SpeedVariable = false;
+					SpeedVariable = false;
+				}
 			}
 		}
 

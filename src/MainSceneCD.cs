@@ -81,9 +81,10 @@ public partial class MainSceneCD : MonoBehaviour, iScene, IEventReceiver
         // reference to a destroyed scene.
         EventManager.GetInstance().RegisterEventReceiver(this, BattleStartEvent);
         InitScene();
-        // Every tap on a collider goes to both handlers; each one checks the parent name and
+        // Every tap on a collider goes to all three handlers; each one checks the parent name and
         // ignores objects it does not own.
         ClickOnCallBack += ClickOnBuild;
+        ClickOnCallBack += ClickOnAir;
         ClickOnCallBack += ClickOnPlot;
         Camera.main.fieldOfView = defaultFieldOfView;
     }
@@ -115,6 +116,7 @@ public partial class MainSceneCD : MonoBehaviour, iScene, IEventReceiver
     public void OnDestroy()
     {
         ClickOnCallBack -= ClickOnBuild;
+        ClickOnCallBack -= ClickOnAir;
         ClickOnCallBack -= ClickOnPlot;
         EventManager.GetInstance().UnRegisterEventReceiver(this, BattleStartEvent);
     }
@@ -488,8 +490,8 @@ public partial class MainSceneCD : MonoBehaviour, iScene, IEventReceiver
     //Point为已知点坐标，startPoint为直线起始点的坐标，vC为直线向量，同时也是两个坐标相减得来
     public Vector2 PointToVector2(Vector2 startPoint, Vector2 endPoint, Vector2 point)
     {
-        float x0 = startPoint.x;
-        float y0 = startPoint.y;
+        float x0 = point.x;
+        float y0 = point.y;
         float x1 = startPoint.x;
         float y1 = startPoint.y;
         float x2 = endPoint.x;
@@ -573,8 +575,8 @@ public partial class MainSceneCD : MonoBehaviour, iScene, IEventReceiver
         }
         if (forward.y < 0)
         {
-            if (transform.position.y - ymin < forward.y)
-                forward *= (transform.position.y - ymin / forward.y);
+            if (transform.position.y - ymin < -forward.y)
+                forward *= ((transform.position.y - ymin) / -forward.y);
         }
         Zpos = transform.position.z + forward.z;
         Xpos = transform.position.x + forward.x;

@@ -140,6 +140,8 @@ public partial class ZombieAttack : MonoBehaviour
         m_isDestoryed = false;
         isSpawnDeadFx = false;
         curDistance = 0;
+        dissolveTimer = 0;
+        dissolve = 2f;
     }
 
     /// <summary>
