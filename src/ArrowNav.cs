@@ -28,15 +28,15 @@ public partial class ArrowNav : MonoBehaviour
     //设置移动距离
     public void SetMoveDistance(float percent) 
     {
-        // The distance is clamped to 0 to 3 times the full length. The progress mesh, however,
-        // gets the raw percent, which is not clamped.
+        // The distance is clamped to 0 to 3 times the full length, and the progress mesh follows
+        // the clamped value.
         m_moveDistance = percent * m_maxDistance * 3;
         if (m_moveDistance > m_maxDistance * 3)
             m_moveDistance = m_maxDistance * 3;
         else if (m_moveDistance < 0)
             m_moveDistance = 0;
 
-        ChangeMoveDistance(percent);
+        ChangeMoveDistance(Mathf.Clamp01(percent));
     }
 
     /// <summary>

@@ -56,6 +56,7 @@ public class BlockDrawManager : MonoBehaviour
 
 	public void CombineMeshes()
 	{
+		m_combineS.CombinedMeshWithSameMat(ref meshObj, ref renderList, ref m_matObjDic, ref m_materialsDic);
 	}
 
 	//设置渲染对象顺序

@@ -104,6 +104,7 @@ public class CCombineMesh
             _mr.enabled = false;
         }
 
+        System.Array.Resize(ref combine, _curIndex);
         parentMeshFilter.mesh.CombineMeshes(combine);
 
         parentMeshFilter.GetComponent<Renderer>().sharedMaterial = _meshList[index].GetComponent<Renderer>().material;

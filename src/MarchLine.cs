@@ -3,6 +3,15 @@ using UnityEngine;
 
 [CustomLuaClass]
 public class MarchLine : MonoBehaviour {
+	// The line's texture scale and scale before any stretch, so each SetFromTo stretches from them.
+	Vector2 m_texScale;
+	Vector3 m_scale;
+
+	void Awake () {
+		m_texScale = gameObject.GetComponent<Renderer>().material.mainTextureScale;
+		m_scale = this.transform.localScale;
+	}
+
 	// Use this for initialization
 	void Start () {
 		
@@ -17,11 +26,10 @@ public class MarchLine : MonoBehaviour {
 		float distance= Vector3.Distance(fromV, toV);
 
 		Renderer rend = gameObject.GetComponent<Renderer>();
-		Vector2 texScale = rend.material.mainTextureScale;
-		// Multiplies the current scale, so calling this twice compounds both stretches.
+		Vector2 texScale = m_texScale;
 		rend.material.mainTextureScale = new Vector2(texScale.x * 2  * distance, texScale.y);
 
-        Vector3 sc = this.transform.localScale;
+        Vector3 sc = m_scale;
 		this.transform.localScale = new Vector3 (sc.x * distance, sc.y, sc.z);
 
 		this.transform.position = new Vector3 ((fromV.x + toV.x)/2, 0.2f, (fromV.z + toV.z)/2);

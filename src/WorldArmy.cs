@@ -39,7 +39,7 @@ public class WorldArmy  {
         }
 
         // Each 45 degree sector is one step, rounded at the 22.5 midpoint and shifted by one; e.g.
-        // 100 degrees gives 2.22 plus 1, so 3.
+        // 100 degrees gives 2.22 plus 1, so 3. Past 337.5 degrees it wraps round to 1.
         float scal = dr / 45.0f;
         float figure = dr % 45.0f;
         //根据起始地图旋转45度
@@ -52,7 +52,7 @@ public class WorldArmy  {
             scal = scal + 1;
         }
         
-        return (int)scal;
+        return (int)scal > 8 ? 1 : (int)scal;
     }
 
 
