@@ -18,6 +18,7 @@ namespace SLua
                 Lua_HttpClientManager.reg,
                 Lua_IntList.reg,
                 Lua_NetChecker.reg,
+                Lua_PlotsData.reg,
                 Lua_SDKInterface.reg,
                 Lua_Vector3List.reg,
             };
