@@ -54,4 +54,13 @@ public class CsharpCallLuaMgr
     {
         Call("CallPVPend", win);
     }
+
+    /// <summary>
+    /// Asks the Lua side whether a plot tap may go on: its CallPlotClickEnd(plotId) answers true to let it.
+    /// </summary>
+    public bool CallPlotClickEnd(int plotId)
+    {
+        object ret = Call("CallPlotClickEnd", plotId);
+        return ret is bool && (bool)ret;
+    }
 }
