@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using NewGameEnum;
 
 /// <summary>
 /// Aura buff: while active, hands up to four listed buffs to every target of the chosen side within

@@ -1,5 +1,4 @@
 using UnityEngine;
-using NewGameEnum;
 
 /// <summary>
 /// Heal modifier that stacks: each stack adds FunctionParam1 to HealAdd and multiplies HealFixed by

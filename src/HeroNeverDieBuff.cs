@@ -1,4 +1,3 @@
-using NewGameEnum;
 
 /// <summary>
 /// Only acts on expiry: if HP has fallen to zero or below by then, the target is told the never-die

@@ -1,4 +1,3 @@
-using NewGameEnum;
 
 /// <summary>
 /// Takes the target out of the scene for the whole duration and brings it back when the buff ends.

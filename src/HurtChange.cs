@@ -1,5 +1,4 @@
 using UnityEngine;
-using NewGameEnum;
 
 /// <summary>
 /// Damage-taken modifier. The first stack sets the values outright, and later stacks add or

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using NewGameEnum;
 
 /// <summary>
 /// Holds up to ten function types, from the Function and Upgrade params, that the target ignores

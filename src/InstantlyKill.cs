@@ -1,4 +1,3 @@
-using NewGameEnum;
 
 /// <summary>
 /// Kills the target on start unless it is currently in never-die state.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using NewGameEnum;
 
 /// <summary>
 /// Hides the target's body for the duration, and shows it again when the buff ends.

@@ -1,4 +1,3 @@
-using NewGameEnum;
 
 /// <summary>
 /// When the buff ends, the target is forced straight back to Stand.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using NewGameEnum;
 
 /// <summary>
 /// Changes one attribute by a percent plus a flat amount per stack, always worked out from the

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using NewGameEnum;
 
 /// <summary>
 /// On each effect tick, applies one buff picked at random from up to five configured IDs, with zero

@@ -1,4 +1,3 @@
-using NewGameEnum;
 
 /// <summary>
 /// Has no behavior of its own. Other code checks for its presence.

@@ -1,4 +1,3 @@
-using NewGameEnum;
 
 /// <summary>
 /// Once StartRelive is called, plays the revive animation after FunctionParam9 seconds, then

@@ -1,4 +1,3 @@
-using NewGameEnum;
 
 /// <summary>
 /// Freezes the target in place, but only if its current action could be broken off. FreezeOver runs

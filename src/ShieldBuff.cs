@@ -1,4 +1,3 @@
-using NewGameEnum;
 using UnityEngine;
 
 /// <summary>

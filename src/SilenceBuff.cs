@@ -1,4 +1,3 @@
-using NewGameEnum;
 
 /// <summary>
 /// Only breaks off a magic skill already being cast when the silence starts. Nothing here blocks

@@ -1,4 +1,3 @@
-using NewGameEnum;
 
 /// <summary>
 /// Stuns the target only if its current action could be broken off. On end it goes back to Stand.
