@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using ILSerializer;
 using tutorial;
 using UnityEngine;
 
@@ -179,7 +178,7 @@ public abstract class ActorBase : InstanceObject, IComparable
     public void SetCurrentHP(float val)
     {
         GetActorProperty().SetCurrentHP(val);
-        GetController().SetBloodBarCurrent(GetActorProperty().GetCurrentHPPercent());
+        GetController().SetBloodBarCurrent(GetActorProperty().GetCurrentHPPercent(), true);
     }
 
     public void SetCurrentShield()
@@ -847,7 +846,7 @@ public abstract class ActorBase : InstanceObject, IComparable
             KillCheck(causeChangeActor);
         }
 
-        GetController().SetBloodBarCurrent(GetActorProperty().GetCurrentHPPercent());
+        GetController().SetBloodBarCurrent(GetActorProperty().GetCurrentHPPercent(), true);
 
         if (_characterGrid != null)
         {
@@ -1082,7 +1081,7 @@ public abstract class ActorBase : InstanceObject, IComparable
                 FightManager.GetInstance(this).EventMgr.SendEvent(20026, deadEvent);
                 if (m_buffContainer != null)
                 {
-                    m_buffContainer.RemoveAllBuff();
+                    m_buffContainer.RemoveAllBuff(false);
                 }
             }
             m_nearestEnemy = null;
@@ -1150,7 +1149,7 @@ public abstract class ActorBase : InstanceObject, IComparable
         {
             m_actorProperty.SetCurrentHP(0);
         }
-        GetController().SetBloodBarCurrent(GetActorProperty().GetCurrentHPPercent());
+        GetController().SetBloodBarCurrent(GetActorProperty().GetCurrentHPPercent(), true);
 
         if (_characterGrid != null)
         {
@@ -1820,7 +1819,7 @@ public abstract class ActorBase : InstanceObject, IComparable
     {
         Vector3 touch = Vector3.zero;
         touch = GetPosition() + GetTransform().localRotation * GetTransform().forward;
-        if (skillbase.GetSkillData().TargetAI == (int)SkillDataBaseInfo.DetectingType.Aoe)
+        if (skillbase.GetSkillData().TargetAI == (int)SkillEnum.TargetAI.Pos)
         {
             AOEInfo aoeInfo = null;
             Vector3 temCenter = Vector3.zero;
@@ -1883,7 +1882,7 @@ public abstract class ActorBase : InstanceObject, IComparable
             }
             touch = FightSceneManager.MapEdgeDetect(touch);
 
-            if (m_usingSkill.GetSkillData().TargetAI == (int)SkillDataBaseInfo.DetectingType.Aoe)
+            if (m_usingSkill.GetSkillData().TargetAI == (int)SkillEnum.TargetAI.Pos)
             {
                 AOEInfo aoeInfo = null;
                 GetController().TweenFaceToPosition(new Vector3(touch.x, 0f, touch.z));
@@ -1932,7 +1931,7 @@ public abstract class ActorBase : InstanceObject, IComparable
                 m_usingSkill.GetAlertController().UpdateUsingTime(1);
 
             }
-            else if (m_usingSkill.GetSkillData().TargetAI == (int)SkillDataBaseInfo.DetectingType.Directional)
+            else if (m_usingSkill.GetSkillData().TargetAI == (int)SkillEnum.TargetAI.SingleSelect)
             {
                 if (SelecteTarget != null && SelecteTarget.GetController().GetActorRenderer() != null && !SelecteTarget.IsDead())
                 {

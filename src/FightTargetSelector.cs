@@ -83,7 +83,7 @@ public class FightTargetSelector
             case SkillEnum.TargetAI.SingleSelect:
                 if (castActor.GetIsAuto() || castActor.SelecteTarget == null)
                 {
-                    if (targetType != (int) SkillEnum.TargetType.OppositeSide)
+                    if (targetType != (int) SkillEnum.TargetType.Enemy)
                     {
                         ActorBase target = GetLeastBlood(castActor.Manager.FightSceneMgr.GetSideInfo(castActor.IsAttacker())
                             .GetAliveActorList());
@@ -323,7 +323,7 @@ public class FightTargetSelector
     {
         resultT.Clear();
         selectableTargetsT.Clear();
-        if (targetType == (int) SkillEnum.TargetType.All)
+        if (targetType == (int) SkillEnum.TargetType.Both)
         {
             for (int i = 0;
                 i < FightManager.GetInstance(castActor).FightSceneMgr.GetSideInfo(castActor.IsAttacker()).GetActorList()
@@ -343,7 +343,7 @@ public class FightTargetSelector
                     .GetSideInfo(!castActor.IsAttacker()).GetActorList()[i]);
             }
         }
-        else if (targetType == (int) SkillEnum.TargetType.OppositeSide)
+        else if (targetType == (int) SkillEnum.TargetType.Enemy)
         {
             for (int i = 0;
                 i < FightManager.GetInstance(castActor).FightSceneMgr.GetSideInfo(!castActor.IsAttacker()).GetActorList()
@@ -354,7 +354,7 @@ public class FightTargetSelector
                     .GetSideInfo(!castActor.IsAttacker()).GetActorList()[i]);
             }
         }
-        else if (targetType == (int) SkillEnum.TargetType.Teammate)
+        else if (targetType == (int) SkillEnum.TargetType.Friend)
         {
             for (int i = 0;
                 i < FightManager.GetInstance(castActor).FightSceneMgr.GetSideInfo(castActor.IsAttacker()).GetActorList()
@@ -370,7 +370,7 @@ public class FightTargetSelector
         {
             foreach (ActorBase actor in selectableTargetsT)
             {
-                if (actor == castActor && targetType == (int) SkillEnum.TargetType.OppositeSide)
+                if (actor == castActor && targetType == (int) SkillEnum.TargetType.Enemy)
                 {
                     continue;
                 }

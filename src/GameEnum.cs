@@ -38,6 +38,16 @@ public class GameEnum
     {
         RealTime,
         OnCalculate,
+        // The drawn, real-time fight (played on the device, live or as a replay) under the names its
+        // callers use.
+        Live = RealTime,
+        OnDevice = RealTime,
+        OnFight = RealTime,
+        OnReplay = RealTime,
+        OnRuntime = RealTime,
+        OnLocalClient = RealTime,
+        Normal = RealTime,
+        None = RealTime,
     }
 
     /// <summary>

@@ -74,7 +74,7 @@ public class LockSkillTargetSelector : SkillTargetSelector
             m_targetActors.Add(new ActorSkillTarget(ActorSkillTarget.TargetActorType.Main,m_skill.GetCastActor().SelecteTarget));
         }
         //野外怪物非锁定技能使用逻辑
-        if (GlobalValue.ReportType ==BattleReportType.Normal && m_targetActors!=null && m_targetActors.Count>0 && m_targetActors[0].GetTargetActor() != m_skill.GetCastActor().GetNeareastEnemy())
+        if (GlobalValue.ReportType == GameEnum.ReportCalulate.Normal && m_targetActors!=null && m_targetActors.Count>0 && m_targetActors[0].GetTargetActor() != m_skill.GetCastActor().GetNeareastEnemy())
         {
             m_skill.GetCastActor().GetController().FaceToPosition(m_targetActors[0].GetTargetActor().GetPosition());
         }

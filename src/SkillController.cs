@@ -168,14 +168,14 @@ public abstract class SkillController
             if (GetStage() == SkillEnum.Stage.SelectingTargets)
             {
                 // 学习不触发循环特效
-                if (GlobalValue.ReportType == GlobalValue.E_Report_Type.Draw)
+                if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
                 {
                     m_effectContainer.UpdateInOnsetState(m_stageTime);
                 }
                 m_skill.SetAOEInfo(null);
 
                 //非学习
-                if (GlobalValue.ReportType == GlobalValue.E_Report_Type.Draw)
+                if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
                 {
                     //非自动释放的
                     if (!m_skill.GetCastActor().GetIsAuto())
@@ -245,7 +245,7 @@ public abstract class SkillController
             }
             if (GetStage() == SkillEnum.Stage.Move)
             {
-                if (GlobalValue.ReportType == GlobalValue.E_Report_Type.Draw)
+                if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
                 {
                     m_effectContainer.UpdateInMoveStage(m_stageTime);
                 }
@@ -271,7 +271,7 @@ public abstract class SkillController
             if (GetStage() == SkillEnum.Stage.Action)
             {
                 // 检查技能阶段要播放的特效
-                if (GlobalValue.ReportType == GlobalValue.E_Report_Type.Draw)
+                if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
                 {
                     m_effectContainer.UpdateInActionStage(m_stageTime);
                 }
@@ -414,7 +414,7 @@ public abstract class SkillController
         try
         {
             //播放黑屏(学习的时候不播放大招)
-            if (GlobalValue.ReportType == GlobalValue.E_Report_Type.Draw)
+            if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
             {
                 GameObject cutScreen = ResourcePoolManager.GetInstance().SpawnResourceSynchronous(((HeroConfigData)(m_skill.GetCastActor().GetConfigData())).CutScreen());
                 cutScreen.transform.SetParent(FightManager.GetInstance(this.m_skill).FightSceneMgr.fightUI.transform.Find("CutScreen"));
@@ -439,7 +439,7 @@ public abstract class SkillController
         {
             m_skill.SetAlertController(new TempAreaAlertController(m_skill.GetCastActor()));
         }
-        if (GlobalValue.ReportType == GlobalValue.E_Report_Type.Draw)
+        if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
         {
             //设置大招控制层级，播放特效
             FightManager.GetInstance(m_skill).FightSceneMgr.SetSkillSelectLayer(m_skill.GetSkillData());
@@ -452,7 +452,7 @@ public abstract class SkillController
     {
         // 进入基本表演阶段
         m_stage = SkillEnum.Stage.Action;
-        if (GlobalValue.ReportType == GlobalValue.E_Report_Type.Draw)
+        if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
         {
             // 没有移动的技能直接切换动作
             string appointAction = "";

@@ -1028,6 +1028,14 @@ public class SkillEnum
         Magic = 2,//魔法类型
     }
     /// <summary>
+    /// buff的存读档类型（BuffData.SaveType）
+    /// </summary>
+    public enum BuffSaveType
+    {
+        NotSave = 0,
+        Save = 1,//存档保留
+    }
+    /// <summary>
     /// 技能的使用状态
     /// </summary>
     public enum UseState

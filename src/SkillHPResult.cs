@@ -14,6 +14,11 @@ public class SkillHPResult
 		God,
 		Unavailable,
 		Shield,
+		Parry,
+		/// <summary>
+		/// The name the formation skills give a normal (landed, not critical) hit.
+		/// </summary>
+		Success = Normal,
 		/// <summary>
 		/// Unknown is -1, so a default int 0 maps to Normal, not Unknown; a result built by the
 		/// short constructor stays Unknown until SetResultType is called.
@@ -45,7 +50,7 @@ public class SkillHPResult
 
     public SkillHPResult(ActorBase targetActor, SkillBase skill, int result,
         int bloodChange, bool isTargetDead, 
-        ActorSkillTarget.TargetActorType targetActorType, int targetAngerChange,int round=0)
+        ActorSkillTarget.TargetActorType targetActorType, int targetAngerChange = 0,int round=0)
     {
 		m_targetActor = targetActor;
 		m_skill = skill;
