@@ -15,7 +15,10 @@ namespace SLua
                 Lua_CSharpUtils.reg,
                 Lua_DontDestroy.reg,
                 Lua_DownloadManager.reg,
+                Lua_HttpClientManager.reg,
                 Lua_IntList.reg,
+                Lua_NetChecker.reg,
+                Lua_SDKInterface.reg,
                 Lua_Vector3List.reg,
             };
             return list;

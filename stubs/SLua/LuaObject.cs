@@ -644,6 +644,9 @@ return lib";
         }
 
         public static void pushValue(IntPtr l, object o) { LuaState.get(l).Push(Lua.FromIntPtr(l), o); }
+        // Engine objects convert to bool implicitly; this overload keeps them from being pushed as one.
+        public static void pushValue(IntPtr l, UnityEngine.Object o) { LuaState.get(l).Push(Lua.FromIntPtr(l), o); }
+        public static void pushValue(IntPtr l, Array o) { LuaState.get(l).Push(Lua.FromIntPtr(l), o); }
         public static void pushValue(IntPtr l, bool o) { Lua.FromIntPtr(l).PushBoolean(o); }
         public static void pushValue(IntPtr l, int o) { Lua.FromIntPtr(l).PushInteger(o); }
         public static void pushValue(IntPtr l, long o) { Lua.FromIntPtr(l).PushInteger(o); }

@@ -59,9 +59,10 @@ public class LuaBridgeTests : IDisposable
         object[] r = Run(@"
             CSharpUtils.curBattleSceneType = 4
             local dm = DownloadManager.Instance
-            return CSharpUtils.curBattleSceneType, dm:GetResVerNumber(false), dm.DownGroups[0], DownloadManager.GetAddGroupName()");
+            return CSharpUtils.curBattleSceneType, dm:GetResVerNumber(false), dm.DownGroups[0], DownloadManager.GetAddGroupName(),
+                SDKInterface.Instance:GetClientVersion()");
 
-        Assert.Equal(new object[] { 4.0, 0.0, "default", "add" }, r);
+        Assert.Equal(new object[] { 4.0, 0.0, "default", "add", SDKInterface.Instance.GetClientVersion() }, r);
         Assert.Same(DownloadManager.Instance, m_lua.doString("return DownloadManager.Instance"));
     }
 
