@@ -38,6 +38,12 @@ public class AoeBuff : BuffBase
                 actorBase2.AddBuff(buffData, m_targetActor, 1, 1);
             }
         }
+        // Tells the effect-count listeners how many actors this area took in.
+        GameEvent countEvent = new GameEvent();
+        countEvent.AddParamData(m_targetActor);
+        countEvent.AddParamData(m_buffData.ID);
+        countEvent.AddParamData(list2.Count);
+        FightManager.GetInstance(this).EventMgr.SendEvent(E_GAME_EVENT.FIGHT_AOE_EFFECT_ON_COUNT, countEvent);
     }
 
     /// <summary>

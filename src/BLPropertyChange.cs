@@ -67,11 +67,12 @@ public class BLPropertyChange : BuffListener, IEventReceiver
 
         if (type == m_attributeType)
         {
+            m_listenerTargets = new List<ActorBase> { self };
             TriggerEvent();
         }
     }
     /// <summary>
-    /// m_listenerTargets is never assigned in this class, so it stays null here.
+    /// The actor whose property change fired the trigger.
     /// </summary>
     protected override List<ActorBase> GetTargets()
     {

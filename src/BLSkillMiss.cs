@@ -39,6 +39,7 @@ public class BLSkillMiss : BuffListener, IEventReceiver
     public override void End()
     {
         base.End();
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20049);
     }
 
     public void OnEvent(GameEvent e)

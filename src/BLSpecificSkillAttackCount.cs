@@ -24,20 +24,18 @@ public class BLSpecificSkillAttackCount : BLSkillBase
     private bool m_isClear = true;
 
     /// <summary>
-    /// Skips the base setup, so the listen type, target type and health threshold keep their
-    /// defaults.
+    /// The base setup registers the event; its listen type, target type and health threshold are
+    /// not used here.
     /// </summary>
     public override void Start(BuffBase buff)
     {
-        m_buff = buff;
-        m_buffData = m_buff.GetBuffData();
-        RegisterEvent();
+        base.Start(buff);
         // Parameter 1 is the hit count needed, 2 the buff added on switching target, 3 whether the
-        // count resets.
+        // count resets, 4 the skill ID (0 means any skill).
         m_totalCount = buff.GetBuffData().MonitorParam1;
         m_changeTargetID = buff.GetBuffData().MonitorParam2;
         m_isClear = buff.GetBuffData().MonitorParam3 == 1;
-        // id is never set here, so it stays 0 and ID mode is never entered.
+        id = buff.GetBuffData().MonitorParam4;
         if (id != 0)
         {
             m_nowListener = SpecificListener.ID;
@@ -71,6 +69,10 @@ public class BLSpecificSkillAttackCount : BLSkillBase
     {
 
         if (self != m_buff.GetTargetActor())
+        {
+            return;
+        }
+        if (m_nowListener == SpecificListener.ID && skill.GetID() != id)
         {
             return;
         }

@@ -47,17 +47,7 @@ public class BeatBackBuff : BuffBase
         }
         else if (m_buffJudgeWay == 2)
         {
-            // In the OnCalculate report mode the target's forward vector is used; otherwise its
-            // position is passed in its place.
-            if (GlobalValue.ReportType == GameEnum.ReportCalulate.OnCalculate)
-            {
-                value = GetBeatBackPosByFoward(m_targetActor.GetController().GetTransform().forward, m_buffDistance);
-            }
-            else
-            {
-                value = GetBeatBackPosByFoward(m_targetActor.GetController().GetTransform().position, m_buffDistance);
-            }
-
+            value = GetBeatBackPosByFoward(m_targetActor.GetController().GetTransform().forward, m_buffDistance);
         }
         else
         {

@@ -13,6 +13,7 @@ public class BuffBase : InstanceObject, IComparer
     protected int m_skillLevel;
     protected int m_skillMaxLevel;
     protected bool m_isEnd;
+    private bool m_hasEnded;
     protected ActorBase m_castActor;
     protected ActorBase m_targetActor;
     protected float m_leftTime;
@@ -80,7 +81,9 @@ public class BuffBase : InstanceObject, IComparer
                 // With no stacking, a reapply resets the timer and swaps in a fresh listener of
                 // the configured monitor type.
                 Refresh();
+                m_buffListenter.End();
                 SetBuffListener(BuffContainer.CreateBuffListener((BuffEnum.BuffListenerType)m_buffData.MonitorType));
+                m_buffListenter.Start(this);
                 break;
             case BuffEnum.StackType.StackEffectResetTime:
                 IncreaseCount(1);
@@ -399,8 +402,13 @@ public class BuffBase : InstanceObject, IComparer
 
     public void End()
     {
-        // Unlike Update, End can run again on an ended buff and repeat its end callbacks, because
-        // m_isEnd is not checked first.
+        // The end work runs once, whether the buff is ended directly (purge, stacks used up) or
+        // by its container afterwards.
+        if (m_hasEnded)
+        {
+            return;
+        }
+        m_hasEnded = true;
         CallNewBuffs(m_buffData.EndCallBuff);
         m_buffListenter.End();
         m_buffEffects.BuffEnd();
@@ -484,7 +492,7 @@ public class BuffBase : InstanceObject, IComparer
             {
                 m_frequnceTime -= GetFrequnce();
 
-                if (GlobalValue.ReportType == GameEnum.ReportCalulate.OnCalculate)
+                if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
                 {
                     m_buffEffects.BuffTrigger();
                 }

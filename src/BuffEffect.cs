@@ -46,8 +46,7 @@ public class BuffEffect
     public void BuffStart()
 	{
         m_delay = new EffectDelay();
-        // On start the delay is divided by calculateBase, but the trigger path below uses the raw
-        // value.
+        // Like the other times of the tables, the delay is stored in thousandths of a second.
         m_delay.m_delayTime = m_delayTime / SkillCalculater.calculateBase;
         m_delay.m_time = 0;
 
@@ -69,7 +68,7 @@ public class BuffEffect
         // Each call replaces any pending delayed action, so a trigger during an unfinished delay
         // cancels the earlier spawn.
         m_delay = new EffectDelay();
-        m_delay.m_delayTime = m_delayTime;
+        m_delay.m_delayTime = m_delayTime / SkillCalculater.calculateBase;
         m_delay.m_time = 0;
 
         m_delay.m_action = () =>

@@ -63,8 +63,9 @@ public abstract class BuffListener : InstanceObject
                     break;
             }
             // The CD restarts after the action runs, so an action that fires this listener again
-            // at once is blocked by the old value only if it was still positive.
-            m_cdTime = m_buffData.InternalCD;
+            // at once is blocked by the old value only if it was still positive. Like the other
+            // times of the tables, InternalCD is stored in thousandths of a second.
+            m_cdTime = m_buffData.InternalCD / SkillCalculater.calculateBase;
             // A MaxTriggerTime of zero or less means no limit; otherwise the buff is ended on the
             // target once the count reaches it, e.g. 3 ends it on the third trigger.
             if (m_buffData.MaxTriggerTime > 0)

@@ -43,10 +43,12 @@ public class CountToCountBuff : BuffBase
         if (m_monitorBuff == null || m_monitorBuff.IsEnd)
             return;
 
-        // The bound buff is added only when no live copies are tracked, at level 1.
+        // The bound buff is added only when no live copies are tracked, at level 1. Targets that
+        // resisted it (null) are not tracked.
         if (m_effectActor == null || m_effectActor.Count == 0)
         {
-            m_effectActor = BuffContainer.BuffAddOnLogic(m_bindBuff, m_castActor, m_targetActor, null, 1, 1);
+            m_effectActor = BuffContainer.BuffAddOnLogic(m_bindBuff, m_castActor, m_targetActor, null, 1, 1) ?? new List<BuffBase>();
+            m_effectActor.RemoveAll(item => item == null);
         }
         foreach (var item in m_effectActor)
         {

@@ -14,9 +14,9 @@ public class GodBuff : BuffBase
 	protected override void StartAction()
 	{
 		base.StartAction();
-		// The rim colour changes only in the OnCalculate report mode, and EndAction restores it
-		// under the same check.
-		if (GlobalValue.ReportType == GameEnum.ReportCalulate.OnCalculate)
+		// The rim colour changes only in the drawn fight, and EndAction restores it under the
+		// same check.
+		if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
 		{
 			this.m_targetActor.GetController().GetActorRenderer().ChangeRimColor(this.m_godColor);
 		}
@@ -25,7 +25,7 @@ public class GodBuff : BuffBase
 	protected override void EndAction()
 	{
 		base.EndAction();
-		if (GlobalValue.ReportType == GameEnum.ReportCalulate.OnCalculate)
+		if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
 		{
 			this.m_targetActor.GetController().GetActorRenderer().ChangeRimColorToOriginal();
 		}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Heal modifier that stacks: each stack adds FunctionParam1 to HealAdd and multiplies HealFixed by
+/// Heal modifier that stacks: each stack adds FunctionParam1 to GetHealAdd and multiplies HealFixed by
 /// (1 + FunctionParam2).
 /// </summary>
 public class HealChange : BuffBase
@@ -12,14 +12,14 @@ public class HealChange : BuffBase
     protected override void StartAction()
     {
         base.StartAction();
-        m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.GetHealAdd, m_targetActor.GetActorProperty().HealAdd + m_buffData.FunctionParam1);
+        m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.GetHealAdd, m_targetActor.GetActorProperty().GetHealAdd + m_buffData.FunctionParam1);
         m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.HealFixed, m_targetActor.GetActorProperty().HealFixed * (1 + m_buffData.FunctionParam2));
     }
 
     protected override void OnIncreaseCount()
     {
         base.OnIncreaseCount();
-        m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.GetHealAdd,m_targetActor.GetActorProperty().HealAdd + m_buffData.FunctionParam1);
+        m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.GetHealAdd,m_targetActor.GetActorProperty().GetHealAdd + m_buffData.FunctionParam1);
         m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.HealFixed,m_targetActor.GetActorProperty().HealFixed * (1 + m_buffData.FunctionParam2));
     }
 
@@ -28,7 +28,7 @@ public class HealChange : BuffBase
         base.EndAction();
         // Undoes all stacks together. With 3 stacks and FunctionParam2 = 0.2, HealFixed is divided
         // by 1.2^3 = 1.728.
-        m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.GetHealAdd, m_targetActor.GetActorProperty().HealAdd - m_buffData.FunctionParam1 * (m_count));
+        m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.GetHealAdd, m_targetActor.GetActorProperty().GetHealAdd - m_buffData.FunctionParam1 * (m_count));
         m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.HealFixed, m_targetActor.GetActorProperty().HealFixed / Mathf.Pow(1 + m_buffData.FunctionParam2, m_count));
     }
 }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Damage-taken modifier. The first stack sets the values outright, and later stacks add or
-/// multiply on top.
+/// Damage-taken modifier that stacks: each stack adds FunctionParam1 to GetHurtAdd and multiplies
+/// GetHurtFixed by (1 + FunctionParam2).
 /// </summary>
 public class HurtChange : BuffBase
 {
@@ -13,8 +13,8 @@ public class HurtChange : BuffBase
     protected override void StartAction()
     {
         base.StartAction();
-        m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.GetHurtAdd, m_buffData.FunctionParam1);
-        m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.GetHurtFixed, 1 + m_buffData.FunctionParam2);
+        m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.GetHurtAdd, m_targetActor.GetActorProperty().GetHurtAdd + m_buffData.FunctionParam1);
+        m_targetActor.GetActorProperty().SetAttributeVal(Property.AttributeType.GetHurtFixed, m_targetActor.GetActorProperty().GetHurtFixed * (1 + m_buffData.FunctionParam2));
     }
 
     protected override void OnIncreaseCount()

@@ -47,9 +47,9 @@ public class PosSkillTargetSelector : SkillTargetSelector
             }
             else
             {
-                // Indexing [0] assumes at least one actor is returned; the null check only covers
-                // a null entry.
-                ActorBase center = FightTargetSelector.GetSelectActors(m_skill.GetCastActor(), m_skill.GetSkillData().TargetType, 3, (int)m_skill.GetSkillCastDistance(), null)[0];
+                // With no actor to sit on, the area keeps its base centre.
+                List<ActorBase> centers = FightTargetSelector.GetSelectActors(m_skill.GetCastActor(), m_skill.GetSkillData().TargetType, 3, (int)m_skill.GetSkillCastDistance(), null);
+                ActorBase center = centers.Count > 0 ? centers[0] : null;
                 if (center != null)
                 {
                     aoe.center = center.GetPosition();

@@ -102,10 +102,9 @@ public class PropertyBuff : BuffBase
                     float val = m_actor.GetActorProperty().GetAttributeVal(m_propertyType);
 
                     var tempVal = m_oldValue * Mathf.Pow(1 + SkillCalculater.GetLevelUpgrade(m_addPercent, m_addPercentAdd, m_skillLevel), (float)m_count) + m_count * SkillCalculater.GetLevelUpgrade(m_ChangeValue, m_ChangeVlueAdd, m_skillLevel);
-                    // The event carries the change from the previous call, because m_realChange is
-                    // only updated after the event is sent.
+                    // Like the HP and MP cases, the event carries the change this call made.
                     m_actor.GetActorProperty().SetAttributeVal(m_propertyType, tempVal);
-                    SentEvent(m_propertyType, m_realChange);
+                    SentEvent(m_propertyType, tempVal - val);
                     m_realChange = tempVal - m_oldValue;
                     break;
             }

@@ -41,8 +41,8 @@ public class RandomEffectBuff : BuffBase
     {
         base.TakeEffect();
 
-        // The upper bound passed is Count, not Count - 1, unlike the index picks in PurgeBuff.
-        int buffid = m_bufflist[SkillCalculater.GetRandomValue(m_castActor.GetActorProperty(), 0, m_bufflist.Count)];
+        // The random source includes both bounds, so the last index is Count - 1.
+        int buffid = m_bufflist[SkillCalculater.GetRandomValue(m_castActor.GetActorProperty(), 0, m_bufflist.Count - 1)];
 
 
         BuffData data = GameDataManager.GetInstance().GetBuffDataByID(buffid);

@@ -261,11 +261,7 @@ public abstract class SkillController
                 {
                     // Leftover time carries into the Action stage so its timings stay on schedule.
                     m_stageTime -= GetMoveStageTime();
-                    // 奥义不使用起手攻击
-                    if (m_skill.GetOrder() != SkillEnum.Order.OneBig)
-                    {
-                        EnterActionStage();
-                    }
+                    EnterActionStage();
                 }
             }
             if (GetStage() == SkillEnum.Stage.Action)

@@ -429,10 +429,10 @@ public class SkillEffectContainer
             // 镜头特效
             if (m_skill.GetSkillData().CameraEffect != null)
             {
+                // 震动次数
+                int u = 0;
                 for (int i = 0; i < m_skill.GetSkillData().CameraEffect.Length; i++)
                 {
-                    // 震动次数
-                    int u = 0;
                     // 震动强度
                     Vector2 v = Vector2.zero;
                     // 震动频率
@@ -589,6 +589,10 @@ public class SkillEffectContainer
             audio.Reset();
         }
         foreach (SkillAudio audio in m_bigAudioes)
+        {
+            audio.Reset();
+        }
+        foreach (SkillAudio audio in m_moveAudioes)
         {
             audio.Reset();
         }
