@@ -53,11 +53,8 @@ public class HeroConfigData : ActorConfigData
 	public float GetMoveSpeed(){
 		return m_heroData.speed;
 	}
-	/// <summary>
-	/// Both GetDEX and GetSTR read m_str, so DEX always equals STR for heroes.
-	/// </summary>
 	public int GetDEX(){
-		return m_heroData.m_str;
+		return m_heroData.m_dex;
 	}
 	public int GetINT(){
 		return m_heroData.m_intellect;

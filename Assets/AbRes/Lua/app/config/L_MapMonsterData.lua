@@ -1,0 +1,4 @@
+-- A map monster and the level its fight uses.
+return {
+    { ID = 1, MonsterID = 200002000, levelData = 2 },
+}
