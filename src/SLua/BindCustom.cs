@@ -13,6 +13,9 @@ namespace SLua
             Action<IntPtr>[] list =
             {
                 Lua_CSharpUtils.reg,
+                Lua_DG_Tweening_DOTweenInspectorMode.reg,
+                Lua_DG_Tweening_Plugins_QuaternionPlugin.reg,
+                Lua_DG_Tweening_Plugins_SpiralPlugin.reg,
                 Lua_DontDestroy.reg,
                 Lua_DownloadManager.reg,
                 Lua_HttpClientManager.reg,
