@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The debug build options the test config window chooses (server, login flow, payment, server list, tutorial),
-/// kept in PlayerPrefs.
+/// The test build's settings (server, login flow, charging, server list, guide), chosen in the test config window
+/// and kept across runs: SaveConfig(index, value) picks a value, SaveConfig() keeps the picks, ReadConfig() goes
+/// back to what was kept.
 /// </summary>
 public partial class AppEngine
 {
@@ -15,6 +16,9 @@ public partial class AppEngine
         Guide,
     }
 
+    /// <summary>
+    /// The choices, grouped by setting in ConfigIndex order; a setting's first choice is its default.
+    /// </summary>
     public enum ConfigValue
     {
         DebugLocal,
@@ -30,74 +34,66 @@ public partial class AppEngine
         NOGUIDE,
     }
 
-    /// <summary>
-    /// The choices of each option, in the order of its tabs in the window.
-    /// </summary>
-    private static readonly ConfigValue[][] s_configChoices =
+    private static readonly ConfigValue[][] s_choices =
     {
-        new[] { ConfigValue.DebugLocal, ConfigValue.DebugCloud, ConfigValue.Release },
-        new[] { ConfigValue.UseSDK, ConfigValue.LoginF },
-        new[] { ConfigValue.KEYRECHARGE, ConfigValue.RECHARGE },
-        new[] { ConfigValue.DOUBLESSERVER, ConfigValue.SINGLESERVER },
-        new[] { ConfigValue.GUIDE, ConfigValue.NOGUIDE },
+        new ConfigValue[] { ConfigValue.DebugLocal, ConfigValue.DebugCloud, ConfigValue.Release },
+        new ConfigValue[] { ConfigValue.UseSDK, ConfigValue.LoginF },
+        new ConfigValue[] { ConfigValue.KEYRECHARGE, ConfigValue.RECHARGE },
+        new ConfigValue[] { ConfigValue.DOUBLESSERVER, ConfigValue.SINGLESERVER },
+        new ConfigValue[] { ConfigValue.GUIDE, ConfigValue.NOGUIDE },
     };
 
     private static ConfigValue[] s_config;
 
-    private static ConfigValue[] Config
+    public static AppEngine LuaInstance()
     {
-        get
-        {
-            if (s_config == null)
-            {
-                ReadConfig();
-            }
-            return s_config;
-        }
+        return Instance;
     }
 
-    /// <summary>
-    /// Reads the saved choices; an option never saved takes its first choice.
-    /// </summary>
-    public static void ReadConfig()
+    public static bool IsDebugMode()
     {
-        s_config = new ConfigValue[s_configChoices.Length];
-        for (int i = 0; i < s_config.Length; i++)
-        {
-            s_config[i] = (ConfigValue)PlayerPrefs.GetInt("Config_" + (ConfigIndex)i, (int)s_configChoices[i][0]);
-        }
+        return GlobalValue.IsDebug;
     }
 
-    /// <summary>
-    /// Chooses a value for an option; SaveConfig() keeps it.
-    /// </summary>
     public static void SaveConfig(ConfigIndex index, ConfigValue value)
     {
-        Config[(int)index] = value;
+        if (s_config == null)
+        {
+            ReadConfig();
+        }
+        s_config[(int)index] = value;
     }
 
     public static void SaveConfig()
     {
-        for (int i = 0; i < Config.Length; i++)
+        if (s_config == null)
         {
-            PlayerPrefs.SetInt("Config_" + (ConfigIndex)i, (int)Config[i]);
+            ReadConfig();
         }
-        PlayerPrefs.Save();
+        for (int i = 0; i < s_config.Length; i++)
+        {
+            UserDefault.getInstance().setIntegerForKey("Config" + (ConfigIndex)i, (int)s_config[i]);
+        }
+    }
+
+    public static void ReadConfig()
+    {
+        s_config = new ConfigValue[s_choices.Length];
+        for (int i = 0; i < s_choices.Length; i++)
+        {
+            s_config[i] = (ConfigValue)UserDefault.getInstance().getIntegerForKey("Config" + (ConfigIndex)i, (int)s_choices[i][0]);
+        }
     }
 
     /// <summary>
-    /// The tab of the option's current choice.
+    /// The position of the setting's chosen value among its choices.
     /// </summary>
     public static int GetIndex(ConfigIndex index)
     {
-        return System.Array.IndexOf(s_configChoices[(int)index], Config[(int)index]);
-    }
-
-    /// <summary>
-    /// A debug build talks to a debug server (local or cloud).
-    /// </summary>
-    public static bool IsDebugMode()
-    {
-        return Config[(int)ConfigIndex.ServerType] != ConfigValue.Release;
+        if (s_config == null)
+        {
+            ReadConfig();
+        }
+        return System.Array.IndexOf(s_choices[(int)index], s_config[(int)index]);
     }
 }
