@@ -1,4 +1,5 @@
 using SLua;
+using UnityEngine.Scripting;
 using System;
 using Object = UnityEngine.Object;
 
