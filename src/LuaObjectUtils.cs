@@ -130,6 +130,9 @@ public class LuaObjectUtils : Singleton<LuaObjectUtils>
 
         if (obj != null)
         {
+            GameObject.Destroy(obj);
+            Singleton<ObjectIndexManager>.Instance.UnloadGameObject(gameObject);
+            Singleton<ObjectIndexManager>.Instance.ClearChilds(gameObject);
         }
     }
 
@@ -1373,7 +1376,7 @@ public class LuaObjectUtils : Singleton<LuaObjectUtils>
             }
             // Only language 1 with non-empty text and willTranslate == 1 goes through
             // CSharpUtils.SetArabicUIText. Every other case assigns the string directly.
-            if (sysLang == 1 && newStr != string.Empty && newStr != string.Empty)
+            if (sysLang == 1 && newStr != string.Empty && newStr != null)
             {
                 if (willTranslate == 1)
                 {

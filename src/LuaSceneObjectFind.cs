@@ -37,18 +37,19 @@ public class LuaSceneObjectFind : Singleton<LuaObjectUtils>
     }
 
     /// <summary>
-    /// Finds objName only when it is not already cached for the scene. A null result is not stored,
-    /// so a failed lookup is retried on the next call.
+    /// Finds objName only when it is not cached for the scene, or its cached object was destroyed. A
+    /// null result is not stored, so a failed lookup is retried on the next call.
     /// </summary>
     public static void LoadSceneObject(string scene, string objName, string parent)
     {
         Dictionary<string, GameObject> dictionary = null;
         if (sceneObjs.TryGetValue(scene, out dictionary))
         {
-            if (!dictionary.ContainsKey(objName))
+            if (!dictionary.ContainsKey(objName) || dictionary[objName] == null)
             {
-                // Only reached when the key is absent, which keeps the Add calls in
-                // FindChildObject from throwing on a duplicate.
+                // The stale key is dropped first, which keeps the Add calls in FindChildObject
+                // from throwing on a duplicate.
+                dictionary.Remove(objName);
                 FindChildObject(ref dictionary,parent,objName);
             }
         }
@@ -317,8 +318,7 @@ public class LuaSceneObjectFind : Singleton<LuaObjectUtils>
 
     /// <summary>
     /// A miss also covers a cached object that was destroyed, since Unity's null check sees it as
-    /// null. That entry is not replaced, though, because LoadSceneObject skips keys that already
-    /// exist.
+    /// null; LoadSceneObject then finds the object again.
     /// </summary>
     public static GameObject GetSceneObject(string scene, string objName)
     {        
