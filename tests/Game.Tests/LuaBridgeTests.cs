@@ -75,4 +75,33 @@ public class LuaBridgeTests : IDisposable
         Assert.Equal(new[] { "1", "2" }, files["a"]);
         Assert.Equal(new[] { "3" }, files["b"]);
     }
+
+    [Fact]
+    public void LuaHooksRunInTheObjectsLifeCycle()
+    {
+        GameObject go = new GameObject("Hooked");
+        m_lua["hooks"] = go.AddComponent<LuaBehaviour>();
+        Run("updates = 0 hooks.luaUpdate = function() updates = updates + 1 end hooks.luaOnDestroy = function() destroyed = true end");
+
+        EngineLoop.RunFrames(3);
+        Assert.Equal(3.0, m_lua["updates"]);
+        UnityEngine.Object.Destroy(go);
+        EngineLoop.Frame();
+
+        Assert.Equal(true, m_lua["destroyed"]);
+    }
+
+    [Fact]
+    public void LuaDrawsAPathBetweenTwoPoints()
+    {
+        GameObject go = new GameObject("Path", typeof(MeshFilter), typeof(MeshRenderer));
+        m_lua["path"] = go.AddComponent<PathLine>();
+
+        Run("path:SetFromTo({ x = 0, y = 0, z = 0 }, { x = 3, y = 0, z = 0 }, 1)");
+
+        Mesh mesh = go.GetComponent<MeshFilter>().mesh;
+        Assert.Equal(new[] { new Vector3(0, 0, 0.25f), new Vector3(0, 0, -0.25f), new Vector3(3, 0, 0.25f), new Vector3(3, 0, -0.25f) }, mesh.vertices);
+        Assert.Equal(6f, mesh.uv[3].x);
+        Assert.All(mesh.colors, c => Assert.Equal(Color.yellow, c));
+    }
 }
