@@ -196,7 +196,7 @@ public class TextureManage : CSingletonMonoBehaviour<TextureManage>
 
     /// <summary>
     /// Each non-empty line is "sprite|atlas". Lines with any other number of fields are skipped. A
-    /// repeated sprite name throws on Add.
+    /// repeated sprite name takes the later line's atlas.
     /// </summary>
     private void SetSpriteToAtlas(string str)
     {
@@ -208,7 +208,7 @@ public class TextureManage : CSingletonMonoBehaviour<TextureManage>
             if (string.IsNullOrEmpty(spriteAndAtlas[i])) { continue; }
             var arr = spriteAndAtlas[i].Split(chars);
             if (arr.Length == 2)
-                m_spriteToAtlas.Add(arr[0], arr[1]);
+                m_spriteToAtlas[arr[0]] = arr[1];
         }
     }
 
