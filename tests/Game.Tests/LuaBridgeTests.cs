@@ -104,4 +104,19 @@ public class LuaBridgeTests : IDisposable
         Assert.Equal(6f, mesh.uv[3].x);
         Assert.All(mesh.colors, c => Assert.Equal(Color.yellow, c));
     }
+
+    [Fact]
+    public void ALocalisedTextTakesItsWordsFromTheLuaLanguageTable()
+    {
+        Run("function i18n(key) return ({ gold = 'Gold: {0}', range = '{0} to {1}' })[key] end");
+        i18n text = new GameObject("Label", typeof(RectTransform)).AddComponent<i18n>();
+        text.m_tag = "gold";
+
+        text.ChangeTextByFormat(250);
+        Assert.Equal("Gold: 250", text.GetComponent<UnityEngine.UI.Text>().text);
+        text.m_tag = "range";
+        text.ChangeTextByFormat(m_lua.doString("return { 1, 5 }"));
+
+        Assert.Equal("1 to 5", text.GetComponent<UnityEngine.UI.Text>().text);
+    }
 }
