@@ -43,8 +43,8 @@ public class FightGameObjectCreator
     }
 
     /// <summary>
-    /// If spawning or setup throws, an empty object with a bare ActorRendererBase is returned, so
-    /// callers never get null.
+    /// If spawning or setup throws, an empty object with a bare Animator-driven renderer is
+    /// returned (it plays nothing without an Animator), so callers never get null.
     /// </summary>
     public static ActorRendererBase CreateActorRendererInTransform(int resourceID, Transform tans, bool isHero = false)
     {
@@ -69,7 +69,7 @@ public class FightGameObjectCreator
         catch (Exception e)
         {
             GlobalValue.DebugError(e.ToString());
-            actorBase = new GameObject().AddComponent<ActorRendererBase>();
+            actorBase = new GameObject().AddComponent<ActorRendererUnity>();
         }
 
         return actorBase;
