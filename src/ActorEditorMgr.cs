@@ -133,7 +133,7 @@ public class ActorEditorMgr : MonoBehaviour, IEventReceiver
     {
         GlobalValue.GameMode = GameEnum.GameType.Editor;
 
-        _fightManager.EventMgr.RegisterEventReceiver(this, E_GAME_EVENT_TYPE.E_CHANGE_METHOD);
+        _fightManager.EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.E_CHANGE_METHOD);
 
         m_editActor = null;
         HeroData = null;
@@ -462,7 +462,7 @@ public class ActorEditorMgr : MonoBehaviour, IEventReceiver
 
         // Only skills that target the nearest unit get a live indicator, and Update then feeds it
         // every tick.
-        if (m_skillData != null && m_skillData.TargetAI == GameEnum.TargetAI.SelectNearTarget)
+        if (m_skillData != null && m_skillData.TargetAI == (int)SkillEnum.TargetAI.Distance)
         {
             tempSkillbase = new SkillBase(_fightManager,m_skillData, EditActor, SkillOrder, true);
         }

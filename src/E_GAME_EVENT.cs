@@ -78,6 +78,11 @@ public class E_GAME_EVENT
 				public const int FIGHT_ACTOR_BUFFENABLED = 20048;
 				public const int FIGHT_ACTOR_SKILL_MISS = 20049;
 				public const int FIGHT_AOE_EFFECT_ON_COUNT = 20050;
+				/// <summary>
+				/// The skill editor scene's edited actor or skill changed (ActorEditorMgr listens);
+				/// the last id of the fight block.
+				/// </summary>
+				public const int E_CHANGE_METHOD = 20099;
 
 				/// <summary>
 				/// LORD_* events use the 20100 block, which mirrors the FIGHT_ damage hooks for

@@ -16,7 +16,7 @@ public class UserDefault
         return s_instance;
     }
 
-    public bool getBoolForKey(string key, bool defaultValue)
+    public bool getBoolForKey(string key, bool defaultValue = false)
     {
         return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0;
     }
