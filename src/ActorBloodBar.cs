@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Timers;
-using Galriro.Tools;
 using System.Collections.Generic;
 
 public class ActorBloodBar : MonoBehaviour
@@ -39,6 +38,7 @@ public class ActorBloodBar : MonoBehaviour
     public void Init(bool isAttacker, bool isFormationFight = false)
     {
         images.Clear();
+        shieldImages.Clear();
         slider.value = 1;
         sliderBehind.fillAmount = 1;
         m_isFormationFight = isFormationFight;
@@ -119,7 +119,7 @@ public class ActorBloodBar : MonoBehaviour
         {
             if (m_behindStartTime <= 0)
             {
-                if (temp < 0)
+                if (temp > 0)
                     if (IsHp)
                     {
                         m_behindStartTime = m_behindStartTime + 1.5f;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using DG.Tweening;
 using UnityEngine;
 
 [SLua.CustomLuaClassAttribute]
@@ -64,10 +65,7 @@ public abstract partial class ActorRendererBase : FightObjectRenderer
         m_rigidbody.angularDrag = 10000.0f;
         m_rigidbody.useGravity = false;
         m_rigidbody.isKinematic = false;
-        // The next assignment replaces this value rather than combining with it, so only the
-        // rotation freeze stays in effect.
-        m_rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
-        m_rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
+        m_rigidbody.constraints = RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotation;
     }
 
     /// <summary>
@@ -104,12 +102,10 @@ public abstract partial class ActorRendererBase : FightObjectRenderer
     {
         // Screen bounds are exclusive, so a point exactly on an edge counts as off screen.
         Vector3 pos = Camera.main.WorldToScreenPoint(gameObject.transform.position);
-        // The result is inverted from the method name: true means the position is outside the
-        // screen rect, false means inside.
-        bool rst = true;
+        bool rst = false;
         if (pos.x < Screen.width && pos.x > 0 && pos.y < Screen.height && pos.y > 0)
         {
-            rst = false;
+            rst = true;
         }
         return rst;
     }
@@ -123,11 +119,13 @@ public abstract partial class ActorRendererBase : FightObjectRenderer
     }
 
     /// <summary>
-    /// Only the change is added to the target scale; the time argument is not used.
+    /// The change is added to the target scale, and the body grows or shrinks to it over time.
     /// </summary>
     public void SetTargetScale(float changeScale, float time)
     {
         m_targetScale += changeScale;
+        if (m_gameScale != null)
+            m_gameScale.transform.DOScale(m_originGameScale * m_targetScale, time);
     }
 
     /// <summary>
@@ -300,6 +298,7 @@ public abstract partial class ActorRendererBase : FightObjectRenderer
             if (GlobalValue.IsDebug) GlobalValue.DebugWarning("Please set blood bar game object!");
             return;
         }
+        m_bloodBar.gameObject.SetActive(isShow);
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using DG.Tweening;
-using Sheets;
 
 /// <summary>
 /// Drives one fighter's display in two modes chosen by GlobalValue.ReportType: OnRuntime moves the
@@ -311,9 +310,8 @@ public class ActorRendererController
         }
         else
         {
-            // In OnCalculate mode MyTransform.LookAt only returns a rotation and this call
-            // discards it, so the stored rotation stays as it was.
-            m_actorTransform.LookAt(new Vector3(worldPosition.x, 0, worldPosition.z));
+            // In OnCalculate mode MyTransform.LookAt only returns the rotation, which is stored here.
+            m_actorTransform.rotation = m_actorTransform.LookAt(new Vector3(worldPosition.x, 0, worldPosition.z));
         }
     }
 
@@ -342,7 +340,7 @@ public class ActorRendererController
         }
         else
         {
-            m_actorTransform.LookAt(new Vector3(worldPosition.x, 0, worldPosition.z));
+            m_actorTransform.rotation = m_actorTransform.LookAt(new Vector3(worldPosition.x, 0, worldPosition.z));
         }
     }
 
@@ -1092,7 +1090,7 @@ public class ActorRendererController
                 moveStartInfo.PlayerUID = m_actor.ServerID;
                 moveStartInfo.Start_x = endValue.x;
                 moveStartInfo.Start_z = endValue.z;
-                moveStartInfo.MoveType = (uint)(isBeatBack ? 2 : 1);
+                moveStartInfo.MoveType = isBeatBack ? 2 : 1;
                 // 0 is recorded when there is no nearest enemy.
                 moveStartInfo.TarPlayerUID = (uint)(m_actor.GetNeareastEnemy() != null ? m_actor.GetNeareastEnemy().ServerID : 0);
 				

@@ -165,8 +165,8 @@ public class Effect : FightObjectRenderer
 
     public void ChangeEffectSpeed(float speed)
     {
-        // A speed of exactly 1 is ignored, so once changed the particle speed cannot be set back
-        // to 1 through this method.
+        // A speed of exactly 1 is ignored, so once changed the particle speed goes back to 1 only
+        // when the effect returns to the pool.
         if (speed != 1)
         {
             m_particleSpeed = speed;
@@ -259,8 +259,9 @@ public class Effect : FightObjectRenderer
                 m_animator.speed = 0;
             }
 
-            // The move tween exists only for local reports, so only then is it paused or resumed.
-            if (GlobalValue.ReportType == GlobalValue.ReportAction.Local)
+            // The move tween exists only in the drawn (real-time) fight, so only then is it paused or
+            // resumed.
+            if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
             {
                 if (m_moveController != null)
                 {
@@ -299,7 +300,7 @@ public class Effect : FightObjectRenderer
                 m_animator.speed = 1;
             }
 
-            if (GlobalValue.ReportType == GlobalValue.ReportAction.Local)
+            if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
             {
                 if (m_moveController != null)
                 {
@@ -342,7 +343,7 @@ public class Effect : FightObjectRenderer
     {
         float totalTime = Vector3.Distance(transform.position, pos)/speed;
         m_isDestroyImmediately=DestroyImmediately==1;
-        if (GlobalValue.ReportType == GlobalValue.ReportAction.Local)
+        if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
         {
             // Kills any earlier flight so that two tweens never move the same transform.
             if (m_moveController != null)
@@ -367,7 +368,7 @@ public class Effect : FightObjectRenderer
         // so curved paths move faster than speed.
         float time = Mathf.Abs(Vector3.Distance(path[0], endPoint) / speed);
         
-        if (GlobalValue.ReportType == GlobalValue.ReportAction.Local)
+        if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
         {
 
             if (m_moveController != null)
@@ -451,7 +452,8 @@ public class Effect : FightObjectRenderer
                 m_onEnd();
             }
             isChangeEffetSpeed = false;
-            if (GlobalValue.ReportType == GlobalValue.ReportAction.Local)
+            m_particleSpeed = 1;
+            if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
             {
 
                 

@@ -26,10 +26,10 @@ public class EffectsDataCtrl : MonoBehaviour
         string[] lines = effectsInfo.text.Split('\n');
         for (int i = 0; i < lines.Length; i++)
         {
-            if (lines[i] != null)
+            if (!string.IsNullOrWhiteSpace(lines[i]))
             {
                 List<string> effPath = new List<string>();
-                string[] infos = lines[i].Split(',');
+                string[] infos = lines[i].TrimEnd('\r').Split(',');
                 // Every line needs at least two fields, or this index throws.
                 if(infos[1] =="1")
                     effPath.Add(string.Format("Ef_{0}_Show", infos[0]));

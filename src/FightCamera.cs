@@ -1,3 +1,4 @@
+using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
@@ -57,7 +58,7 @@ public class FightCamera : MonoBehaviour
 
 	/// <summary>
 	/// The animator is disabled first because it would otherwise overwrite any position set from
-	/// code.
+	/// code; the camera then glides to the actor in E_MOVE_TO_ACTOR_TIME.
 	/// </summary>
 	public void MoveToActor(ActorBase actor)
 	{
@@ -74,6 +75,8 @@ public class FightCamera : MonoBehaviour
 			v3Pos.x = -limitX;
 		else if (v3Pos.x > limitX)
 			v3Pos.x = limitX;
+
+		transform.DOMove(v3Pos, E_MOVE_TO_ACTOR_TIME);
 	}
 
 	/// <summary>

@@ -123,7 +123,8 @@ public class FightUI : MonoBehaviour, IEventReceiver
         EventTriggerListener.Get(m_btnSkip.gameObject).onClick = Skip;
 
         // In the toggle, on means running and off means paused. AllPause opens the menu only when
-        // the toggle is off.
+        // the toggle is off. The listener is set anew on each OnEnable (Quit runs it again).
+        m_btnPause.onValueChanged.RemoveAllListeners();
         m_btnPause.onValueChanged.AddListener((bool isOn) =>
         {
             CsharpCallLuaMgr.instance.CallLuaFun("functionCommon.playSoundDeffect(WholeDefine.Sound.Button_Click)");
@@ -152,6 +153,7 @@ public class FightUI : MonoBehaviour, IEventReceiver
     public void OnDisable()
     {
         FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, (int)GameEvent.GameEventType.EndInterlude);
+        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, (int)GameEvent.GameEventType.StartInterlude);
         if (interludeCoroutine != null)
             StopCoroutine(interludeCoroutine);
         interludeCoroutine = null;
@@ -358,7 +360,7 @@ public class FightUI : MonoBehaviour, IEventReceiver
             // press never picks the ground or an actor.
             if (IsOnBtn)
             {
-                if (!EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))
+                if (!EventSystem.current.IsPointerOverGameObject(Input.touchCount > 0 ? Input.GetTouch(0).fingerId : -1))
                 {
                     IsOnBtn = false;
                 }

@@ -330,8 +330,17 @@ public class HeroShow : MonoBehaviour {
         _DissTween = _dissolveMat.DOFloat(0.0f, "_DissolveValue", dissolvedSpeed);
         isDissolveing = true;
 
+        // As in HeroSwitch: once faded the object is hidden and its own materials put back, so
+        // the next switch or dissolve can start.
         _DissTween.OnComplete(delegate ()
             {
+                HeroObj.SetActive(false);
+                foreach (var skMeshTem in MoreHero)
+                {
+                    skMeshTem.Key.material = skMeshTem.Value;
+                }
+                MoreHero.Clear();
+                isDissolveing = false;
             }
         );
 

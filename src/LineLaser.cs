@@ -26,7 +26,7 @@ public partial class LineLaser : MonoBehaviour
 				Ray ray = new Ray(base.transform.position, base.transform.rotation * Vector3.forward * 100f);
 				RaycastHit raycastHit = default(RaycastHit);
 				LayerMask layerMask = 256;
-				if (Physics.Raycast(ray, out raycastHit, (float)layerMask) && raycastHit.transform != this)
+				if (Physics.Raycast(ray, out raycastHit, Mathf.Infinity, layerMask) && raycastHit.transform != transform)
 				{
 					float num2 = Vector3.Distance(base.transform.position, raycastHit.transform.GetComponent<ActorRendererBase>().m_hurt.position);
 					this.m_line.SetPosition(1, new Vector3(0f, 0f, num2));

@@ -28,18 +28,18 @@ public partial class RoleShaderChange : MonoBehaviour
 			}
 		}
 		Scene activeScene = SceneManager.GetActiveScene();
-		// Every scene except TestFight and LordFight gets the UI material and shows UI effects;
-		// those two fight scenes get motonoMaterial.
-		if (activeScene.name != "TestFight" && SceneManager.GetActiveScene().name != "LordFight")
+		// The world map gets the world material; every other scene except TestFight and LordFight
+		// gets the UI material and shows UI effects; those two fight scenes get motonoMaterial.
+		if (activeScene.name == "WorldMapScene")
+		{
+			this.ChangeRoleMaterial(this.worldMaterial);
+			this.hasUiShowFx = false;
+		}
+		else if (activeScene.name != "TestFight" && SceneManager.GetActiveScene().name != "LordFight")
 		{
 			this.ChangeRoleMaterial(this.uiMaterial);
 			// RoleUiFxControl reads this flag to show or hide its child effects.
 			this.hasUiShowFx = true;
-		}
-		else if (SceneManager.GetActiveScene().name == "WorldMapScene")
-		{
-			this.ChangeRoleMaterial(this.worldMaterial);
-			this.hasUiShowFx = false;
 		}
 		else if (this.motonoMaterial != null)
 		{

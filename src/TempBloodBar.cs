@@ -81,7 +81,7 @@ public class TempBloodBar : MonoBehaviour {
 		float hpChange;
 
 		if (IsHp) {
-			// hpChange is old minus new, so it is negative when the value rises.
+			// hpChange is old minus new, so it is positive when the value falls.
 			hpChange = slider.value - val;
 			slider.value = val;
 		} else {
@@ -91,8 +91,8 @@ public class TempBloodBar : MonoBehaviour {
 		}
 
 		if (isInit) {
-			// A delay starts only for a rising health value, and only when none is pending.
-			if (m_behindStartTime <= 0 && hpChange < 0) {
+			// A delay starts only for a falling health value, and only when none is pending.
+			if (m_behindStartTime <= 0 && hpChange > 0) {
 				if (IsHp) {
 					m_behindStartTime += MyTimeTool.GetInstance().GetTargetPoundTime(2) + 0.25f;
 				}

@@ -88,7 +88,7 @@ public class UIFollow : MonoBehaviour {
         }
 
         GameObject temGa = new GameObject(BuildName);
-        temGa.transform.SetParent(GameObject.Find("UINode(Clone)UIROOT").transform.Find("BuildRoot") );
+        temGa.transform.SetParent(uiRootGO.transform.Find("BuildRoot") );
         temGa.transform.SetAsLastSibling();
         temGa.transform.localPosition = Vector3.zero;
         temGa.transform.localScale = Vector3.one;
