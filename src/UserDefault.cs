@@ -16,7 +16,12 @@ public class UserDefault
         return s_instance;
     }
 
-    public bool getBoolForKey(string key, bool defaultValue = false)
+    public bool getBoolForKey(string key)
+    {
+        return getBoolForKey(key, false);
+    }
+
+    public bool getBoolForKey(string key, bool defaultValue)
     {
         return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0;
     }
