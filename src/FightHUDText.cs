@@ -86,7 +86,7 @@ public class FightHUDText : MonoBehaviour
 	/// <summary>
 	/// Values after Dot are used as Dot+1 to Dot+5 for the further damage-over-time kinds, so Dot
 	/// must stay the last kind with a value of its own; the names after it are other names of the
-	/// kinds above, as the fight, the buffs and the replay use them.
+	/// kinds above, as the fight and the buffs use them.
 	/// </summary>
 	public enum Type
 	{
@@ -101,18 +101,12 @@ public class FightHUDText : MonoBehaviour
 		HurtBack,		// 反伤
 		Dot,			// 以下DOT
 		Harm = NormalHurt,
-		DAMAGE = NormalHurt,
 		Crit = CritHurt,
-		CRIT_DAMAGE = CritHurt,
 		Add = NormalHeal,
-		CURE = NormalHeal,
 		CritAdd = CritHeal,
-		CRIT_ADD = CritHeal,
-		// A buff's damage number type n (from 1) shows as BUFF_DAMAGE + n, that is Dot + n - 1, as
-		// a skill's float-text type does; a shield's absorbed damage counts from DamageToShield.
-		BUFF_DAMAGE = Dot - 1,
+		// A shield buff's damage number type n (from 1) shows as DamageToShield + n - 1, that is
+		// Dot + n - 1, as a skill's float-text type n does.
 		DamageToShield = Dot,
-		ABSORB = DamageToShield,
 	}
 
 	public HUDText m_normalHurt;	// 正常伤害
