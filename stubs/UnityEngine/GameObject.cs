@@ -72,6 +72,13 @@ namespace UnityEngine
             if (before != activeInHierarchy) Lifecycle.HierarchyActiveChanged(this, !before);
         }
 
+        /// <summary>Sets this object and every object below it active or inactive.</summary>
+        [Obsolete] public void SetActiveRecursively(bool state)
+        {
+            foreach (Transform child in m_transform.m_children.ToArray()) child.gameObject.SetActiveRecursively(state);
+            SetActive(state);
+        }
+
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type componentType)
         {

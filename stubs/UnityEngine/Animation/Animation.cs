@@ -17,6 +17,9 @@ namespace UnityEngine
         readonly List<AnimationEvent> m_events = new List<AnimationEvent>();
         /// <summary>Seconds; a clip's length comes from its curves in Unity, the stand-in's is given.</summary>
         public float length { get; set; }
+        public bool isLooping { get; set; }
+        /// <summary>Poses the object at a time of the clip; the stand-in's clips carry no curves, so the pose stays.</summary>
+        public void SampleAnimation(GameObject go, float time) { }
         public AnimationEvent[] events { get { return m_events.ToArray(); } }
         public void AddEvent(AnimationEvent evt)
         {

@@ -46,6 +46,12 @@ namespace UnityEngine
         public void SetTrigger(string name) { m_bools[name] = true; }
 
         public void Play(string stateName) { Enter(stateName); }
+        public void Play(string stateName, int layer, float normalizedTime)
+        {
+            Enter(stateName);
+            AnimationClip clip = Clip(stateName);
+            m_run.time = normalizedTime * (clip != null && clip.length > 0 ? clip.length : 1f);
+        }
         public void CrossFade(string stateName, float normalizedTransitionDuration) { Enter(stateName); }
         public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration) { Enter(stateName); }
 

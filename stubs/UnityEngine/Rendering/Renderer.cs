@@ -93,6 +93,15 @@ namespace UnityEngine
     {
         public Mesh sharedMesh { get; set; }
         internal override Bounds LocalBounds { get { return sharedMesh != null ? sharedMesh.bounds : new Bounds(); } }
+        /// <summary>Copies the skinned mesh as it stands into mesh (the stand-in does no skinning, so it is the shared mesh).</summary>
+        public void BakeMesh(Mesh mesh)
+        {
+            if (sharedMesh == null) { mesh.Clear(); return; }
+            mesh.Clear();
+            mesh.vertices = sharedMesh.vertices;
+            mesh.uv = sharedMesh.uv;
+            mesh.triangles = sharedMesh.triangles;
+        }
     }
 
     public sealed class SpriteRenderer : Renderer
