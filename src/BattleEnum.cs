@@ -99,6 +99,26 @@ public enum FormationState
 	OnWall,
 	Dead,
 	Fall,
+	/// <summary>Off the wall again, standing where it is.</summary>
+	Stay,
+}
+
+/// <summary>
+/// Unit types of the troop table (FormationData.ArmsType, numbered as FormationBase.FormationServices)
+/// that change how an army is built.
+/// </summary>
+public enum ArmorUnitType
+{
+	Trap = 274,
+}
+
+/// <summary>
+/// How a replayed formation moves (VideoLordManager).
+/// </summary>
+public enum TransformType
+{
+	Run,
+	WalkBack,
 }
 
 public enum FrameState

@@ -22,14 +22,14 @@ public class CityTrap : FormationBase
     {
         switch (e.GetEventType())
         {
-            case GameEventID.Fight_TargetFormationOnDead:
+            case (int)GameEvent.GameEventType.FormationDie:
                 // Drop the cached target once it dies so the next search picks a live one.
                 if (e.GetParamData()[0] == m_nearestEnemy)
                 {
                     m_nearestEnemy = null;
                 }
                 break;
-            case GameEventID.Fight_Pause:
+            case (int)GameEvent.GameEventType.BlackArrowPause:
                 SetIsBlackPause((bool)e.GetParamData()[0]);
                 GetController().Pause((bool)e.GetParamData()[0]);
                 break;
@@ -173,7 +173,7 @@ public class CityTrap : FormationBase
         if (GetFormationProperty().GetCurrentHP() <= 0)
         {
             GameEvent e = new GameEvent();
-            e.SetEventType(GameEventID.Fight_TargetFormationOnDead);
+            e.SetEventType((int)GameEvent.GameEventType.FormationDie);
             e.AddParamData(this);
             // Set the state before the event goes out so listeners that check IsDead see the trap
             // as dead.
@@ -183,7 +183,7 @@ public class CityTrap : FormationBase
                 p.SetState(PawnBase.PawnState.Dead);
             }
 
-            FightManager.GetInstance(this).EventMgr.SendEvent(GameEventID.Fight_TargetFormationOnDead, e);
+            FightManager.GetInstance(this).EventMgr.SendEvent((int)GameEvent.GameEventType.FormationDie, e);
         }
     }
 	public CityTrapController GetController()

@@ -188,9 +188,9 @@ public class CityWall : MonoBehaviour, IEventReceiver
         {
             f.Dead();
             GameEvent e = new GameEvent();
-            e.SetEventType(GameEventID.Fight_TargetFormationOnDead);
+            e.SetEventType((int)GameEvent.GameEventType.FormationDie);
             e.AddParamData(f);
-            m_fightmanager.EventMgr.SendEvent(GameEventID.Fight_TargetFormationOnDead, e);
+            m_fightmanager.EventMgr.SendEvent((int)GameEvent.GameEventType.FormationDie, e);
             if (f is PartCityWall && (f as PartCityWall).OnWallFormation != null)
             {
                 (f as PartCityWall).GetController().SetRealPawnVisiable(true);

@@ -834,7 +834,7 @@ public class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpdator
                 services = FormationBase.FormationServices.Archer;
             }
         }
-        if (services > FormationBase.FormationServices.None)
+        if (services > FormationBase.FormationServices.UnKnow)
         {
             List<FormationBase> listTarget = GetSideServices(allAliveTargetsTemp, services); //筛选旗帜兵
             // Each pass picks the nearest remaining candidate and appends one pick to targets.

@@ -267,7 +267,7 @@ public class FormationBase : InstanceObject, IEventReceiver
     /// </summary>
     public virtual void UpdateByTime(float deltaTime)
     {
-        if (m_currentState == FormationState.UnKnow)
+        if (m_currentState == FormationState.UnKnown)
         {
             // A formation in the unknown state starts moving only after 3 seconds of real time
             // since the application started.

@@ -67,4 +67,19 @@ public class GameEnum
         Editor,
     }
 
+    /// <summary>
+    /// Arms types of the troop table (FormationData.ArmsType), the numbers of
+    /// FormationBase.FormationServices: siege engines count as Building, the traps as Recon_Monster,
+    /// the city wall as City. Constants, since the table holds ints.
+    /// </summary>
+    public static class ArmsType
+    {
+        public const int InfantryMelee = 270;
+        public const int InfantryShoot = 271;
+        public const int Cavalry = 272;
+        public const int Building = 273;
+        public const int Recon_Monster = 274;
+        public const int City = 275;
+    }
+
 }

@@ -5,6 +5,19 @@ using System.Collections.Generic;
 /// </summary>
 public class GameEvent
 {
+    /// <summary>
+    /// Events of the battles that carry a name; each stands for its E_GAME_EVENT id.
+    /// </summary>
+    public enum GameEventType
+    {
+        EndInterlude = E_GAME_EVENT.FIGHT_WAITING_INTERLUDE,
+        StartInterlude = E_GAME_EVENT.FIGHT_INTERLUDING,
+        /// <summary>A legion formation died; the parameter is the formation.</summary>
+        FormationDie = E_GAME_EVENT.LORD_FORMATION_DEAD,
+        /// <summary>The legion fight pauses (true) or resumes (false); the parameter is that bool.</summary>
+        BlackArrowPause = E_GAME_EVENT.LORD_FORMATION_PAUSE,
+    }
+
     private int m_eventType;
     private readonly List<object> m_params = new List<object>();
 
