@@ -251,7 +251,7 @@ public class TrapPositionBinder
 {
     public static FightManager Manager = null;
 
-    private static Vector3[] WallPos = new Vector3[]
+    public static Vector3[] WallPos = new Vector3[]
     {
         new Vector3(-3.25f, 0, 0),
         new Vector3(3.25f, 0, 0),
