@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Timer;
 
 //编队上的技能Buff逻辑类
 public class FormationBuffBase : InstanceObject

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using Tauri.LocalDatabase;
 using UnityEngine;
 using System;
 using DG.Tweening;
-using Tauri;
 
 public class FormationController : MonoBehaviour {
     private FightLordSceneManager m_fightLordMgr;

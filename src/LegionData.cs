@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ArmyController;
+using static ArmyController;
 
 /// <summary>
 /// A struct, so copies share the same List instances.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Loader;
 
 public abstract class LordFightController : InstanceObject
 {

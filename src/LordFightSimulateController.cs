@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using GameUtils;
-
 public class LordFightSimulateController : LordFightController
 {
 

@@ -1,3 +1,4 @@
+using UnityEngine.Scripting;
 using SLua;
 using System;
 using UnityEngine;
