@@ -920,19 +920,3 @@ public class LordFightVideoPlayController : LordFightController
     #endregion
 }
 
-
-/// <summary>
-/// 军团战测试屏幕滑动
-/// </summary>
-public class TestLFController : MonoBehaviour {
-
-    // Use this for initialization
-    void Start () {
-		
-	}
-	
-	// Update is called once per frame
-	void Update () {
-	
-	}
-}
