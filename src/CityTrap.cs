@@ -70,7 +70,7 @@ public class CityTrap : FormationBase
     {
         // While black-paused, skills, pawns and AI all freeze together, so cooldowns do not
         // advance during the pause.
-        if (!IsBlackPause())
+        if (!m_isBlackPause)
         {
             m_skillContainer.UpdateByTime(deltaTime);
         

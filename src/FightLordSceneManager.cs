@@ -957,7 +957,7 @@ public class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpdator
             m_fightEnd = StartCoroutine(MyTimeTool.GetInstance().DelayToExecute(() =>
             {
                 FightBehaviour();
-            }));
+            }, 0));
         }
     }
 

@@ -58,7 +58,7 @@ public class FormationSkillBase: InstanceObject
 		m_castActor = castActor;
 		// Table values are stored scaled. For example, InitialCD 3000 with calculateBase 1000
 		// gives a 3 second first cooldown.
-		m_leftCD = (data.InitialCD / this.SkillCalculater.calculateBase);
+		m_leftCD = (data.InitialCD / SkillCalculater.calculateBase);
 		m_flyBloodList.Clear();
 	}
 	
@@ -131,11 +131,11 @@ public class FormationSkillBase: InstanceObject
 		}
 
 		// The cooldown starts at cast time, not at impact.
-		this.m_leftCD = (this.m_skillData.CDTime / this.SkillCalculater.calculateBase * this.m_cdXReduce);
+		this.m_leftCD = (this.m_skillData.CDTime / SkillCalculater.calculateBase * this.m_cdXReduce);
 		this.m_usingTime = 0.0f;
 
 		this.m_isBlooded = false;
-		this.m_bloodTime = this.m_skillData.BloodDelayTime / this.SkillCalculater.calculateBase;
+		this.m_bloodTime = this.m_skillData.BloodDelayTime / SkillCalculater.calculateBase;
 
 		if(this.m_skillData.FlyType == 1)
 		{
@@ -144,7 +144,7 @@ public class FormationSkillBase: InstanceObject
 			{
 				// Travel time is distance divided by speed in units per second. For example, a
 				// distance of 10 at FlySpeed 5000 with otherCalculateBase 1000 gives 2 seconds.
-				time += Vector3.Distance(m_castActor.GetDirectorPosition(), m_targetList[i].GetDirectorPosition()) / (this.m_skillData.FlySpeed / this.SkillCalculater.otherCalculateBase);
+				time += Vector3.Distance(m_castActor.GetDirectorPosition(), m_targetList[i].GetDirectorPosition()) / (this.m_skillData.FlySpeed / SkillCalculater.otherCalculateBase);
 			}
 			// The travel time is averaged over all targets, so every target is hit together at the
 			// mean time.
@@ -179,7 +179,7 @@ public class FormationSkillBase: InstanceObject
 			}
 			// The container stays marked busy until ActionTime has passed, which can be after the
 			// damage lands.
-			if(this.m_usingTime > (this.m_skillData.ActionTime / this.SkillCalculater.calculateBase))
+			if(this.m_usingTime > (this.m_skillData.ActionTime / SkillCalculater.calculateBase))
 			{
 				this.m_stage = SkillEnum.UseState.NotUse;
 				this.m_container.IsUsingSkill = false;
@@ -457,20 +457,20 @@ public class FormationSkillBase: InstanceObject
 			aoeInfo = new AOECircleInfo();
 			aoeInfo.center = (this.m_castActor as CityTrap).GetTrap().position;
 			aoeInfo.rotation = (this.m_castActor as CityTrap).GetTrap().rotation.eulerAngles;
-	    	(aoeInfo as AOECircleInfo).radius = this.m_skillData.AoeParam[0] / this.SkillCalculater.otherCalculateBase;
+	    	(aoeInfo as AOECircleInfo).radius = this.m_skillData.AoeParam[0] / SkillCalculater.otherCalculateBase;
 			break;
 		case 1:
 			aoeInfo = new AOESquareInfo();
 			aoeInfo.center = (this.m_castActor as CityTrap).GetTrap().position;
 			aoeInfo.rotation = (this.m_castActor as CityTrap).GetTrap().rotation.eulerAngles;
 			(aoeInfo as AOESquareInfo).CenterOffset = Vector3.zero;
-			(aoeInfo as AOESquareInfo).Length_Width = new Vector2(this.m_skillData.AoeParam[0] / this.SkillCalculater.otherCalculateBase, this.m_skillData.AoeParam[1] / this.SkillCalculater.otherCalculateBase);
+			(aoeInfo as AOESquareInfo).Length_Width = new Vector2(this.m_skillData.AoeParam[0] / SkillCalculater.otherCalculateBase, this.m_skillData.AoeParam[1] / SkillCalculater.otherCalculateBase);
 			break;
 		case 3:
 			aoeInfo = new AOESectorInfo();
 			aoeInfo.center = (this.m_castActor as CityTrap).GetTrap().position;
 			aoeInfo.rotation = (this.m_castActor as CityTrap).GetTrap().rotation.eulerAngles;
-			(aoeInfo as AOESectorInfo).radius = this.m_skillData.AoeParam[0] / this.SkillCalculater.otherCalculateBase;
+			(aoeInfo as AOESectorInfo).radius = this.m_skillData.AoeParam[0] / SkillCalculater.otherCalculateBase;
 			(aoeInfo as AOESectorInfo).angle = this.m_skillData.AoeParam[1];
 			break;
 		}
@@ -547,7 +547,7 @@ public class FormationSkillBase: InstanceObject
 	// 获得技能攻击距离
 	public float GetStrikeDistance()
 	{
-		return this.m_skillData.Length / this.SkillCalculater.otherCalculateBase;
+		return this.m_skillData.Length / SkillCalculater.otherCalculateBase;
 	}
 	
 	public List<FormationBase> TargetList
@@ -562,7 +562,7 @@ public class FormationSkillBase: InstanceObject
 	{
 		get
 		{
-			return this.m_skillData.Length / this.SkillCalculater.otherCalculateBase;
+			return this.m_skillData.Length / SkillCalculater.otherCalculateBase;
 		}
 	}
 }

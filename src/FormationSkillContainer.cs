@@ -130,7 +130,7 @@ public class FormationSkillContainer
 	}
 
 	// 获得当前第一个可以使用的技能
-	public FormationSkillBase GetFirstCanUseSkillForAI(bool isAuto)
+	public FormationSkillBase GetFirstCanUseSkillForAI(bool isAuto = true)
 	{
 		FormationSkillBase useSkill = null;
 		

@@ -15,7 +15,7 @@ public class PartCityWall : FormationBase
 		m_onWallFormation = null;
 	}
 
-	public void InitFormationTotalPropertyAndPreformance(List<ArmyController.ArmyData> armydatas, int index,HeroData heroData)
+	public void InitFormationTotalPropertyAndPreformance(List<ArmyController.ArmyData> armydatas, int index,HeroData heroData = null)
 	{
 		int armsNumber = 0;
 
