@@ -49,8 +49,6 @@ public class PartCityWall : FormationBase
 
 	protected override void InitFormation(int PawnNum)
 	{
-		this.InitProperty();
-
 		// Each section takes the next ID from the scene-wide counter, so IDs stay unique across
 		// all formations.
 		this.ServerID = ++Manager.LordFightSceneMgr.m_ServerFormationCount;
