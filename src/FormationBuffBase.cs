@@ -160,7 +160,7 @@ public class FormationBuffBase : InstanceObject
         if (m_leftCD > 0)
         {
             m_leftCD -= deltaTime;
-            UpdateFrequnce();
+            UpdateFrequnce(deltaTime);
         }
         // buff时间结束
         if (m_leftCD <= 0)
@@ -202,13 +202,11 @@ public class FormationBuffBase : InstanceObject
     /// <summary>
     /// Buff频率间隔
     /// </summary>
-    private void UpdateFrequnce()
+    private void UpdateFrequnce(float deltaTime)
     {
         if (IsFrequnce())
         {
-            // Ticks use Time.deltaTime rather than the delta passed to UpdateByTime, so the
-            // interval follows Unity frame time.
-            m_frequnceTime += Time.deltaTime;
+            m_frequnceTime += deltaTime;
             // Subtracting keeps leftover time: with frequency 1.0 and 1.3 accumulated, one tick
             // fires and 0.3 carries over.
             if (m_frequnceTime > GetFrequnce())
