@@ -937,11 +937,10 @@ public class FormationController : MonoBehaviour {
         }
         for (int i = 0; i < count; i++) {
             int index = -1;
-            // Avoids picking the same index twice in a row. Random.Range with ints excludes the
-            // upper bound, so the last pawn in pList is never picked. Earlier deaths stay in pList
-            // and can be picked again.
+            // Avoids picking the same index twice in a row. Earlier deaths stay in pList and can
+            // be picked again.
             while (index == lastIndex) {
-                index = UnityEngine.Random.Range(0, pList.Count - 1);
+                index = UnityEngine.Random.Range(0, pList.Count);
             }
             PawnBase pawn = pList[index];
             pawn.SetState(PawnBase.PawnState.Dead);

@@ -316,9 +316,7 @@ public class PartCityWallController : FormationController
                     if (randomTarget.Count == 0)
                         return;
                 }
-                // The int overload of Random.Range excludes its upper bound, so the last pawn in
-                // the list is never picked unless the list has one entry.
-                targetPawn = randomTarget[UnityEngine.Random.Range(0, randomTarget.Count - 1)];
+                targetPawn = randomTarget[UnityEngine.Random.Range(0, randomTarget.Count)];
             }
 
             if (!m_AttackRelation.ContainsKey(m_Hero))
@@ -340,8 +338,8 @@ public class PartCityWallController : FormationController
 
 
     /// <summary>
-    /// Only the first tower pawn attacks. Its new target is a random enemy other than the last, but
-    /// an existing dead target is replaced by enemy 0. The count check comes after Range, and
+    /// Only the first tower pawn attacks. Its new target is a random enemy, but an existing dead
+    /// target is replaced by enemy 0. The count check comes after Range, and
     /// m_pawnList[0] throws if no copies exist.
     /// </summary>
     public void TowerBattleWith(FormationBase formation)
@@ -354,7 +352,7 @@ public class PartCityWallController : FormationController
         {
             randomTarget.AddRange(formation.GetController().Pawns);
             randomIndex = 0;
-            randomTarget1 = UnityEngine.Random.Range(0, randomTarget.Count - 1);
+            randomTarget1 = UnityEngine.Random.Range(0, randomTarget.Count);
             if (randomTarget.Count == 0)
                 return;
 
