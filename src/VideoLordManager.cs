@@ -242,8 +242,7 @@ public class VideoLordManager : IUpdator
                 : new UnityEngine.Vector3(moveEndTemp.End_x, 0, moveEndTemp.End_z);
             speedScale = moveEndTemp == null ? (actor as VideoFormationBase).GetData().Speed
                 : UnityEngine.Vector3.Distance(posCurrent, posDst) / totalTimeToMove;
-            // speedScale is clamped to twice the base speed. FormationMoveTo below is passed base
-            // Speed and not speedScale.
+            // speedScale is clamped to twice the base speed.
             speedScale = UnityEngine.Mathf.Clamp(speedScale, 0, (actor as VideoFormationBase).GetData().Speed * 2);
 
             // MoveType 1 plays a walk-back. Any other value plays a run.
@@ -252,7 +251,7 @@ public class VideoLordManager : IUpdator
 
             (actor as VideoFormationBase).FormationMoveTo(posDst,
                  UnityEngine.Vector3.Distance(posCurrent, posDst),
-                 (actor as VideoFormationBase).GetData().Speed,isRun);
+                 speedScale,isRun);
 
         }
 
@@ -298,9 +297,9 @@ public class VideoLordManager : IUpdator
                 if (actor is VideoFormationBase)
                 {
                     (actor as VideoFormationBase).ChangeHp(oneSkillReslult.HpChange, oneSkillReslult.IsCrit);
-                    // A positive HpChange means HP was lost, and only that case shows the hit
+                    // A negative HpChange means HP was lost, and only that case shows the hit
                     // effect.
-                    if (oneSkillReslult.HpChange > 0) //掉血
+                    if (oneSkillReslult.HpChange < 0) //掉血
                         (actor as VideoFormationBase).GetController().EnableAttackedEffect();
                 }
                 else if (actor is CityWall)
