@@ -377,9 +377,7 @@ public class FormationSkillBase: InstanceObject
 		{
 			isAdd = currentTime == BuffEnum.AddTime.BeforeBloodTime; // 被动技能属性加成发生在战斗开始
 		}
-		// This method always returns true, so carried buffs are applied at both the before and
-		// after checks.
-		return true;
+		return isAdd;
 	}
 	
 	//获取技能携带buffs
