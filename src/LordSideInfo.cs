@@ -157,7 +157,7 @@ public class LordSideInfo : InstanceObject
         Dictionary<int, List<FormationBase>> traps = new Dictionary<int, List<FormationBase>>();
         foreach (FormationBase formation in m_formationList)
         {
-            if (formation is CityTrap)
+            if (formation.GetFormationServices == FormationBase.FormationServices.Trap)
             {
                 if (!traps.ContainsKey(formation.GetData().ID))
                 {
