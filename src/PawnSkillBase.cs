@@ -350,11 +350,10 @@ public class PawnSkillBase
 		}
 		else if (m_pawn.GetFormation().FormationBase.GetFormationServices == FormationBase.FormationServices.Trap && m_data.isFly)
 		{
-			// A trap only finds a target when its formation has no TargetEnemy; then it takes the
-			// first Saber formation found by GetTargetsByDistance(…, 1, 3, …). Otherwise
-			// targetPosition keeps its previous value.
-			FormationBase formation = null;
-			if (m_pawn.GetFormation().FormationBase.TargetEnemy == null)
+			// A trap aims at its formation's TargetEnemy; without one it takes the first Saber
+			// formation found by GetTargetsByDistance(…, 1, 3, …).
+			FormationBase formation = m_pawn.GetFormation().FormationBase.TargetEnemy;
+			if (formation == null)
 			{
 				List<FormationBase> formations = FightLordSceneManager.GetInstance().GetTargetsByDistance(m_pawn.GetFormation().FormationBase, 1, 3, FormationBase.FormationServices.Saber);
 				if (formations != null && formations.Count > 0)
