@@ -434,10 +434,10 @@ public class PawnSkillBase
 		{
 			m_pawn.GetFormation().FormationBase.m_effectCount ++;
 			Effect effect = FightGameObjectCreator.CreateEffectInLordGroup(m_data.flyEffectId);
-			effect.BindSkill(m_pawn);
-			effect.InitOnEnable();
 			if (effect != null && m_pawn != null)
 			{
+				effect.BindSkill(m_pawn);
+				effect.InitOnEnable();
 				effect.SetPosition(m_pawn.GetActorRenderer().GetFlyEffectBeginPosition());
 				UpdateFlyRoutine(targetPosition,effect);
 
