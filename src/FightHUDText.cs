@@ -85,7 +85,8 @@ public class FightHUDText : MonoBehaviour
 
 	/// <summary>
 	/// Values after Dot are used as Dot+1 to Dot+5 for the further damage-over-time kinds, so Dot
-	/// must stay the last named member.
+	/// must stay the last kind with a value of its own; the names after it are other names of the
+	/// kinds above, as the fight and the buffs use them.
 	/// </summary>
 	public enum Type
 	{
@@ -99,6 +100,13 @@ public class FightHUDText : MonoBehaviour
 		Money,			// 钱
 		HurtBack,		// 反伤
 		Dot,			// 以下DOT
+		Harm = NormalHurt,
+		Crit = CritHurt,
+		Add = NormalHeal,
+		CritAdd = CritHeal,
+		// A shield buff's damage number type n (from 1) shows as DamageToShield + n - 1, that is
+		// Dot + n - 1, as a skill's float-text type n does.
+		DamageToShield = Dot,
 	}
 
 	public HUDText m_normalHurt;	// 正常伤害

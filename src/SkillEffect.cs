@@ -429,10 +429,10 @@ public class SkillEffectContainer
             // 镜头特效
             if (m_skill.GetSkillData().CameraEffect != null)
             {
+                // 震动次数
+                int u = 0;
                 for (int i = 0; i < m_skill.GetSkillData().CameraEffect.Length; i++)
                 {
-                    // 震动次数
-                    int u = 0;
                     // 震动强度
                     Vector2 v = Vector2.zero;
                     // 震动频率
@@ -589,6 +589,10 @@ public class SkillEffectContainer
             audio.Reset();
         }
         foreach (SkillAudio audio in m_bigAudioes)
+        {
+            audio.Reset();
+        }
+        foreach (SkillAudio audio in m_moveAudioes)
         {
             audio.Reset();
         }
@@ -1026,6 +1030,14 @@ public class SkillEnum
     {
         Physical = 1,//物理类型
         Magic = 2,//魔法类型
+    }
+    /// <summary>
+    /// buff的存读档类型（BuffData.SaveType）
+    /// </summary>
+    public enum BuffSaveType
+    {
+        NotSave = 0,
+        Save = 1,//存档保留
     }
     /// <summary>
     /// 技能的使用状态

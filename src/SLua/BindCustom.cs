@@ -13,11 +13,15 @@ namespace SLua
             Action<IntPtr>[] list =
             {
                 Lua_CSharpUtils.reg,
+                Lua_DG_Tweening_DOTweenInspectorMode.reg,
+                Lua_DG_Tweening_Plugins_QuaternionPlugin.reg,
+                Lua_DG_Tweening_Plugins_SpiralPlugin.reg,
                 Lua_DontDestroy.reg,
                 Lua_DownloadManager.reg,
                 Lua_HttpClientManager.reg,
                 Lua_IntList.reg,
                 Lua_NetChecker.reg,
+                Lua_PlotsData.reg,
                 Lua_SDKInterface.reg,
                 Lua_Vector3List.reg,
             };
