@@ -110,7 +110,7 @@ public class FormationBuffContainer
 
     static public bool IsDeBuff(int Bufftype)
     {
-        return Bufftype == (int)BuffEnum.BuffType.DeBuff;
+        return Bufftype == (int)BuffEnum.Type.Bad;
     }
 
     static public bool IsControlBuff(int functionType)

@@ -234,7 +234,7 @@ public class FormationSkillBase: InstanceObject
 		this.SendSkillEvent(isBefore, FormationSkillHpResult.GetSuccessResultType(), BattleEvent.BattleEventDefines.eEvent_AttackBefore_Skill, BattleEvent.BattleEventDefines.eEvent_AttackAfter_Skill, BattleEvent.BattleEventDefines.eEvent_BeAttackBefore_Skill, BattleEvent.BattleEventDefines.eEvent_BeAttackAfter_Skill, result);
 		// Parry results get their own attack events but share the be-attacked event IDs with
 		// successful hits.
-		this.SendSkillEvent(isBefore, new int[]{(int)SkillEnum.ResultType.Parry}, BattleEvent.BattleEventDefines.eEvent_ParryBefore_Skill, BattleEvent.BattleEventDefines.eEvent_ParryAfter_Skill, BattleEvent.BattleEventDefines.eEvent_BeAttackBefore_Skill, BattleEvent.BattleEventDefines.eEvent_BeAttackAfter_Skill, result);
+		this.SendSkillEvent(isBefore, new int[]{(int)SkillHPResult.ResultType.Parry}, BattleEvent.BattleEventDefines.eEvent_ParryBefore_Skill, BattleEvent.BattleEventDefines.eEvent_ParryAfter_Skill, BattleEvent.BattleEventDefines.eEvent_BeAttackBefore_Skill, BattleEvent.BattleEventDefines.eEvent_BeAttackAfter_Skill, result);
 	}
 	
 	private void SendSkillEvent(bool isBefore, int[] resultType, int attackBeforeEventID, int attackAfterEventID, int hurtBeforeEventID, int hurtAfterEventID, FormationSkillResult result)
