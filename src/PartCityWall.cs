@@ -15,7 +15,7 @@ public class PartCityWall : FormationBase
 		m_onWallFormation = null;
 	}
 
-	public void InitFormationTotalPropertyAndPreformance(List<ArmyController.ArmyData> armydatas, int index,HeroData heroData)
+	public void InitFormationTotalPropertyAndPreformance(List<ArmyController.ArmyData> armydatas, int index,HeroData heroData = null)
 	{
 		int armsNumber = 0;
 
@@ -49,8 +49,6 @@ public class PartCityWall : FormationBase
 
 	protected override void InitFormation(int PawnNum)
 	{
-		this.InitProperty();
-
 		// Each section takes the next ID from the scene-wide counter, so IDs stay unique across
 		// all formations.
 		this.ServerID = ++Manager.LordFightSceneMgr.m_ServerFormationCount;
