@@ -21,6 +21,9 @@ namespace GooglePlayGames
     public class PlayGamesLocalUser : ILocalUser
     {
         public string id { get { return string.Empty; } }
+        public string userName { get { return string.Empty; } }
+        public string Email { get { return string.Empty; } }
+        public string GetIdToken() { return string.Empty; }
         public bool authenticated { get { return false; } }
         public void Authenticate(Action<bool> callback) { callback(false); }
     }

@@ -121,6 +121,7 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() { return ConvertAll<T>(GetComponents(typeof(T))); }
         public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
+        public void GetComponents(Type type, List<Component> results) { results.Clear(); results.AddRange(GetComponents(type)); }
         public Component[] GetComponents(Type type)
         {
             List<Component> list = new List<Component>();
@@ -168,11 +169,13 @@ namespace UnityEngine
             return null;
         }
         public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-        public T[] GetComponentsInParent<T>(bool includeInactive)
+        public T[] GetComponentsInParent<T>(bool includeInactive) { return ConvertAll<T>(GetComponentsInParent(typeof(T), includeInactive)); }
+        public Component[] GetComponentsInParent(Type type) { return GetComponentsInParent(type, false); }
+        public Component[] GetComponentsInParent(Type type, bool includeInactive)
         {
-            List<T> list = new List<T>();
+            List<Component> list = new List<Component>();
             for (Transform t = m_transform; t != null; t = t.parent)
-                if (includeInactive || t.gameObject.activeInHierarchy) list.AddRange(t.gameObject.GetComponents<T>());
+                if (includeInactive || t.gameObject.activeInHierarchy) list.AddRange(t.gameObject.GetComponents(type));
             return list.ToArray();
         }
 

@@ -8,6 +8,7 @@ namespace UnityEngine.SocialPlatforms
     public interface ILocalUser
     {
         string id { get; }
+        string userName { get; }
         bool authenticated { get; }
         void Authenticate(Action<bool> callback);
     }
@@ -29,6 +30,7 @@ namespace UnityEngine
         {
             public ILocalUser localUser { get { return this; } }
             public string id { get { return string.Empty; } }
+            public string userName { get { return string.Empty; } }
             public bool authenticated { get { return false; } }
             public void Authenticate(Action<bool> callback) { callback(false); }
         }
