@@ -25,6 +25,7 @@ namespace SLua
                 Lua_PlotsData.reg,
                 Lua_SceneLoader.reg,
                 Lua_SDKInterface.reg,
+                Lua_UnityEngine_GameObject.reg,
                 Lua_Vector3List.reg,
             };
             return list;

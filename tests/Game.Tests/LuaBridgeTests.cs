@@ -119,4 +119,18 @@ public class LuaBridgeTests : IDisposable
 
         Assert.Equal("1 to 5", text.GetComponent<UnityEngine.UI.Text>().text);
     }
+
+    [Fact]
+    public void LuaMakesAndSearchesGameObjectsThroughTheGeneratedBinding()
+    {
+        object[] r = Run(@"
+            local root = UnityEngine.GameObject('Root')
+            local child = UnityEngine.GameObject('Child')
+            child.transform:SetParent(root.transform)
+            child:SetActive(false)
+            return root:FindFirstChildWithName('Child').name, child:TopParent().name, child.activeSelf, root.activeSelf");
+
+        Assert.Equal(new object[] { "Child", "Root", false, true }, r);
+        Assert.NotNull(GameObject.Find("Root").transform.Find("Child"));
+    }
 }
