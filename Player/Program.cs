@@ -50,6 +50,8 @@ public static class Program
             launcher.ResoureUrl = resourceUrl;
             launcher.m_isTestFight = false;
             go.SetActive(true);
+            // The debug log object the data-table reader writes its failures to.
+            new GameObject("loger").AddComponent<loger>();
         });
         SceneManager.LoadScene("Launcher");
 

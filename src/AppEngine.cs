@@ -22,6 +22,8 @@ public partial class AppEngine : CSingletonMonoBehaviour<AppEngine>
     public bool m_hasInit = false;
     public bool m_isTestFight = false;
 
+    private const string LuaMainScript = "main";
+
     private LuaSvr m_luaSvr;
     private FpsWatcher m_fpsWatcher;
 
@@ -58,7 +60,9 @@ public partial class AppEngine : CSingletonMonoBehaviour<AppEngine>
     public void InitEngine()
     {
         m_luaSvr = new LuaSvr();
-        InitEngineHooks();
+        LuaState.loaderDelegate = CSingletonMonoBehaviour<AssetManager>.Instance.LoadLuaScriptForSingleAB;
+        LuaState.errorDelegate = CSingletonMonoBehaviour<AssetManager>.Instance.LuaScriptErrorReport;
+        UpdatorManager.GetInstance().Initialize();
         m_luaSvr.init(null, () => Debug.Log("Lua state ready"));
 
         m_fpsWatcher = new FpsWatcher();
@@ -102,15 +106,26 @@ public partial class AppEngine : CSingletonMonoBehaviour<AppEngine>
         m_hasInit = true;
         CSingletonMonoBehaviour<AssetBundleManager>.Instance.InitManifest();
         Debug.Log("Game logic started (bundle manifest " + (CSingletonMonoBehaviour<AssetBundleManager>.Instance.IsInit() ? "loaded" : "not found") + ")");
-        StartGameLogicHooks();
-    }
+        AssetManager.LoadAllShader();
+        ResourcePoolManager.GetInstance().Initialize();
 
-    /// <summary>
-    /// What the engine start and the game logic start hand on to the asset, pool and fight code
-    /// (AppEngine.Battle.cs).
-    /// </summary>
-    partial void InitEngineHooks();
-    partial void StartGameLogicHooks();
+        // The game's Lua scripts are not in this repository (README.md says where they go); main.lua and its
+        // global main run when they are there.
+        byte[] mainScript = null;
+        try
+        {
+            mainScript = CSingletonMonoBehaviour<AssetManager>.Instance.LoadLuaScriptForSingleAB(LuaMainScript);
+        }
+        catch (System.IO.IOException)
+        {
+        }
+        if (mainScript == null)
+        {
+            Debug.Log("No Lua entry script (" + LuaMainScript + ".lua)");
+            return;
+        }
+        m_luaSvr.start(LuaMainScript);
+    }
 
     private void Update()
     {
