@@ -13,7 +13,7 @@ public class AssetManager : CSingletonMonoBehaviour<AssetManager>
 {
     private Dictionary<string, byte[]> m_luaDict = new Dictionary<string, byte[]>();
 
-    private static Shader[] m_shaderCache;
+    private static Shader[] m_shaderCache = new Shader[0];
 
     public static AssetManager LuaInstance()
     {

@@ -55,9 +55,8 @@ public class FightGameObjectPreloader
                 List<MonsterGroupData> monstersData = GameDataManager.GetInstance().GetMonsterGroupDataByGroupID(zone.MonsterGroupID);
                 for (int i = 0; i < monstersData.Count; i ++)
                 {
-                    // Group entries below 100000000 are looked up as monsters, and all others as
-                    // heroes.
-                    if (monstersData[i].MonsterID < 100000000)
+                    // A group entry found in the monster table is a monster, any other a hero.
+                    if (GameDataManager.GetInstance().GetMonsterDataByID(monstersData[i].MonsterID) != null)
                         monsters.Add(GameDataManager.GetInstance().GetMonsterDataByID(monstersData[i].MonsterID));
                     else
                         monsters.Add(GameDataManager.GetInstance().GetHeroDataByID(monstersData[i].MonsterID));
@@ -116,7 +115,7 @@ public class FightGameObjectPreloader
     public static void PreloadActor(ActorConfigData actorData)
     {
         // actor
-        if (actorData.GetID() > 100000000)
+        if (actorData is HeroConfigData)
         {
             m_preloadIds.AddRange(new List<int>() { GameDataManager.GetInstance().GetHeroDataByID(actorData.GetID()).CutScreen });
         }
