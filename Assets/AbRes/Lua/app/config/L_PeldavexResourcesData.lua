@@ -1,4 +1,4 @@
--- Resources by id (ResourcePoolManager): LoadType 1 loads Path through Resources; ResType 1 actor, 2 effect, 4 map.
+-- Resources by id (ResourcePoolManager): LoadType 1 loads Path through Resources; ResType 1 actor, 2 effect, 4 map, 5 UI.
 return {
     { ID = 101001000, Name = "hero_101001000", AbName = "", Path = "prefabs/fight/hero_101001000.prefab", LoadType = 1, ResType = 1, IsKeep = 0, ClearNum = 3, LimitAmount = 10, PreloadAmount = 1 },
     { ID = 101003000, Name = "hero_101003000", AbName = "", Path = "prefabs/fight/hero_101003000.prefab", LoadType = 1, ResType = 1, IsKeep = 0, ClearNum = 3, LimitAmount = 10, PreloadAmount = 1 },
@@ -8,5 +8,9 @@ return {
     { ID = 600002, Name = "arms_600002", AbName = "", Path = "prefabs/fight/arms_600002.prefab", LoadType = 1, ResType = 1, IsKeep = 0, ClearNum = 3, LimitAmount = 40, PreloadAmount = 10 },
     { ID = 600003, Name = "arms_600003", AbName = "", Path = "prefabs/fight/arms_600003.prefab", LoadType = 1, ResType = 1, IsKeep = 0, ClearNum = 3, LimitAmount = 40, PreloadAmount = 8 },
     { ID = 910000001, Name = "effect_arrow", AbName = "", Path = "prefabs/fight/effect_arrow.prefab", LoadType = 1, ResType = 2, IsKeep = 0, ClearNum = 3, LimitAmount = 20, PreloadAmount = 2 },
+    { ID = 910000002, Name = "effect_hit", AbName = "", Path = "prefabs/fight/effect_hit.prefab", LoadType = 1, ResType = 2, IsKeep = 0, ClearNum = 3, LimitAmount = 20, PreloadAmount = 2 },
     { ID = 900000001, Name = "map_900000001", AbName = "", Path = "prefabs/fight/map_900000001.prefab", LoadType = 1, ResType = 4, IsKeep = 0, ClearNum = 3, LimitAmount = 1, PreloadAmount = 0 },
+    { ID = 65002, Name = "BloodBar", AbName = "", Path = "prefabs/fight/BloodBar.prefab", LoadType = 1, ResType = 5, IsKeep = 1, ClearNum = 3, LimitAmount = 20, PreloadAmount = 0 },
+    { ID = 65003, Name = "HudTextAttacker", AbName = "", Path = "prefabs/fight/HudTextAttacker.prefab", LoadType = 1, ResType = 5, IsKeep = 1, ClearNum = 3, LimitAmount = 10, PreloadAmount = 0 },
+    { ID = 65004, Name = "HudTextDefender", AbName = "", Path = "prefabs/fight/HudTextDefender.prefab", LoadType = 1, ResType = 5, IsKeep = 1, ClearNum = 3, LimitAmount = 10, PreloadAmount = 0 },
 }

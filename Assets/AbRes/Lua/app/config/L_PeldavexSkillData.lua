@@ -1,12 +1,13 @@
 -- Hero and monster skills. Times are in thousandths of a second. CastType 1 single, 3 passive, 4 combo;
 -- TargetType 1 enemies, 2 friends; TargetAI 2 all, 3 the TargetAIParam-th nearest, 4 an area (TargetAIParam 2:
 -- a circle of AoeParam radius, AoeCenter 1 on the caster); DamageType 1 hurt, 2 heal. CarryBuff -1 is an empty
--- slot. 101001102 goes on to 101001103 through NextSkill.
+-- slot. 101001102 goes on to 101001103 through NextSkill. HitEffect shows on the target at HitEffectPos (102 its hurt point).
 return {
     { ID = 101001100, Name = 2001, NextSkill = 0, MaxLevel = 10, Priority = 1, SkillType = 1, CastType = 1, TargetType = 1, TargetAI = 3, TargetAIParam = 1,
       Length = 3, Anger = 200, Movetype = 0, DamageType = 1, InitialDamagePer = 1.0, AddDamagePer = 5, InitialDamage = 10, AddDamage = 0, Crit = 0,
       CarryBuff1 = -1, CarryBuff2 = -1, CarryBuff3 = -1, CarryBuff4 = -1, CarryBuff5 = -1,
-      InitialCD = 0, CDTime = 1000, BreakCD = 500, ActionTime = 800, OnsetTime = 300, BloodDelayTime = 400, FlyType = 0 },
+      InitialCD = 0, CDTime = 1000, BreakCD = 500, ActionTime = 800, OnsetTime = 300, BloodDelayTime = 400, FlyType = 0,
+      HitEffect = { 910000002 }, HitEffectPos = { 102 }, HitEffectRotateType = { 0 }, HitEffectRotateValue = { 0 } },
     { ID = 101001101, Name = 2002, NextSkill = 0, MaxLevel = 10, Priority = 5, SkillType = 1, CastType = 1, TargetType = 1, TargetAI = 2, TargetAIParam = 0,
       Length = 3, Anger = 0, Movetype = 0, DamageType = 1, InitialDamagePer = 2.0, AddDamagePer = 10, InitialDamage = 50, AddDamage = 0, Crit = 0,
       CarryBuff1 = 400002, CarryBuff2 = -1, CarryBuff3 = -1, CarryBuff4 = -1, CarryBuff5 = -1,
