@@ -59,6 +59,8 @@ public class StartTests : IDisposable
     {
         Serve(version, client,
             ("standalone", Bundle("AssetBundleManifest", "ui.assetbundle:\n"), "start", null),
+            ("l_peldavexresourcesdata.lua.assetbundle", Bundle("L_PeldavexResourcesData.lua", "return { { ID = 7, Name = \"hero_7\" } }"), "start", null),
+            ("main.lua.assetbundle", Bundle("main.lua", "function main() started = 'yes' end"), "start", null),
             ("a.txt", Encoding.UTF8.GetBytes(aText), "start", null),
             ("b.txt", Encoding.UTF8.GetBytes("b"), "", null),
             ("ui.assetbundle", Bundle("bg.txt", "bg"), "add", null));
@@ -100,6 +102,8 @@ public class StartTests : IDisposable
         Assert.Equal(ResState.ResState_UseRemote, DownloadManager.Instance.GetResInfo("ui.assetbundle").State);
         Assert.True(AppEngine.Instance.m_hasInit);
         Assert.True(AssetBundleManager.Instance.IsInit());
+        Assert.Equal("hero_7", ResourcePoolManager.GetInstance().GetResourceByID(7).Name);
+        Assert.Equal("yes", AppEngine.Instance.GetLuaState()["started"]);
         Assert.Equal("Res:3", TextOf("ResVerText"));
         Assert.Equal("Client:" + SDKInterface.Instance.GetClientVersion(), TextOf("ClientVerText"));
         Assert.Contains("Game logic started", log);
