@@ -11,7 +11,14 @@ public class DotweenTests : IDisposable
 {
     public DotweenTests()
     {
-        new LuaSvr();
+        CSingletonMonoBehaviour<AppEngine>.Instance.InitEngine();
+    }
+
+    /// <summary>Runs Lua in the program's Lua state, with the object's handle as the global h.</summary>
+    static void Lua(GameObject go, string code)
+    {
+        LuaSvr.mainState["h"] = Push(go);
+        LuaSvr.mainState.doString(code);
     }
 
     public void Dispose()
@@ -50,8 +57,7 @@ public class DotweenTests : IDisposable
     public void DOLocalMoveGetsThereInTimeThenCallsBackOnce()
     {
         GameObject go = new GameObject("hero");
-        Tweener t = LuaDoTween.DOLocalMove(Push(go), 30, -60, 0, 1f, false, null);
-        LuaDoTween.MoveComponentEase(t, Counter("arrived"));
+        Lua(go, "local t = LuaDoTween.DOLocalMove(h, 30, -60, 0, 1, false, nil) LuaDoTween.MoveComponentEase(t, function() arrived = (arrived or 0) + 1 end)");
 
         Frames(15);
         Near(new Vector3(15, -30, 0), go.transform.localPosition);
@@ -68,8 +74,7 @@ public class DotweenTests : IDisposable
     public void SequenceWaitsTheIntervalCallsBackThenMovesItsGroupsTogether()
     {
         GameObject go = new GameObject("title");
-        int index = Push(go);
-        LuaDoTween.DotweenSequence(0.5f, "DOLocalMoveX," + index + ",12,1,0,DOLocalMoveY," + index + ",6,1,0", 1, Counter("shown"));
+        Lua(go, "LuaDoTween.DotweenSequence(0.5, 'DOLocalMoveX,' .. h .. ',12,1,0,DOLocalMoveY,' .. h .. ',6,1,0', 1, function() shown = (shown or 0) + 1 end)");
 
         Frames(12);
         Assert.Equal(0, Calls("shown"));
@@ -86,10 +91,9 @@ public class DotweenTests : IDisposable
     public void DOKillStopsTheObjectsTweenWhereItIs()
     {
         GameObject go = new GameObject("arrow");
-        int index = Push(go);
-        LuaDoTween.DOLocalMoveX(index, 10, 1f, false, Counter("hit"));
+        Lua(go, "LuaDoTween.DOLocalMoveX(h, 10, 1, false, function() hit = (hit or 0) + 1 end)");
         Frames(15);
-        LuaDoTween.DOKill(index, false);
+        LuaSvr.mainState.doString("LuaDoTween.DOKill(h, false)");
         Vector3 stopped = go.transform.localPosition;
         Frames(30);
 
