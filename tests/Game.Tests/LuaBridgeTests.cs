@@ -133,4 +133,45 @@ public class LuaBridgeTests : IDisposable
         Assert.Equal(new object[] { "Child", "Root", false, true }, r);
         Assert.NotNull(GameObject.Find("Root").transform.Find("Child"));
     }
+
+    [Fact]
+    public void LuaFindsMovesParentsAndListsObjectsByIndex()
+    {
+        GameObject root = new GameObject("UiRoot");
+        new GameObject("Panel").transform.SetParent(root.transform);
+        new GameObject("Button", typeof(RectTransform), typeof(UnityEngine.UI.Image)).transform.SetParent(root.transform.Find("Panel"));
+        m_lua["root"] = Singleton<ObjectIndexManager>.Instance.PushGameObject(root);
+
+        object[] r = Run(@"
+            local u = LuaObjectUtils
+            local names = {}
+            u.AnalysisAllChildren(root, function(list) for i = 0, list.Count - 1, 2 do names[#names + 1] = list[i] end end)
+            local button = u.GetGameObjectIndexByName('Button')
+            u.setParent(button, root, false)
+            u.SetPosition(button, 1, 2, 3)
+            local p = u.GetPosition(button)
+            u.SetImageColor(button, 0.5, 0.25, 1)
+            local c = u.GetImageColor(button)
+            local ok, err = pcall(u.SetPosition, 'x', 1, 2, 3)
+            return table.concat(names, ','), p.x, p.y, p.z, c[1], c[2], c[3], #c, ok");
+
+        Assert.Equal(new object[] { "UiRoot,Panel,Button", 1.0, 2.0, 3.0, 0.5, 0.25, 1.0, 3.0, false }, r);
+        Assert.Same(root.transform, root.transform.Find("Button").parent);
+    }
+
+    [Fact]
+    public void LuaDestroysAnObjectByIndexAndItsHandlesAreFreed()
+    {
+        GameObject root = new GameObject("Box");
+        new GameObject("Lid").transform.SetParent(root.transform);
+        int box = Singleton<ObjectIndexManager>.Instance.PushGameObject(root);
+        m_lua["box"] = box;
+
+        Run("LuaObjectUtils.AnalysisAllChildren(box, nil) LuaObjectUtils.Destory(box)");
+        EngineLoop.Frame();
+
+        Assert.Null(GameObject.Find("Box"));
+        Assert.Null(Singleton<ObjectIndexManager>.Instance.GetGameObjectByIndex(box));
+        Assert.Equal(-1, Singleton<ObjectIndexManager>.Instance.GetGameObjectIndexByName("Lid"));
+    }
 }

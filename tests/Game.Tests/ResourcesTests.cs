@@ -128,4 +128,50 @@ public class ResourcesTests : IDisposable
         Assert.False(camera.GetComponent<FastBloom>().enabled);
         Assert.True(camera.GetComponent<FasterBloom>().enabled);
     }
+
+    [Fact]
+    public void LuaPlaysAndStopsSoundsAndSetsVolumesThatReadBack()
+    {
+        // The audio categories and sounds the game's first scene gives the toolkit's controller (ids are name=loops).
+        AudioController.Instance.AudioCategories = Array.ConvertAll(new[] { "Music", "UISFX", "Hero", "Fight", "Ambience" }, n => new AudioCategory { Name = n });
+        AudioController.AddToCategory(AudioController.GetCategory("UISFX"), new AudioItem { Name = "click=1", subItems = new[] { new AudioSubItem { Clip = new AudioClip() } } });
+        AudioController.AddToCategory(AudioController.GetCategory("Music"), new AudioItem { Name = "theme=-1", subItems = new[] { new AudioSubItem { Clip = new AudioClip() } } });
+
+        object[] r = (object[])m_lua.doString(@"
+            local audio = AudioMgr.LuaInstance()
+            audio:SetBGMVolume(0.4)
+            audio:PlayAudio('click', 'UISFX')
+            audio:PlayBGMusic('theme')
+            return audio:GetBGMVolume(), audio:GetSFXVolume()");
+        int playing = AudioController.GetPlayingAudioObjects().Length;
+        CSingletonMonoBehaviour<AudioMgr>.Instance.StopAllAudio();
+        EngineLoop.Frame();
+
+        Assert.Equal(0.4, (double)r[0], 4);
+        Assert.Equal(1.0, r[1]);
+        Assert.Equal(2, playing);
+        Assert.Empty(AudioController.GetPlayingAudioObjects());
+        Assert.Equal(0.4f, AudioController.GetCategoryVolume("Music"), 4);
+    }
+
+    [Fact]
+    public void AReusedEffectEndsItsFullTimeAfterEachShowing()
+    {
+        GameObject fx = new GameObject("Fx");
+        AutoDestruction auto = fx.AddComponent<AutoDestruction>();
+        auto.delayTime = 0.5f;
+        m_lua["auto"] = auto;
+        m_lua.doString("ended = 0 auto:SetFinishLuaFunc(function() ended = ended + 1 end)");
+
+        fx.SetActive(false);
+        fx.SetActive(true);
+        EngineLoop.RunFrames(10);
+        fx.SetActive(false);
+        fx.SetActive(true);
+        EngineLoop.RunFrames(10);
+        Assert.Equal(0.0, m_lua["ended"]);
+        EngineLoop.RunFrames(6);
+
+        Assert.Equal(1.0, m_lua["ended"]);
+    }
 }
