@@ -42,7 +42,7 @@ public class RulesTests : IDisposable
     readonly List<(uint frame, uint id, float change, float mp)> m_anger = new List<(uint, uint, float, float)>();
     readonly List<(uint frame, ActorBase holder, float atk)> m_buffAdded = new List<(uint, ActorBase, float)>();
     readonly List<(uint frame, ActorBase target)> m_hurt = new List<(uint, ActorBase)>();
-    readonly List<(ActorBase caster, List<ActorBase> targets, List<ActorBase> inCircle)> m_areaHits = new List<(ActorBase, List<ActorBase>, List<ActorBase>)>();
+    readonly List<(List<ActorBase> targets, List<ActorBase> enemies, List<ActorBase> inCircle)> m_areaHits = new List<(List<ActorBase>, List<ActorBase>, List<ActorBase>)>();
 
     public void Dispose()
     {
@@ -103,9 +103,9 @@ public class RulesTests : IDisposable
             if (((SkillBase)e.GetParamDataByIndex(2)).GetID() == 101001102)
             {
                 Vector3 c = caster.GetPosition();
-                List<ActorBase> inCircle = m_manager.FightSceneMgr.GetSideInfo(!caster.IsAttacker()).GetAliveActorList()
-                    .Where(a => new Vector2(a.GetPosition().x - c.x, a.GetPosition().z - c.z).magnitude <= 3).ToList();
-                m_areaHits.Add((caster, new List<ActorBase>((List<ActorBase>)e.GetParamDataByIndex(1)), inCircle));
+                List<ActorBase> enemies = new List<ActorBase>(m_manager.FightSceneMgr.GetSideInfo(!caster.IsAttacker()).GetAliveActorList());
+                List<ActorBase> inCircle = enemies.Where(a => new Vector2(a.GetPosition().x - c.x, a.GetPosition().z - c.z).magnitude <= 3).ToList();
+                m_areaHits.Add((new List<ActorBase>((List<ActorBase>)e.GetParamDataByIndex(1)), enemies, inCircle));
             }
         }), 20027);
 
@@ -188,7 +188,7 @@ public class RulesTests : IDisposable
 
         Assert.NotEmpty(m_areaHits);
         Assert.All(m_areaHits, hit => Assert.Equal(hit.inCircle, hit.targets));
-        Assert.Contains(m_areaHits, hit => hit.inCircle.Count < m_manager.FightSceneMgr.GetSideInfo(!hit.caster.IsAttacker()).GetActorList().Count);
+        Assert.Contains(m_areaHits, hit => hit.inCircle.Count < hit.enemies.Count);
     }
 
     [Fact]
