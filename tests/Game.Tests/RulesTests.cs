@@ -132,7 +132,8 @@ public class RulesTests : IDisposable
 
         var casts = All(report, f => f.SkillReleaseInfoList);
         var results = All(report, f => f.SkillResultInfoList);
-        Assert.Equal(2, report.PlayerInfoDatas.AttackerList.Count);
+        // The heroes' HP at level 10 (3100 and 2480), halved in a computed PvP fight.
+        Assert.Equal(new uint[] { 1550, 1240 }, report.PlayerInfoDatas.AttackerList.Select(p => p.PlayerHP));
         Assert.Equal(2, report.PlayerInfoDatas.DefenderList.Count);
         Assert.Equal(new[] { 101001100, 101001101, 101001102, 101001103, 101003100, 101003101, 101003102 },
             casts.Select(c => (int)c.info.SkillID).Distinct().OrderBy(i => i));
