@@ -57,6 +57,8 @@ namespace UnityEngine
                 Component nc = (Component)Activator.CreateInstance(c.GetType(), true);
                 nc.m_gameObject = go;
                 go.m_components.Add(nc);
+                // The copy's scripts get their frame messages like any other (they wake once the copy is built).
+                if (nc is MonoBehaviour mb) EngineLoop.s_behaviours.Add(mb);
                 map[c] = nc;
             }
             foreach (Transform child in st.m_children)
@@ -80,6 +82,8 @@ namespace UnityEngine
                     // The engine's own components keep all their state; scripts keep their serialized fields.
                     bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), true) || t.Assembly == typeof(Object).Assembly;
                     if (!serialized) continue;
+                    // A script's dictionaries, sets and queues are not serialized: the copy keeps its own, as initialised.
+                    if (t.Assembly != typeof(Object).Assembly && f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() != typeof(List<>)) continue;
                     f.SetValue(dst, Remap(f.GetValue(src), map));
                 }
             }

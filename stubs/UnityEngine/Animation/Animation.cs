@@ -38,5 +38,6 @@ namespace UnityEngine
     {
         readonly List<AnimationState> m_states = new List<AnimationState>();
         public IEnumerator GetEnumerator() { return m_states.GetEnumerator(); }
+        public void AddClip(AnimationClip clip, string newName) { m_states.Add(new AnimationState()); }
     }
 }
