@@ -53,6 +53,7 @@ public static class Program
             // The debug log object the data-table reader writes its failures to.
             new GameObject("loger").AddComponent<loger>();
         });
+        Scenes.Add();
         SceneManager.LoadScene("Launcher");
 
         HashSet<UnityEngine.UI.Button> tapped = new HashSet<UnityEngine.UI.Button>();

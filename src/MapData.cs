@@ -59,6 +59,15 @@ public class MapData : MonoBehaviour
     {
         SetCoord(ref _coord);
         GetMaterial().SetVector("_Coord", new Vector4(m_Coordinate.x, m_Coordinate.y, 6.0f, 6.0f));
+        // The grid cells are built once and renumbered when the block is reused at another coordinate.
+        if (m_BlockList.Count == 0)
+        {
+            initBlock();
+        }
+        else
+        {
+            resetBlockData();
+        }
 
         isExitCollider = true;
     }

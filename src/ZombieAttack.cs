@@ -105,6 +105,8 @@ public partial class ZombieAttack : MonoBehaviour
                 // Runs once per life: spawns the death effect and gives the spawner back one
                 // live-zombie count, which controls the gatling effect there.
                 var curDeadFxGo = ResourcePoolManager.GetInstance().SpawnResourceSynchronous(919503070);
+                // The pool hands it out under its hidden cache node.
+                curDeadFxGo.transform.SetParent(null);
                 curDeadFxGo.transform.position = this.transform.position;
                 curDeadFxGo.transform.rotation = this.transform.rotation;
                 if (zombieSpawn)
