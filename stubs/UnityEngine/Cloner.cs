@@ -83,7 +83,8 @@ namespace UnityEngine
                     bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), true) || t.Assembly == typeof(Object).Assembly;
                     if (!serialized) continue;
                     // A script's dictionaries, sets and queues are not serialized: the copy keeps its own, as initialised.
-                    if (t.Assembly != typeof(Object).Assembly && f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() != typeof(List<>)) continue;
+                    if (t.Assembly != typeof(Object).Assembly && f.FieldType.IsGenericType && f.FieldType.Namespace == "System.Collections.Generic"
+                        && f.FieldType.GetGenericTypeDefinition() != typeof(List<>)) continue;
                     f.SetValue(dst, Remap(f.GetValue(src), map));
                 }
             }
