@@ -95,7 +95,7 @@ public static class Scenes
         string[] names = { "OrdinaryPlayer", "VipPlayer", "BianconerPlayer" };
         for (int i = 0; i < 3; i++)
         {
-            Vector3 field = new Vector3(30 + 5 * i, 0, -10);
+            Vector3 field = new Vector3(10 + 5 * i, 0, -10);
             players[i] = Child(air, names[i], field + new Vector3(0, 30, -40));
             players[i].AddComponent<BoxCollider>().size = new Vector3(3, 1, 3);
             players[i].AddComponent<DOTweenPath>().wps = new List<Vector3> { field, field + new Vector3(0, 0, 10), field + new Vector3(0, 30, 40) };

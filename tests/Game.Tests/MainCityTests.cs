@@ -88,23 +88,31 @@ public class MainCityTests : IDisposable
         Assert.InRange(Camera.main.fieldOfView, 28f, 28.2f);
     }
 
-    [Fact]
-    public void ATapOnABuildingGlidesToItAndTellsLuaItsId()
+    static void Tap(Vector3 world)
     {
-        m_lua.doString(@"
-            gModuleMgr = { sharedMgr = function(name) return { GetCurrentCityItem = function() return { GetCityLevel = function() return 5 end } end } end }
-            BuildData.addCallBack(function(id) tapped = id end)");
-        Vector2 at = Camera.main.WorldToScreenPoint(GameObject.Find("Building_2004").transform.position);
-
+        Vector2 at = Camera.main.WorldToScreenPoint(world);
         Input.SetTouches(Finger(0, at, TouchPhase.Began));
         EngineLoop.Frame();
         Input.SetTouches(Finger(0, at, TouchPhase.Ended));
         EngineLoop.Frame();
         Input.SetTouches();
+    }
+
+    [Fact]
+    public void TapsOnAPlaneAndOnABuildingReachLuaWithTheirIds()
+    {
+        m_lua.doString(@"
+            gModuleMgr = { sharedMgr = function(name) return { GetCurrentCityItem = function() return { GetCityLevel = function() return 5 end } end } end }
+            BuildData.addCallBack(function(id) tapped = id end)
+            BuildData.addOnAirCallBack(function(id) plane = id end)");
+
+        Tap(GameObject.Find("OrdinaryPlayer").transform.position);
+        Assert.Equal(2611.0, m_lua["plane"]);
+
+        Tap(GameObject.Find("Building_2004").transform.position);
         EngineLoop.RunFrames(10);
         Assert.Null(m_lua["tapped"]);
         EngineLoop.RunFrames(30);
-
         Assert.Equal(2004.0, m_lua["tapped"]);
         // The camera keeps its height and looks at the building from the same angle.
         Assert.True(new Vector3(15, 40, -20) == Camera.main.transform.position);
@@ -216,7 +224,7 @@ public class MainCityTests : IDisposable
     public void APlaneTakesOffAndThenLandsWithItsReward()
     {
         Transform plane = GameObject.Find("OrdinaryPlayer").transform;
-        Vector3 field = new Vector3(30, 0, -10);
+        Vector3 field = new Vector3(10, 0, -10);
         Assert.Equal(field, plane.position);
 
         m_lua.doString("AirController._AirController:RewardBegan(1) AirController._AirController:HaveReward(1)");
