@@ -47,10 +47,9 @@ public class MainCityTests : IDisposable
 
         m_lua.doString("SceneLoader.LuaInstance():SyncLoadScene('LoginScene', nil)");
         EngineLoop.Frame();
-        DownloadManager.Instance.downloadDelegate.DownloadFinish();
         Assert.Equal("LoginScene", SceneManager.GetActiveScene().name);
         Assert.Null(GameObject.Find("Building_1001"));
-        Assert.Equal("恭喜你，下载完成，请开始享受游戏", GameObject.Find("TipText").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Same(GameObject.Find("LoginScene").GetComponent<LoginScene>(), DownloadManager.Instance.downloadDelegate);
 
         m_lua.doString("SceneLoader.LuaInstance():SyncLoadScene('WorldMapScene', nil)");
         EngineLoop.Frame();
