@@ -87,9 +87,10 @@ namespace UnityEngine
         /// <summary>
         /// A view in its plainest form: one object per line, indented two spaces under its parent, written
         /// "Name : Component, Component" ("!" before the name makes it inactive; "#" starts a comment).
-        /// A component's public field or property can be given as Type(member=value; member=value); a value
-        /// "@path" refers to the object at that path under the view's root ("@" alone is the root), given as the
-        /// member's type (GameObject, Transform or a component of that object).
+        /// A component's public field or property can be given as Type(member=value; member=value); a member that holds
+        /// an object (a material, another view) names an asset under Resources, and a value "@path" refers to the object
+        /// at that path under the view's root ("@" alone is the root), given as the member's type (GameObject, Transform
+        /// or a component of that object).
         /// </summary>
         internal static GameObject ReadPrefab(string text)
         {
@@ -170,7 +171,8 @@ namespace UnityEngine
             var p = f == null ? t.GetProperty(member) : null;
             Type mt = f != null ? f.FieldType : p?.PropertyType;
             if (mt == null) { Debug.LogError("Prefab member not found: " + t.Name + "." + member); return; }
-            object v = mt.IsEnum ? Enum.Parse(mt, value) : Convert.ChangeType(value, mt, System.Globalization.CultureInfo.InvariantCulture);
+            object v = typeof(Object).IsAssignableFrom(mt) ? Resources.Load(value, mt)
+                : mt.IsEnum ? Enum.Parse(mt, value) : Convert.ChangeType(value, mt, System.Globalization.CultureInfo.InvariantCulture);
             if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
         }
 

@@ -13,4 +13,9 @@ return {
     { ID = 65002, Name = "BloodBar", AbName = "", Path = "prefabs/fight/BloodBar.prefab", LoadType = 1, ResType = 5, IsKeep = 1, ClearNum = 3, LimitAmount = 20, PreloadAmount = 0 },
     { ID = 65003, Name = "HudTextAttacker", AbName = "", Path = "prefabs/fight/HudTextAttacker.prefab", LoadType = 1, ResType = 5, IsKeep = 1, ClearNum = 3, LimitAmount = 10, PreloadAmount = 0 },
     { ID = 65004, Name = "HudTextDefender", AbName = "", Path = "prefabs/fight/HudTextDefender.prefab", LoadType = 1, ResType = 5, IsKeep = 1, ClearNum = 3, LimitAmount = 10, PreloadAmount = 0 },
+    { ID = 900100001, Name = "world01_terrain", AbName = "", Path = "prefabs/world/world01_terrain.prefab", LoadType = 1, ResType = 4, IsKeep = 1, ClearNum = 3, LimitAmount = 50, PreloadAmount = 0 },
+    { ID = 300001, Name = "zombie_01", AbName = "", Path = "prefabs/city/zombie_01.prefab", LoadType = 1, ResType = 1, IsKeep = 1, ClearNum = 3, LimitAmount = 10, PreloadAmount = 0 },
+    { ID = 919503070, Name = "fx_zombie_dead", AbName = "", Path = "prefabs/city/fx_zombie_dead.prefab", LoadType = 1, ResType = 2, IsKeep = 1, ClearNum = 3, LimitAmount = 10, PreloadAmount = 0 },
+    { ID = 920000001, Name = "bu_text", AbName = "", Path = "prefabs/city/bu_text.prefab", LoadType = 1, ResType = 4, IsKeep = 1, ClearNum = 3, LimitAmount = 20, PreloadAmount = 0 },
+    { ID = 920001001, Name = "bu_barracks", AbName = "", Path = "prefabs/city/bu_barracks.prefab", LoadType = 1, ResType = 4, IsKeep = 1, ClearNum = 3, LimitAmount = 5, PreloadAmount = 0 },
 }
