@@ -87,12 +87,14 @@ namespace UnityEngine
         /// <summary>
         /// A view in its plainest form: one object per line, indented two spaces under its parent, written
         /// "Name : Component, Component" ("!" before the name makes it inactive; "#" starts a comment).
-        /// A component's public field or property can be given as Type(member=value; member=value).
+        /// A component's public field or property can be given as Type(member=value; member=value); a member that holds
+        /// an object or component takes the path of an object in the view ("." the root, "A/B" a child).
         /// </summary>
         internal static GameObject ReadPrefab(string text)
         {
             GameObject root = null;
             List<GameObject> stack = new List<GameObject>();
+            List<Action<GameObject>> links = new List<Action<GameObject>>();
             foreach (string raw in text.Replace("\r", "").Split('\n'))
             {
                 if (raw.Trim().Length == 0 || raw.TrimStart().StartsWith("#")) continue;
@@ -106,7 +108,7 @@ namespace UnityEngine
                 go.m_activeSelf = !inactive;
                 if (colon >= 0)
                     foreach (string spec in SplitTop(line.Substring(colon + 1)))
-                        AddComponent(go, spec.Trim());
+                        AddComponent(go, spec.Trim(), links);
                 if (root == null) root = go;
                 else
                 {
@@ -117,6 +119,7 @@ namespace UnityEngine
                 if (stack.Count > depth) stack.RemoveRange(depth, stack.Count - depth);
                 stack.Add(go);
             }
+            foreach (Action<GameObject> link in links) link(root);
             return root;
         }
 
@@ -132,7 +135,7 @@ namespace UnityEngine
             if (s.Substring(start).Trim().Length > 0) yield return s.Substring(start);
         }
 
-        static void AddComponent(GameObject go, string spec)
+        static void AddComponent(GameObject go, string spec, List<Action<GameObject>> links)
         {
             int paren = spec.IndexOf('(');
             string typeName = (paren < 0 ? spec : spec.Substring(0, paren)).Trim();
@@ -145,17 +148,27 @@ namespace UnityEngine
             {
                 int eq = assign.IndexOf('=');
                 if (eq < 0) continue;
-                SetMember(c, assign.Substring(0, eq).Trim(), assign.Substring(eq + 1).Trim());
+                SetMember(c, assign.Substring(0, eq).Trim(), assign.Substring(eq + 1).Trim(), links);
             }
         }
 
-        static void SetMember(object target, string member, string value)
+        static void SetMember(object target, string member, string value, List<Action<GameObject>> links)
         {
             Type t = target.GetType();
             var f = t.GetField(member);
             var p = f == null ? t.GetProperty(member) : null;
             Type mt = f != null ? f.FieldType : p?.PropertyType;
             if (mt == null) { Debug.LogError("Prefab member not found: " + t.Name + "." + member); return; }
+            if (typeof(Object).IsAssignableFrom(mt))
+            {
+                links.Add(root =>
+                {
+                    Transform found = value == "." ? root.transform : root.transform.Find(value);
+                    object o = found == null ? null : mt == typeof(GameObject) ? found.gameObject : (object)found.GetComponent(mt);
+                    if (f != null) f.SetValue(target, o); else p.SetValue(target, o);
+                });
+                return;
+            }
             object v = mt.IsEnum ? Enum.Parse(mt, value) : Convert.ChangeType(value, mt, System.Globalization.CultureInfo.InvariantCulture);
             if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
         }
