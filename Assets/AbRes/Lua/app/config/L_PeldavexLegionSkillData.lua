@@ -1,4 +1,4 @@
--- Legion skills: the troops' attacks (510001 melee, 510002 arrows flying straight) and the heroes' LSkill0/LSkill1.
+-- Legion skills: the troops' attacks (510001 melee, 510002 arrows flying straight, 510003 the trap's shot at the nearest enemy) and the heroes' LSkill0..LSkill4.
 -- Times in thousandths of a second; CarryBuff ids are in L_PeldavexLegionBuffData (-1 is an empty slot).
 return {
     { ID = 510001, Name = 6001, Priority = 1, SkillType = 1, CastType = 1, FirstTarget = 1, TargetType = 1, TargetAI = 3, TargetAIParam = 1, Length = 3,
@@ -17,4 +17,20 @@ return {
       FlyType = 0, DamageType = 1, InitialDamagePer = 2.0, AddDamagePer = 0, InitialDamage = 50, AddDamage = 0, Crit = 0,
       CarryBuff1 = 520001, CarryBuff2 = -1, CarryBuff3 = -1, CarryBuff4 = -1, CarryBuff5 = -1,
       InitialCD = 5000, CDTime = 15000, ActionTime = 1500, OnsetTime = 500, BloodDelayTime = 700 },
+    { ID = 510003, Name = 6005, Priority = 1, SkillType = 1, CastType = 1, FirstTarget = 1, TargetType = 1, TargetAI = 3, TargetAIParam = 1, Length = 20,
+      FlyType = 0, DamageType = 1, InitialDamagePer = 1.0, AddDamagePer = 0, InitialDamage = 10, AddDamage = 0, Crit = 0,
+      CarryBuff1 = -1, CarryBuff2 = -1, CarryBuff3 = -1, CarryBuff4 = -1, CarryBuff5 = -1,
+      InitialCD = 1000, CDTime = 3000, ActionTime = 1000, OnsetTime = 300, BloodDelayTime = 400 },
+    { ID = 500003, Name = 6008, Priority = 2, SkillType = 1, CastType = 1, FirstTarget = 1, TargetType = 1, TargetAI = 3, TargetAIParam = 1, Length = 3,
+      FlyType = 0, DamageType = 1, InitialDamagePer = 1.2, AddDamagePer = 0, InitialDamage = 15, AddDamage = 0, Crit = 0,
+      CarryBuff1 = -1, CarryBuff2 = -1, CarryBuff3 = -1, CarryBuff4 = -1, CarryBuff5 = -1,
+      InitialCD = 8000, CDTime = 8000, ActionTime = 1000, OnsetTime = 300, BloodDelayTime = 400 },
+    { ID = 500004, Name = 6009, Priority = 2, SkillType = 1, CastType = 1, FirstTarget = 1, TargetType = 1, TargetAI = 3, TargetAIParam = 1, Length = 3,
+      FlyType = 0, DamageType = 1, InitialDamagePer = 1.2, AddDamagePer = 0, InitialDamage = 15, AddDamage = 0, Crit = 0,
+      CarryBuff1 = -1, CarryBuff2 = -1, CarryBuff3 = -1, CarryBuff4 = -1, CarryBuff5 = -1,
+      InitialCD = 10000, CDTime = 10000, ActionTime = 1000, OnsetTime = 300, BloodDelayTime = 400 },
+    { ID = 500005, Name = 60010, Priority = 2, SkillType = 1, CastType = 1, FirstTarget = 1, TargetType = 1, TargetAI = 3, TargetAIParam = 1, Length = 3,
+      FlyType = 0, DamageType = 1, InitialDamagePer = 1.2, AddDamagePer = 0, InitialDamage = 15, AddDamage = 0, Crit = 0,
+      CarryBuff1 = -1, CarryBuff2 = -1, CarryBuff3 = -1, CarryBuff4 = -1, CarryBuff5 = -1,
+      InitialCD = 12000, CDTime = 12000, ActionTime = 1000, OnsetTime = 300, BloodDelayTime = 400 },
 }
