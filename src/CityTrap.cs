@@ -155,6 +155,7 @@ public class CityTrap : FormationBase
                 // Example: 12.5 troops left at 40 HP each makes 500 HP; a hit of 650 empties this
                 // type and carries 150 on to the next one.
                 float formationRemainHP = m_armsData[i].ArmyRemain * armyhpadd;
+                float remain = m_armsData[i].ArmyRemain;
                 if (changeValue >= formationRemainHP)
                 {
                     m_armsData[i].ArmyRemain = 0;
@@ -163,6 +164,8 @@ public class CityTrap : FormationBase
                 {
                     m_armsData[i].ArmyRemain = Mathf.Max(m_armsData[i].ArmyRemain - (changeValue / armyhpadd), 0);
                 }
+                // The troops lost leave the side's soldier count, which counted them in.
+                Manager.LordFightSceneMgr.GetSideInfo(false).ChangePawnsNum(Mathf.CeilToInt(m_armsData[i].ArmyRemain) - Mathf.CeilToInt(remain));
                 changeValue -= formationRemainHP;
             }
 
