@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using SLua;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// Legion battles: calculated headless from a battle report, then replayed frame by frame in the LordFight scene,
+/// as the game's Lua scripts start them; and the rules the formations, the city wall and its traps fight by.
+/// </summary>
+public class LegionTests : IDisposable
+{
+    readonly LuaState m_lua;
+    readonly string m_dataPath = Application.dataPath;
+    readonly RuntimePlatform m_platform = Application.platform;
+    readonly GameEnum.ReportCalulate m_reportType = GlobalValue.ReportType;
+
+    public LegionTests()
+    {
+        EngineLoop.Reset();
+        Application.platform = RuntimePlatform.LinuxEditor;
+        string playerDir = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "PlayerDir").Value;
+        Application.dataPath = Path.Combine(playerDir, "..", "Assets");
+        CSingletonMonoBehaviour<AppEngine>.Instance.InitEngine();
+        AppEngine.Instance.StartGameLogic();
+        // The replay manager is a static singleton: it joined the updators of the player it was first made in.
+        UpdatorManager.GetInstance().AddUpdator(VideoLordManager.GetInstance());
+        m_lua = AppEngine.Instance.GetLuaState();
+        m_lua.doString("GameDataManager.GetInstance():Initialize()");
+        SceneManager.AddScene("LordFight", () =>
+        {
+            FightLordSceneManager mgr = new GameObject("FightLordSceneManager").AddComponent<FightLordSceneManager>();
+            mgr.m_UI = new GameObject("UI").transform;
+            mgr.m_effectBack = new GameObject("EffectBack").transform;
+            mgr.m_fightCamera = new GameObject("FightCamera").AddComponent<Camera>();
+            mgr.m_uiCamera = new GameObject("UICamera").AddComponent<Camera>();
+        });
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        Application.dataPath = m_dataPath;
+        Application.platform = m_platform;
+        GlobalValue.ReportType = m_reportType;
+    }
+
+    /// <summary>A legion fight being calculated in the LordFight scene, as StartSimulation sets it up, before its formations.</summary>
+    static FightManager Calculating()
+    {
+        SceneManager.LoadScene("LordFight");
+        EngineLoop.Frame();
+        GlobalValue.ReportType = GameEnum.ReportCalulate.OnCalculate;
+        new ClientHandler().InitLegionBattle();
+        FightLordSceneManager.GetInstance().m_battleReport = new tutorial.BattleReportNew { PlayerInfoDatas = new tutorial.PlayerInfoList() };
+        return FightManager.GetInstance();
+    }
+
+    static T Formation<T>(T formation, int count) where T : FormationBase
+    {
+        formation.InitFormationTotalPropertyAndPreformance(new List<ArmyController.ArmyData> { new ArmyController.ArmyData(formation.GetData().ID, count) }, null);
+        formation.Manager.LordFightSceneMgr.GetSideInfo(formation.GetIsAttacker()).AddFormation(formation);
+        return formation;
+    }
+
+    static FormationData Arms(int id)
+    {
+        return GameDataManager.GetInstance().GetFormationDataById(id);
+    }
+
+    [Fact]
+    public void TheOpeningLegionBattleIsCalculatedThenReplayedFrameByFrameToTheSameEnd()
+    {
+        m_lua.doString(@"SceneLoader.LuaInstance():SyncLoadScene('LordFight', function()
+            local mgr = FightLordSceneManager.GetInstance()
+            mgr:StartSimulationOpenBattle(function() replayReady = true end)
+            lost = { mgr.AttackerLost, mgr.DefenderLost }
+            mgr:FightStart()
+        end)");
+        EngineLoop.RunFrames(2);
+        Assert.Equal(true, m_lua["replayReady"]);
+        FightLordSceneManager mgr = FightLordSceneManager.GetInstance();
+        LordSideInfo attacker = mgr.GetSideInfo(true), defender = mgr.GetSideInfo(false);
+        CityWall wall = defender.GetWall();
+        float wallHP = wall.GetFormationProperty().MaxHP;
+        Assert.Equal(4, defender.GetFormationList().Count(f => f.GetFormationServices == FormationBase.FormationServices.Trap));
+        Assert.Equal(200, attacker.Moral);
+
+        bool sawFighting = false;
+        for (int i = 0; i < 1000 && !mgr.m_isEndFight; i++)
+        {
+            EngineLoop.Frame();
+            float hp = wall.GetFormationProperty().GetCurrentHP();
+            Assert.True(hp <= wallHP);
+            sawFighting |= hp > 0 && hp < wallHP && attacker.Moral < attacker.MaxMoral && defender.TotalPawnsNum < defender.TotalPawnsNumMax;
+            wallHP = hp;
+        }
+
+        // The attackers broke the wall and its traps, then lost their morale to the troops behind it.
+        Assert.True(sawFighting);
+        Assert.Equal(FightSceneManager.FightState.End, mgr.CurrentState);
+        Assert.Equal(FightSceneManager.FightResult.Lost, mgr.FightResult);
+        Assert.True(wall.isDead());
+        Assert.True(defender.GetFormationList().Where(f => f.GetFormationServices == FormationBase.FormationServices.Trap).All(f => f.IsDead()));
+        Assert.Equal(0, attacker.Moral);
+        LuaTable lost = (LuaTable)m_lua["lost"];
+        Assert.Equal(new object[] { (double)mgr.LuaGetTroopsLost(true), (double)mgr.LuaGetTroopsLost(false) }, new[] { lost[1], lost[2] });
+        Assert.True(mgr.AttackerLost > 0 && mgr.DefenderLost > 0);
+    }
+
+    [Fact]
+    public void AServersBattleReportIsCalculatedHeadlessIntoAReplayableReport()
+    {
+        tutorial.SCBattleReport report = new tutorial.SCBattleReport { Report = new tutorial.BattleReportNew { PlayerInfoDatas = new tutorial.PlayerInfoList() } };
+        tutorial.PlayerInfo attacker = new tutorial.PlayerInfo(), defender = new tutorial.PlayerInfo();
+        attacker.armsData.Add(new tutorial.ArmsData { ArmsID = 600001, ArmsCount = 60 });
+        attacker.armsData.Add(new tutorial.ArmsData { ArmsID = 600003, ArmsCount = 40 });
+        defender.armsData.Add(new tutorial.ArmsData { ArmsID = 600002, ArmsCount = 8 });
+        defender.armsData.Add(new tutorial.ArmsData { ArmsID = 86004, ArmsCount = 4 });
+        report.Report.PlayerInfoDatas.AttackerList.Add(attacker);
+        report.Report.PlayerInfoDatas.DefenderList.Add(defender);
+        report.Report.PlayerInfoDatas.AttackerHeroList.Add(new tutorial.PlayerInfo { PlayerTempleID = 101001000, PlayerLv = 1, PlayerStar = 1, PlayerColor = 1 });
+        SceneManager.LoadScene("LordFight");
+        EngineLoop.Frame();
+
+        // The report comes to the scripts from the server.
+        m_lua["report"] = report;
+        m_lua.doString("FightLordSceneManager.GetInstance():StartSimulation(report)");
+
+        FightLordSceneManager mgr = FightLordSceneManager.GetInstance();
+        tutorial.BattleReportNew recorded = mgr.m_simulatedReport;
+        Assert.Equal(FightSceneManager.FightResult.Win, mgr.FightResult);
+        Assert.Equal(16, mgr.AttackerLost);
+        Assert.Equal(12, mgr.DefenderLost);
+        // The defenders lost all their troops under the wall and were routed. The report holds four formations each of
+        // infantry (the first led by the hero) and cavalry; the wall's four sections, the archers on it, the traps, then
+        // the wall itself, whose hits are recorded under its own id.
+        Assert.Equal(8, recorded.PlayerInfoDatas.AttackerList.Count);
+        Assert.Equal(101001000u, recorded.PlayerInfoDatas.AttackerList[0].PlayerSummoned);
+        Assert.Equal(new uint[] { 131029000, 131029000, 131029000, 131029000, 600002, 600002, 600002, 600002, 86004, 86004, 86004, 86004, 99 },
+            recorded.PlayerInfoDatas.DefenderList.Select(p => p.PlayerTempleID));
+        uint wallID = recorded.PlayerInfoDatas.DefenderList.Last().PlayerID;
+        Assert.Contains(recorded.FrameReportDatas, f => f.SkillResultInfoList.Any(r => r.SkillResults.Any(hit => hit.AttackedPlayerUID == wallID && hit.HpChange < 0)));
+    }
+
+    [Fact]
+    public void LordCalculaterGivesTheBlowOfOneFormationOnAnother()
+    {
+        FightManager manager = Calculating();
+        FormationBase infantry = Formation(new FormationBase(manager, Arms(600001), true), 25);
+        FormationBase cavalry = Formation(new FormationBase(manager, Arms(600003), false), 30);
+        FormationSkillData skill = GameDataManager.GetInstance().GetFormationSkillDataById(510001);
+
+        // Infantry (ATK 250, DEF 50) are strong against cavalry (ATK 330, DEF 60): their attack counts twice.
+        Assert.Equal(2f, LordCalculater.IsMeKickingLiZhengZhisASS(infantry.GetData(), cavalry.GetData()));
+        Assert.Equal(1f, LordCalculater.IsMeKickingLiZhengZhisASS(cavalry.GetData(), infantry.GetData()));
+        Assert.Equal(446f, LordCalculater.CalculateBlood(infantry, cavalry, skill));
+        Assert.Equal(286f, LordCalculater.CalculateBlood(cavalry, infantry, skill));
+    }
+
+    [Fact]
+    public void EachSoldierLostCostsTwoMoraleUntilTheSideIsRouted()
+    {
+        FightManager manager = Calculating();
+        LordSideInfo side = manager.LordFightSceneMgr.GetSideInfo(true);
+        FormationBase infantry = Formation(new FormationBase(manager, Arms(600001), true), 25);
+        FormationBase archers = Formation(new FormationBase(manager, Arms(600002), true), 10);
+
+        infantry.ChangeHp(-250, false);
+        Assert.Equal(new[] { 29f, 32f }, new[] { side.Moral, side.TotalPawnsNum });
+        archers.ChangeHp(-100000, false);
+        Assert.True(archers.IsDead());
+        Assert.Equal(new[] { 9f, 22f }, new[] { side.Moral, side.TotalPawnsNum });
+        Assert.False(side.IsNoMoral());
+        infantry.ChangeHp(-500, false);
+        Assert.Equal(new[] { 0f, 17f }, new[] { side.Moral, side.TotalPawnsNum });
+        Assert.True(side.IsNoMoral());
+        Assert.False(side.AllDead());
+    }
+
+    [Fact]
+    public void AHitOnTheWallIsHalvedWithItsLivingTrapsWhichFallWithIt()
+    {
+        FightManager manager = Calculating();
+        LordSideInfo defender = manager.LordFightSceneMgr.GetSideInfo(false);
+        CityWall wall = new CityWall();
+        wall.Init(manager);
+        wall.SetData(Arms(131029000));
+        defender.AddWall(wall);
+        CityTrap[] traps = { Formation(new CityTrap(manager, Arms(86004), 0), 2), Formation(new CityTrap(manager, Arms(86004), 1), 2) };
+
+        wall.ChangeHP(-300);
+        Assert.Equal(4850, wall.GetFormationProperty().GetCurrentHP());
+        Assert.All(traps, trap => Assert.Equal(45, trap.GetFormationProperty().GetCurrentHP()));
+        Assert.Equal(2, defender.TotalPawnsNum);
+        wall.ChangeHP(-10000);
+        Assert.True(wall.isDead());
+        Assert.All(traps, trap => Assert.True(trap.IsDead()));
+        Assert.Equal(0, defender.TotalPawnsNum);
+        // Traps bring no morale: a side of a wall and traps falls when all is dead, it is never routed.
+        Assert.True(defender.AllDead());
+        Assert.False(defender.IsNoMoral());
+    }
+}
