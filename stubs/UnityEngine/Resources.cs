@@ -88,7 +88,7 @@ namespace UnityEngine
         /// A view in its plainest form: one object per line, indented two spaces under its parent, written
         /// "Name : Component, Component" ("!" before the name makes it inactive; "#" starts a comment).
         /// A component's public field or property can be given as Type(member=value; member=value); a member that holds
-        /// an object or component takes the path of an object in the view ("." the root, "A/B" a child).
+        /// an object names an object of the view by its path under the root, or else an asset under Resources.
         /// </summary>
         internal static GameObject ReadPrefab(string text)
         {
@@ -163,8 +163,8 @@ namespace UnityEngine
             {
                 links.Add(root =>
                 {
-                    Transform found = value == "." ? root.transform : root.transform.Find(value);
-                    object o = found == null ? null : mt == typeof(GameObject) ? found.gameObject : (object)found.GetComponent(mt);
+                    Transform found = root.name == value ? root.transform : root.transform.Find(value);
+                    object o = found == null ? Resources.Load(value, mt) : mt == typeof(GameObject) ? found.gameObject : (object)found.GetComponent(mt);
                     if (f != null) f.SetValue(target, o); else p.SetValue(target, o);
                 });
                 return;

@@ -20,4 +20,9 @@ return {
     { ID = 919503020, Name = "effect_919503020", AbName = "", Path = "prefabs/lord/effect_919503020.prefab", LoadType = 1, ResType = 2, IsKeep = 0, ClearNum = 3, LimitAmount = 32, PreloadAmount = 0 },
     { ID = 919503030, Name = "effect_919503030", AbName = "", Path = "prefabs/lord/effect_919503030.prefab", LoadType = 1, ResType = 2, IsKeep = 0, ClearNum = 3, LimitAmount = 2, PreloadAmount = 0 },
     { ID = 65002, Name = "ui_hp_65002", AbName = "", Path = "prefabs/fight/ui_hp_65002.prefab", LoadType = 1, ResType = 5, IsKeep = 0, ClearNum = 3, LimitAmount = 40, PreloadAmount = 0 },
+    { ID = 900100001, Name = "world01_terrain", AbName = "", Path = "prefabs/world/world01_terrain.prefab", LoadType = 1, ResType = 4, IsKeep = 1, ClearNum = 3, LimitAmount = 50, PreloadAmount = 0 },
+    { ID = 300001, Name = "zombie_01", AbName = "", Path = "prefabs/city/zombie_01.prefab", LoadType = 1, ResType = 1, IsKeep = 1, ClearNum = 3, LimitAmount = 10, PreloadAmount = 0 },
+    { ID = 919503070, Name = "fx_zombie_dead", AbName = "", Path = "prefabs/city/fx_zombie_dead.prefab", LoadType = 1, ResType = 2, IsKeep = 1, ClearNum = 3, LimitAmount = 10, PreloadAmount = 0 },
+    { ID = 920000001, Name = "bu_text", AbName = "", Path = "prefabs/city/bu_text.prefab", LoadType = 1, ResType = 4, IsKeep = 1, ClearNum = 3, LimitAmount = 20, PreloadAmount = 0 },
+    { ID = 920001001, Name = "bu_barracks", AbName = "", Path = "prefabs/city/bu_barracks.prefab", LoadType = 1, ResType = 4, IsKeep = 1, ClearNum = 3, LimitAmount = 5, PreloadAmount = 0 },
 }
