@@ -218,7 +218,8 @@ public class GameResource
             {
                 PreloadDownLoad(delegate ()
                 {
-                    spawnComplete(Spawn());
+                    // A failed load has no pool to spawn from, so the caller gets nothing.
+                    spawnComplete(m_pool != null ? Spawn() : null);
                 },false,false);
             }
         }
@@ -436,18 +437,8 @@ public class GameResource
         {
             CSingletonMonoBehaviour<AssetBundleManager>.Instance.LoadAssetBundle(m_resourceData.AbName, delegate (AssetBundle ab)
             {
-                if (ab != null)
-                {
-                    Transform transform = GetTransformAssetBundle(ab);
-                    if (transform != null)
-                    {
-                        loadComplete(transform);
-                    }
-                }
-                else
-                {
-                    loadComplete(null);
-                }
+                // A bundle without the asset fails the load too, so the waiting preloads still finish.
+                loadComplete(GetTransformAssetBundle(ab));
             });
         }
     }

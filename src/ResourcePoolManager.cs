@@ -151,7 +151,9 @@ public class ResourcePoolManager : MonoBehaviour, IEventReceiver, IUpdator
 
     private int GetIDByName(string name)
     {
-        return GetResourceByName(name).ID;
+        // An unknown name gives ID 0, which preloads as no resource.
+        var resourceData = GetResourceByName(name);
+        return resourceData != null ? resourceData.ID : 0;
     }
 
     private string GetNameByID(int id)
@@ -177,7 +179,11 @@ public class ResourcePoolManager : MonoBehaviour, IEventReceiver, IUpdator
     private GameResource GetGameResource(string name)
     {
         // A GameResource is made once per name and kept until the manager goes away; names not in
-        // the data get no entry.
+        // the data get no entry, nor does the null name of an unknown ID.
+        if (name == null)
+        {
+            return null;
+        }
         if (!m_resources.ContainsKey(name))
         {
             var resourceData = GetResourceByName(name);
@@ -343,7 +349,8 @@ public class ResourcePoolManager : MonoBehaviour, IEventReceiver, IUpdator
         foreach (var resourceId in resourceIds)
         {
             var resourceData = GetResourceByID(resourceId);
-            if (resourceData == null) continue;
+            // A resource read through Resources has no bundle (its empty AbName reads as null).
+            if (resourceData == null || string.IsNullOrEmpty(resourceData.AbName)) continue;
 
             string abName = CSingletonMonoBehaviour<AssetBundleManager>.Instance.GetFileName(resourceData.AbName);
 

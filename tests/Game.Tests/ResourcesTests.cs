@@ -1,4 +1,9 @@
 using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Text;
 using SLua;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -12,6 +17,10 @@ using Xunit;
 public class ResourcesTests : IDisposable
 {
     readonly LuaState m_lua;
+    readonly RuntimePlatform m_platform = Application.platform;
+    readonly string m_dataPath = Application.dataPath;
+    readonly string m_persistent = Application.persistentDataPath;
+    readonly string m_dir = Path.Combine(Path.GetTempPath(), "resources-" + Guid.NewGuid().ToString("N"));
 
     public ResourcesTests()
     {
@@ -24,6 +33,138 @@ public class ResourcesTests : IDisposable
     {
         CSharpUtils.SetDeviceSysLanguage((int)SystemLanguage.Unknown);
         EngineLoop.Reset();
+        Application.platform = m_platform;
+        Application.dataPath = m_dataPath;
+        Application.persistentDataPath = m_persistent;
+        if (Directory.Exists(m_dir))
+        {
+            Directory.Delete(m_dir, true);
+        }
+    }
+
+    /// <summary>Runs as the editor does: Lua and data from the repository's Assets/AbRes, views from Assets/Resources.</summary>
+    static void EditorMode()
+    {
+        string player = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "PlayerDir").Value;
+        Application.dataPath = Path.GetFullPath(Path.Combine(player, "..", "Assets"));
+        Application.platform = RuntimePlatform.LinuxEditor;
+    }
+
+    static byte[] Zip(params (string entry, string text)[] entries)
+    {
+        MemoryStream ms = new MemoryStream();
+        using (ZipArchive zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+        {
+            foreach (var e in entries)
+            {
+                using (StreamWriter w = new StreamWriter(zip.CreateEntry(e.entry).Open()))
+                {
+                    w.Write(e.text);
+                }
+            }
+        }
+        return ms.ToArray();
+    }
+
+    /// <summary>
+    /// Runs as a built game: the files go on a resource folder with their list, the launch's DownloadManager
+    /// fetches them and the bundle manifest (listing the bundles) is read, as StartGameLogic does.
+    /// </summary>
+    void DownloadBundles(string manifest, params (string name, byte[] data)[] files)
+    {
+        string res = Path.Combine(m_dir, "res");
+        Directory.CreateDirectory(res);
+        StringBuilder list = new StringBuilder("version=1\nclient=0\n");
+        foreach (var f in files.Append((name: "standalone", data: Zip(("AssetBundleManifest", manifest)))))
+        {
+            File.WriteAllBytes(Path.Combine(res, f.name), f.data);
+            list.Append(f.name + "|" + f.data.Length + "||start\n");
+        }
+        File.WriteAllText(Path.Combine(res, "resinfo.txt"), list.ToString());
+        Application.platform = RuntimePlatform.LinuxPlayer;
+        Application.dataPath = m_dir;
+        Application.persistentDataPath = Path.Combine(m_dir, "persistent");
+        AppEngine.Instance.ResoureUrl = "file://" + res;
+        bool done = false;
+        DownloadManager.Instance.DownloadStartRes(() => done = true, null);
+        for (int i = 0; i < 100 && !done; i++)
+        {
+            EngineLoop.Frame();
+        }
+        Assert.True(done);
+        AssetBundleManager.Instance.InitManifest();
+    }
+
+    [Fact]
+    public void InTheEditorAssetManagerReadsLuaScriptsAndProtocolFilesFromAbRes()
+    {
+        Directory.CreateDirectory(Path.Combine(m_dir, "AbRes", "Lua", "app", "script"));
+        Directory.CreateDirectory(Path.Combine(m_dir, "AbRes", "PB"));
+        File.WriteAllText(Path.Combine(m_dir, "AbRes", "Lua", "app", "script", "greet.lua"), "return 'hello'");
+        File.WriteAllText(Path.Combine(m_dir, "AbRes", "PB", "login.pb"), "message Login {}");
+        Application.dataPath = m_dir;
+        Application.platform = RuntimePlatform.LinuxEditor;
+
+        object[] r = (object[])m_lua.doString("return require('app.script.greet'), AssetManager.GetNetPBFromABFile('login.pb')");
+
+        Assert.Equal("hello", r[0]);
+        Assert.Equal("message Login {}", Encoding.UTF8.GetString(((ByteArray)r[1]).GetData()));
+    }
+
+    [Fact]
+    public void InABuiltGameAssetManagerReadsLuaScriptsAndProtocolFilesFromBundles()
+    {
+        DownloadBundles("greet.lua.assetbundle:\nnetpb.assetbundle:\n",
+            ("greet.lua.assetbundle", Zip(("greet.lua", "return 'hello'"))),
+            ("netpb.assetbundle", Zip(("login.pb", "message Login {}"))));
+
+        object[] r = (object[])m_lua.doString("return require('app.script.greet'), AssetManager.GetNetPBFromABFile('login.pb')");
+
+        Assert.Equal("hello", r[0]);
+        Assert.Equal("message Login {}", Encoding.UTF8.GetString(((ByteArray)r[1]).GetData()));
+    }
+
+    [Fact]
+    public void MissingResourcesStillCompleteTheirPreloadsAndSpawnNothing()
+    {
+        DownloadBundles("l_peldavexresourcesdata.lua.assetbundle:\nfx.assetbundle:\n",
+            ("l_peldavexresourcesdata.lua.assetbundle", Zip(("L_PeldavexResourcesData.lua",
+                "return { { ID = 1, Name = 'spark', AbName = 'fx', LoadType = 2 }, { ID = 2, Name = 'smoke', AbName = 'fx', LoadType = 2 } }"))),
+            ("fx.assetbundle", Zip(("spark.prefab", "spark"))));
+        AppEngine.Instance.StartGameLogic();
+
+        m_lua.doString(@"
+            local pool = ResourcePoolManager.GetInstance()
+            pool:PreloadResource({ 1, 2 }, function() preloaded = true end)
+            pool:SpawnResourceAsynchronous(1, function(go) spark = go.name end)
+            pool:SpawnResourceAsynchronous(2, function(go) smoke = go == nil end)
+            AssetManager.PreloadResource({ 'spark', 'fog' }, function() byName = true end)
+            unknown = pool:SpawnResourceSynchronous(3) == nil");
+
+        Assert.Equal(true, m_lua["preloaded"]);
+        Assert.Equal("spark001", m_lua["spark"]);
+        Assert.Equal(true, m_lua["smoke"]);
+        Assert.Equal(true, m_lua["byName"]);
+        Assert.Equal(true, m_lua["unknown"]);
+    }
+
+    [Fact]
+    public void LuaPreloadsResourcesOfTheTableThenSpawnsAndDespawnsThemWithReuse()
+    {
+        EditorMode();
+        AppEngine.Instance.StartGameLogic();
+
+        object[] r = (object[])m_lua.doString(@"
+            local pool = ResourcePoolManager.GetInstance()
+            pool:PreloadResource({ 910000001, 910000001 }, function() preloaded = (preloaded or 0) + 1 end)
+            local ready = pool.transform:Find('effect_arrow002') ~= nil
+            local a = pool:SpawnResourceSynchronous(910000001)
+            local b = pool:SpawnResourceSynchronous(910000001)
+            pool:DespawnResource(a.transform)
+            local c = pool:SpawnResourceSynchronous(910000001)
+            return preloaded, ready, a.name, b.name, c.name, a.activeSelf, pool:GetResourceByID(910000001).Path");
+
+        Assert.Equal(new object[] { 1.0, true, "effect_arrow001", "effect_arrow002", "effect_arrow001", true, "prefabs/fight/effect_arrow.prefab" }, r);
     }
 
     /// <summary>A scene script that counts its starts where Lua can read them.</summary>
