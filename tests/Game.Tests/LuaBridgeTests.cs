@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using SLua;
 using UnityEngine;
 using Xunit;
@@ -9,6 +10,9 @@ using Xunit;
 public class LuaBridgeTests : IDisposable
 {
     readonly LuaState m_lua;
+    readonly RuntimePlatform m_platform = Application.platform;
+    readonly string m_dataPath = Application.dataPath;
+    readonly string m_dir = Path.Combine(Path.GetTempPath(), "lua-" + Guid.NewGuid().ToString("N"));
 
     public LuaBridgeTests()
     {
@@ -20,6 +24,12 @@ public class LuaBridgeTests : IDisposable
     public void Dispose()
     {
         EngineLoop.Reset();
+        Application.platform = m_platform;
+        Application.dataPath = m_dataPath;
+        if (Directory.Exists(m_dir))
+        {
+            Directory.Delete(m_dir, true);
+        }
     }
 
     object[] Run(string lua)
@@ -38,10 +48,10 @@ public class LuaBridgeTests : IDisposable
             local points = Vector3List()
             points:Add({ x = 1, y = 2, z = 3 })
             local p = points:get(1)
-            return ints.Count, ints:get(2), p.z, CSharpUtils.md5('abc'), CSharpUtils.Int('12.7'), CSharpUtils.String(7),
+            return ints.Count, ints:get(2), p.z, CSharpUtils.md5('abc'), CSharpUtils.Int('12.7'), CSharpUtils.Float('2.5'), CSharpUtils.String(7),
                 CSharpUtils.RemoveRelativePathAndExtension('a/b/c.prefab'), CSharpUtils.RemoveExtension('a/b/c.prefab')");
 
-        Assert.Equal(new object[] { 2.0, 5.0, 3.0, "900150983cd24fb0d6963f7d28e17f72", 12.0, "7", "c", "a/b/c" }, r);
+        Assert.Equal(new object[] { 2.0, 5.0, 3.0, "900150983cd24fb0d6963f7d28e17f72", 12.0, 2.5, "7", "c", "a/b/c" }, r);
     }
 
     [Fact]
@@ -173,5 +183,26 @@ public class LuaBridgeTests : IDisposable
         Assert.Null(GameObject.Find("Box"));
         Assert.Null(Singleton<ObjectIndexManager>.Instance.GetGameObjectByIndex(box));
         Assert.Equal(-1, Singleton<ObjectIndexManager>.Instance.GetGameObjectIndexByName("Lid"));
+    }
+
+    [Fact]
+    public void AConfigTableReadsEachRowsNamedFieldsIntoItsDataClass()
+    {
+        // The resource table as the editor reads it from AbRes: a row with a number written as text, an empty
+        // field, a key the data class lacks and a stray array item; an item that is not a row.
+        string config = Path.Combine(m_dir, "AbRes", "Lua", "app", "config");
+        Directory.CreateDirectory(config);
+        File.WriteAllText(Path.Combine(config, "L_PeldavexResourcesData.lua"),
+            "return { { ID = '7', Name = 'hero_7', Path = '', Extra = 1, 'note' }, 'not a row', { ID = 8, Name = 'hero_8', LoadType = 2 } }");
+        Application.dataPath = m_dir;
+        Application.platform = RuntimePlatform.LinuxEditor;
+
+        object[] r = Run(@"
+            local pool = ResourcePoolManager.GetInstance()
+            pool:Initialize()
+            local a, b = pool:GetResourceByID(7), pool:GetResourceByID(8)
+            return a.Name, a.Path == nil, b.Name, b.LoadType");
+
+        Assert.Equal(new object[] { "hero_7", true, "hero_8", 2.0 }, r);
     }
 }

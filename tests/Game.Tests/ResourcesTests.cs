@@ -220,6 +220,35 @@ public class ResourcesTests : IDisposable
     }
 
     [Fact]
+    public void SwitchingTheLanguageTellsTheImagesWhichTakeThePictureOfTheNewLanguage()
+    {
+        DownloadBundles("ui.assetbundle:\n",
+            ("texturesAltas.txt", Encoding.UTF8.GetBytes("btn_en|ui\nbtn_arab|ui")),
+            ("ui.assetbundle", Zip(("btn_en.png", ""), ("btn_arab.png", ""))));
+        Singleton<LanguageMgr>.Instance.SetGameLanguage((int)Language.English);
+        // The sprite map is read as TextureManage starts.
+        _ = CSingletonMonoBehaviour<TextureManage>.Instance;
+        EngineLoop.RunFrames(3);
+        i18nImage image = new GameObject("Btn").AddComponent<i18nImage>();
+        image.ChangeTag("btn");
+        Assert.Equal("btn_en", image.GetComponent<Image>().sprite.name);
+        // As the image's OnEnable does when images follow the language.
+        EventManager.GetInstance().RegisterEventReceiver(image, GameEventKeys.OnLanguageChanged);
+        try
+        {
+            Singleton<LanguageMgr>.Instance.SetGameLanguage((int)Language.Arabic);
+            Assert.Equal("btn_en", image.GetComponent<Image>().sprite.name);
+            EngineLoop.Frame();
+
+            Assert.Equal("btn_arab", image.GetComponent<Image>().sprite.name);
+        }
+        finally
+        {
+            EventManager.GetInstance().UnRegisterEventReceiver(image, GameEventKeys.OnLanguageChanged);
+        }
+    }
+
+    [Fact]
     public void InOtherLanguagesThePanelStaysAsItIs()
     {
         Singleton<LanguageMgr>.Instance.SetGameLanguage((int)Language.English);

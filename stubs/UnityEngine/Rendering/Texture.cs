@@ -128,7 +128,19 @@ namespace UnityEngine
             return new Sprite { texture = texture, rect = rect, m_normalizedPivot = pivot, name = texture != null ? texture.name : "" };
         }
 
-        // The sprite's mesh is its full rect: a quad in world units around the pivot.
+        // The sprite's mesh: its full rect (a quad), or the one OverrideGeometry gave it, in pixels of the rect.
+        Vector2[] m_geometry;
+        ushort[] m_triangles;
+        Vector2[] Geometry { get { return m_geometry ?? new[] { Vector2.zero, new Vector2(0, rect.height), rect.size, new Vector2(rect.width, 0) }; } }
+
+        /// <summary>Gives the sprite a mesh of its own (vertices in pixels of its rect), as a tightly packed sprite has.</summary>
+        public void OverrideGeometry(Vector2[] vertices, ushort[] triangles)
+        {
+            m_geometry = (Vector2[])vertices.Clone();
+            m_triangles = (ushort[])triangles.Clone();
+        }
+
+        // The bounds of the rect in world units around the pivot.
         public Bounds bounds
         {
             get
@@ -137,22 +149,14 @@ namespace UnityEngine
                 return new Bounds((Vector3)(min + max) * 0.5f, (Vector3)(max - min));
             }
         }
-        public Vector2[] vertices
-        {
-            get
-            {
-                Bounds b = bounds;
-                return new[] { new Vector2(b.min.x, b.min.y), new Vector2(b.min.x, b.max.y), new Vector2(b.max.x, b.max.y), new Vector2(b.max.x, b.min.y) };
-            }
-        }
-        public ushort[] triangles { get { return new ushort[] { 0, 1, 2, 2, 3, 0 }; } }
+        public Vector2[] vertices { get { return Array.ConvertAll(Geometry, v => (v - pivot) / PixelsPerUnit); } }
+        public ushort[] triangles { get { return m_triangles != null ? (ushort[])m_triangles.Clone() : new ushort[] { 0, 1, 2, 2, 3, 0 }; } }
         public Vector2[] uv
         {
             get
             {
                 float tw = texture != null && texture.width > 0 ? texture.width : 1, th = texture != null && texture.height > 0 ? texture.height : 1;
-                float x0 = rect.xMin / tw, x1 = rect.xMax / tw, y0 = rect.yMin / th, y1 = rect.yMax / th;
-                return new[] { new Vector2(x0, y0), new Vector2(x0, y1), new Vector2(x1, y1), new Vector2(x1, y0) };
+                return Array.ConvertAll(Geometry, v => new Vector2((rect.xMin + v.x) / tw, (rect.yMin + v.y) / th));
             }
         }
     }
