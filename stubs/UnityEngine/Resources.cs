@@ -87,7 +87,8 @@ namespace UnityEngine
         /// <summary>
         /// A view in its plainest form: one object per line, indented two spaces under its parent, written
         /// "Name : Component, Component" ("!" before the name makes it inactive; "#" starts a comment).
-        /// A component's public field or property can be given as Type(member=value; member=value).
+        /// A component's public field or property can be given as Type(member=value; member=value); a member that holds
+        /// an object (a material, another view) names an asset under Resources.
         /// </summary>
         internal static GameObject ReadPrefab(string text)
         {
@@ -156,7 +157,8 @@ namespace UnityEngine
             var p = f == null ? t.GetProperty(member) : null;
             Type mt = f != null ? f.FieldType : p?.PropertyType;
             if (mt == null) { Debug.LogError("Prefab member not found: " + t.Name + "." + member); return; }
-            object v = mt.IsEnum ? Enum.Parse(mt, value) : Convert.ChangeType(value, mt, System.Globalization.CultureInfo.InvariantCulture);
+            object v = typeof(Object).IsAssignableFrom(mt) ? Resources.Load(value, mt)
+                : mt.IsEnum ? Enum.Parse(mt, value) : Convert.ChangeType(value, mt, System.Globalization.CultureInfo.InvariantCulture);
             if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
         }
 
