@@ -77,8 +77,10 @@ public class LegionTests : IDisposable
     {
         m_lua.doString(@"SceneLoader.LuaInstance():SyncLoadScene('LordFight', function()
             local mgr = FightLordSceneManager.GetInstance()
+            mgr.m_isOpenBattle = true
+            function CallLordFightEnd() ended = mgr.LuaGetCurrentResult end
             mgr:StartSimulationOpenBattle(function() replayReady = true end)
-            lost = { mgr.AttackerLost, mgr.DefenderLost }
+            lost = { mgr.AttackerLost, mgr.DefenderLost } -- as the calculation ended
             mgr:FightStart()
         end)");
         EngineLoop.RunFrames(2);
@@ -99,17 +101,20 @@ public class LegionTests : IDisposable
             sawFighting |= hp > 0 && hp < wallHP && attacker.Moral < attacker.MaxMoral && defender.TotalPawnsNum < defender.TotalPawnsNumMax;
             wallHP = hp;
         }
+        EngineLoop.RunFrames(2);
 
-        // The attackers broke the wall and its traps, then lost their morale to the troops behind it.
+        // The attackers broke the wall and its traps, then lost their morale (and half their soldiers) to the troops
+        // behind it. The replay ends with the losses the calculation gave.
         Assert.True(sawFighting);
+        Assert.Equal((double)FightSceneManager.FightResult.Lost, m_lua["ended"]);
         Assert.Equal(FightSceneManager.FightState.End, mgr.CurrentState);
         Assert.Equal(FightSceneManager.FightResult.Lost, mgr.FightResult);
         Assert.True(wall.isDead());
         Assert.True(defender.GetFormationList().Where(f => f.GetFormationServices == FormationBase.FormationServices.Trap).All(f => f.IsDead()));
         Assert.Equal(0, attacker.Moral);
         LuaTable lost = (LuaTable)m_lua["lost"];
-        Assert.Equal(new object[] { (double)mgr.LuaGetTroopsLost(true), (double)mgr.LuaGetTroopsLost(false) }, new[] { lost[1], lost[2] });
-        Assert.True(mgr.AttackerLost > 0 && mgr.DefenderLost > 0);
+        Assert.Equal(new object[] { 100.0, 33.0 }, new[] { lost[1], lost[2] });
+        Assert.Equal(new[] { 100, 33 }, new[] { mgr.LuaGetTroopsLost(true), mgr.LuaGetTroopsLost(false) });
     }
 
     [Fact]
