@@ -1,5 +1,5 @@
--- Resources by id (ResourcePoolManager): LoadType 1 loads Path through Resources; ResType 1 actor, 2 effect, 4 map, 5 interface (the legion battle's
--- field, wall and formations, 61000 to 61003).
+-- Resources by id (ResourcePoolManager): LoadType 1 loads Path through Resources; ResType 1 actor, 2 effect, 4 map (also
+-- the legion battle's field, wall and formations), 5 interface.
 return {
     { ID = 101001000, Name = "hero_101001000", AbName = "", Path = "prefabs/fight/hero_101001000.prefab", LoadType = 1, ResType = 1, IsKeep = 0, ClearNum = 3, LimitAmount = 10, PreloadAmount = 1 },
     { ID = 101003000, Name = "hero_101003000", AbName = "", Path = "prefabs/fight/hero_101003000.prefab", LoadType = 1, ResType = 1, IsKeep = 0, ClearNum = 3, LimitAmount = 10, PreloadAmount = 1 },
