@@ -141,9 +141,9 @@ public class LegionTests : IDisposable
         Assert.Equal(FightSceneManager.FightResult.Win, mgr.FightResult);
         Assert.Equal(16, mgr.AttackerLost);
         Assert.Equal(12, mgr.DefenderLost);
-        // The defenders lost all their troops under the wall and were routed. The report holds four formations each of
-        // infantry (the first led by the hero) and cavalry; the wall's four sections, the archers on it, the traps, then
-        // the wall itself, whose hits are recorded under its own id.
+        // The defenders' archers and traps lost their troops and the defender was routed with its wall standing. The
+        // report holds four formations each of infantry (the first led by the hero) and cavalry; the wall's four sections,
+        // the archers on it, the traps, then the wall itself, whose hits are recorded under its own id.
         Assert.Equal(8, recorded.PlayerInfoDatas.AttackerList.Count);
         Assert.Equal(101001000u, recorded.PlayerInfoDatas.AttackerList[0].PlayerSummoned);
         Assert.Equal(new uint[] { 131029000, 131029000, 131029000, 131029000, 600002, 600002, 600002, 600002, 86004, 86004, 86004, 86004, 99 },
