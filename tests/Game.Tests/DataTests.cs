@@ -55,7 +55,7 @@ public class DataTests : IDisposable
         Assert.Equal("Archer", data.GetLanguageDescriptionContent(1003));
         Assert.Equal(new[] { 6f, 0f }, data.GetMonsterPosition(3).Position);
         Assert.Equal(1, data.GetMonsterFormationDataByMold(1, 1).ID);
-        Assert.Equal(4, data.GetOpenBattleFightData().Count);
+        Assert.Equal(6, data.GetOpenBattleFightData().Count);
 
         Assert.Null(data.GetSkillDataByID(1));
         Assert.Null(data.GetHeroDataByID(1));
