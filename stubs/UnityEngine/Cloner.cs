@@ -57,6 +57,7 @@ namespace UnityEngine
                 Component nc = (Component)Activator.CreateInstance(c.GetType(), true);
                 nc.m_gameObject = go;
                 go.m_components.Add(nc);
+                if (nc is MonoBehaviour mb) EngineLoop.s_behaviours.Add(mb);
                 map[c] = nc;
             }
             foreach (Transform child in st.m_children)

@@ -87,12 +87,15 @@ namespace UnityEngine
         /// <summary>
         /// A view in its plainest form: one object per line, indented two spaces under its parent, written
         /// "Name : Component, Component" ("!" before the name makes it inactive; "#" starts a comment).
-        /// A component's public field or property can be given as Type(member=value; member=value).
+        /// A component's public field or property can be given as Type(member=value; member=value); a value
+        /// "@path" refers to the object at that path under the view's root ("@" alone is the root), given as the
+        /// member's type (GameObject, Transform or a component of that object).
         /// </summary>
         internal static GameObject ReadPrefab(string text)
         {
             GameObject root = null;
             List<GameObject> stack = new List<GameObject>();
+            List<(Component c, string member, string path)> refs = new List<(Component, string, string)>();
             foreach (string raw in text.Replace("\r", "").Split('\n'))
             {
                 if (raw.Trim().Length == 0 || raw.TrimStart().StartsWith("#")) continue;
@@ -106,7 +109,7 @@ namespace UnityEngine
                 go.m_activeSelf = !inactive;
                 if (colon >= 0)
                     foreach (string spec in SplitTop(line.Substring(colon + 1)))
-                        AddComponent(go, spec.Trim());
+                        AddComponent(go, spec.Trim(), refs);
                 if (root == null) root = go;
                 else
                 {
@@ -116,6 +119,15 @@ namespace UnityEngine
                 }
                 if (stack.Count > depth) stack.RemoveRange(depth, stack.Count - depth);
                 stack.Add(go);
+            }
+            foreach (var r in refs)
+            {
+                Transform t = r.path.Length == 0 ? root.transform : root.transform.Find(r.path);
+                if (t == null) { Debug.LogError("Prefab reference not found: " + r.path); continue; }
+                var f = r.c.GetType().GetField(r.member);
+                Type mt = f != null ? f.FieldType : r.c.GetType().GetProperty(r.member).PropertyType;
+                object v = mt == typeof(GameObject) ? (object)t.gameObject : mt == typeof(Transform) ? t : t.GetComponent(mt);
+                if (f != null) f.SetValue(r.c, v); else r.c.GetType().GetProperty(r.member).SetValue(r.c, v);
             }
             return root;
         }
@@ -132,7 +144,7 @@ namespace UnityEngine
             if (s.Substring(start).Trim().Length > 0) yield return s.Substring(start);
         }
 
-        static void AddComponent(GameObject go, string spec)
+        static void AddComponent(GameObject go, string spec, List<(Component, string, string)> refs)
         {
             int paren = spec.IndexOf('(');
             string typeName = (paren < 0 ? spec : spec.Substring(0, paren)).Trim();
@@ -145,7 +157,9 @@ namespace UnityEngine
             {
                 int eq = assign.IndexOf('=');
                 if (eq < 0) continue;
-                SetMember(c, assign.Substring(0, eq).Trim(), assign.Substring(eq + 1).Trim());
+                string value = assign.Substring(eq + 1).Trim();
+                if (value.StartsWith("@")) refs.Add((c, assign.Substring(0, eq).Trim(), value.Substring(1)));
+                else SetMember(c, assign.Substring(0, eq).Trim(), value);
             }
         }
 
