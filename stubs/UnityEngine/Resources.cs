@@ -87,15 +87,14 @@ namespace UnityEngine
         /// <summary>
         /// A view in its plainest form: one object per line, indented two spaces under its parent, written
         /// "Name : Component, Component" ("!" before the name makes it inactive; "#" starts a comment).
-        /// A component's public field or property can be given as Type(member=value; member=value); a value
-        /// "@path" refers to the object at that path under the view's root ("@" alone is the root), given as the
-        /// member's type (GameObject, Transform or a component of that object).
+        /// A component's public field or property can be given as Type(member=value; member=value); a member that holds
+        /// an object names an object of the view by its path under the root, or else an asset under Resources.
         /// </summary>
         internal static GameObject ReadPrefab(string text)
         {
             GameObject root = null;
             List<GameObject> stack = new List<GameObject>();
-            List<(Component c, string member, string path)> refs = new List<(Component, string, string)>();
+            List<Action<GameObject>> links = new List<Action<GameObject>>();
             foreach (string raw in text.Replace("\r", "").Split('\n'))
             {
                 if (raw.Trim().Length == 0 || raw.TrimStart().StartsWith("#")) continue;
@@ -109,7 +108,7 @@ namespace UnityEngine
                 go.m_activeSelf = !inactive;
                 if (colon >= 0)
                     foreach (string spec in SplitTop(line.Substring(colon + 1)))
-                        AddComponent(go, spec.Trim(), refs);
+                        AddComponent(go, spec.Trim(), links);
                 if (root == null) root = go;
                 else
                 {
@@ -120,15 +119,7 @@ namespace UnityEngine
                 if (stack.Count > depth) stack.RemoveRange(depth, stack.Count - depth);
                 stack.Add(go);
             }
-            foreach (var r in refs)
-            {
-                Transform t = r.path.Length == 0 ? root.transform : root.transform.Find(r.path);
-                if (t == null) { Debug.LogError("Prefab reference not found: " + r.path); continue; }
-                var f = r.c.GetType().GetField(r.member);
-                Type mt = f != null ? f.FieldType : r.c.GetType().GetProperty(r.member).PropertyType;
-                object v = mt == typeof(GameObject) ? (object)t.gameObject : mt == typeof(Transform) ? t : t.GetComponent(mt);
-                if (f != null) f.SetValue(r.c, v); else r.c.GetType().GetProperty(r.member).SetValue(r.c, v);
-            }
+            foreach (Action<GameObject> link in links) link(root);
             return root;
         }
 
@@ -144,7 +135,7 @@ namespace UnityEngine
             if (s.Substring(start).Trim().Length > 0) yield return s.Substring(start);
         }
 
-        static void AddComponent(GameObject go, string spec, List<(Component, string, string)> refs)
+        static void AddComponent(GameObject go, string spec, List<Action<GameObject>> links)
         {
             int paren = spec.IndexOf('(');
             string typeName = (paren < 0 ? spec : spec.Substring(0, paren)).Trim();
@@ -157,19 +148,27 @@ namespace UnityEngine
             {
                 int eq = assign.IndexOf('=');
                 if (eq < 0) continue;
-                string value = assign.Substring(eq + 1).Trim();
-                if (value.StartsWith("@")) refs.Add((c, assign.Substring(0, eq).Trim(), value.Substring(1)));
-                else SetMember(c, assign.Substring(0, eq).Trim(), value);
+                SetMember(c, assign.Substring(0, eq).Trim(), assign.Substring(eq + 1).Trim(), links);
             }
         }
 
-        static void SetMember(object target, string member, string value)
+        static void SetMember(object target, string member, string value, List<Action<GameObject>> links)
         {
             Type t = target.GetType();
             var f = t.GetField(member);
             var p = f == null ? t.GetProperty(member) : null;
             Type mt = f != null ? f.FieldType : p?.PropertyType;
             if (mt == null) { Debug.LogError("Prefab member not found: " + t.Name + "." + member); return; }
+            if (typeof(Object).IsAssignableFrom(mt))
+            {
+                links.Add(root =>
+                {
+                    Transform found = root.name == value ? root.transform : root.transform.Find(value);
+                    object o = found == null ? Resources.Load(value, mt) : mt == typeof(GameObject) ? found.gameObject : (object)found.GetComponent(mt);
+                    if (f != null) f.SetValue(target, o); else p.SetValue(target, o);
+                });
+                return;
+            }
             object v = mt.IsEnum ? Enum.Parse(mt, value) : Convert.ChangeType(value, mt, System.Globalization.CultureInfo.InvariantCulture);
             if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
         }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using SLua;
 using UnityEngine;
 using Xunit;
@@ -9,6 +10,9 @@ using Xunit;
 public class LuaBridgeTests : IDisposable
 {
     readonly LuaState m_lua;
+    readonly RuntimePlatform m_platform = Application.platform;
+    readonly string m_dataPath = Application.dataPath;
+    readonly string m_dir = Path.Combine(Path.GetTempPath(), "lua-" + Guid.NewGuid().ToString("N"));
 
     public LuaBridgeTests()
     {
@@ -20,6 +24,12 @@ public class LuaBridgeTests : IDisposable
     public void Dispose()
     {
         EngineLoop.Reset();
+        Application.platform = m_platform;
+        Application.dataPath = m_dataPath;
+        if (Directory.Exists(m_dir))
+        {
+            Directory.Delete(m_dir, true);
+        }
     }
 
     object[] Run(string lua)
@@ -38,10 +48,10 @@ public class LuaBridgeTests : IDisposable
             local points = Vector3List()
             points:Add({ x = 1, y = 2, z = 3 })
             local p = points:get(1)
-            return ints.Count, ints:get(2), p.z, CSharpUtils.md5('abc'), CSharpUtils.Int('12.7'), CSharpUtils.String(7),
+            return ints.Count, ints:get(2), p.z, CSharpUtils.md5('abc'), CSharpUtils.Int('12.7'), CSharpUtils.Float('2.5'), CSharpUtils.String(7),
                 CSharpUtils.RemoveRelativePathAndExtension('a/b/c.prefab'), CSharpUtils.RemoveExtension('a/b/c.prefab')");
 
-        Assert.Equal(new object[] { 2.0, 5.0, 3.0, "900150983cd24fb0d6963f7d28e17f72", 12.0, "7", "c", "a/b/c" }, r);
+        Assert.Equal(new object[] { 2.0, 5.0, 3.0, "900150983cd24fb0d6963f7d28e17f72", 12.0, 2.5, "7", "c", "a/b/c" }, r);
     }
 
     [Fact]
@@ -132,5 +142,67 @@ public class LuaBridgeTests : IDisposable
 
         Assert.Equal(new object[] { "Child", "Root", false, true }, r);
         Assert.NotNull(GameObject.Find("Root").transform.Find("Child"));
+    }
+
+    [Fact]
+    public void LuaFindsMovesParentsAndListsObjectsByIndex()
+    {
+        GameObject root = new GameObject("UiRoot");
+        new GameObject("Panel").transform.SetParent(root.transform);
+        new GameObject("Button", typeof(RectTransform), typeof(UnityEngine.UI.Image)).transform.SetParent(root.transform.Find("Panel"));
+        m_lua["root"] = Singleton<ObjectIndexManager>.Instance.PushGameObject(root);
+
+        object[] r = Run(@"
+            local u = LuaObjectUtils
+            local names = {}
+            u.AnalysisAllChildren(root, function(list) for i = 0, list.Count - 1, 2 do names[#names + 1] = list[i] end end)
+            local button = u.GetGameObjectIndexByName('Button')
+            u.setParent(button, root, false)
+            u.SetPosition(button, 1, 2, 3)
+            local p = u.GetPosition(button)
+            u.SetImageColor(button, 0.5, 0.25, 1)
+            local c = u.GetImageColor(button)
+            local ok, err = pcall(u.SetPosition, 'x', 1, 2, 3)
+            return table.concat(names, ','), p.x, p.y, p.z, c[1], c[2], c[3], #c, ok");
+
+        Assert.Equal(new object[] { "UiRoot,Panel,Button", 1.0, 2.0, 3.0, 0.5, 0.25, 1.0, 3.0, false }, r);
+        Assert.Same(root.transform, root.transform.Find("Button").parent);
+    }
+
+    [Fact]
+    public void LuaDestroysAnObjectByIndexAndItsHandlesAreFreed()
+    {
+        GameObject root = new GameObject("Box");
+        new GameObject("Lid").transform.SetParent(root.transform);
+        int box = Singleton<ObjectIndexManager>.Instance.PushGameObject(root);
+        m_lua["box"] = box;
+
+        Run("LuaObjectUtils.AnalysisAllChildren(box, nil) LuaObjectUtils.Destory(box)");
+        EngineLoop.Frame();
+
+        Assert.Null(GameObject.Find("Box"));
+        Assert.Null(Singleton<ObjectIndexManager>.Instance.GetGameObjectByIndex(box));
+        Assert.Equal(-1, Singleton<ObjectIndexManager>.Instance.GetGameObjectIndexByName("Lid"));
+    }
+
+    [Fact]
+    public void AConfigTableReadsEachRowsNamedFieldsIntoItsDataClass()
+    {
+        // The resource table as the editor reads it from AbRes: a row with a number written as text, an empty
+        // field, a key the data class lacks and a stray array item; an item that is not a row.
+        string config = Path.Combine(m_dir, "AbRes", "Lua", "app", "config");
+        Directory.CreateDirectory(config);
+        File.WriteAllText(Path.Combine(config, "L_PeldavexResourcesData.lua"),
+            "return { { ID = '7', Name = 'hero_7', Path = '', Extra = 1, 'note' }, 'not a row', { ID = 8, Name = 'hero_8', LoadType = 2 } }");
+        Application.dataPath = m_dir;
+        Application.platform = RuntimePlatform.LinuxEditor;
+
+        object[] r = Run(@"
+            local pool = ResourcePoolManager.GetInstance()
+            pool:Initialize()
+            local a, b = pool:GetResourceByID(7), pool:GetResourceByID(8)
+            return a.Name, a.Path == nil, b.Name, b.LoadType");
+
+        Assert.Equal(new object[] { "hero_7", true, "hero_8", 2.0 }, r);
     }
 }
