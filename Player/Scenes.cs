@@ -19,6 +19,7 @@ public static class Scenes
         });
         SceneManager.AddScene("WorldMapScene", WorldMap);
         SceneManager.AddScene("MainScene", MainCity);
+        SceneManager.AddScene("BattleScene", FightScene.Build);
     }
 
     static GameObject Root(string name, bool active = true)

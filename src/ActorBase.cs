@@ -742,6 +742,10 @@ public abstract class ActorBase : InstanceObject, IComparable
                 true, false, (SkillEnum.FloatTextType)skillHPResult.GetSkill().GetSkillData().DamageNumType);
             skillHPResult.GetCastActor().ChangeHP(skillHPResult.GetBloodBack(), this, GetBreakHurtPercent(), false, false, true);
             skillHPResult.GetCastActor().ChangeHP(skillHPResult.GetBloddSteel(), skillHPResult.GetCastActor(), GetBreakHurtPercent(), false);
+            if (GlobalValue.RecountMode == GameEnum.GameRecountMode.On)
+            {
+                RecountSkillHP(skillHPResult);
+            }
         }
         else
         {
@@ -754,6 +758,29 @@ public abstract class ActorBase : InstanceObject, IComparable
                 FightManager.GetInstance(this).EventMgr.SendEvent(eventMiss.GetEventType(), eventMiss);
             }
         }
+    }
+
+    /// <summary>
+    /// Counts a landed hit in the fight's recount for both actors: what the caster did with the skill (Hurt or Heal)
+    /// and what this target took from it (GetHurt or GetHeal).
+    /// </summary>
+    private void RecountSkillHP(SkillHPResult skillHPResult)
+    {
+        int change = skillHPResult.GetBloodChange();
+        if (change == 0)
+        {
+            return;
+        }
+        SkillData data = skillHPResult.GetSkill().GetSkillData();
+        string name = GameDataManager.GetInstance().GetLanguageDescriptionContent(data.Name);
+        bool isCrit = skillHPResult.GetResultType() == SkillHPResult.ResultType.Crit;
+        ActorBase caster = skillHPResult.GetCastActor();
+        SkillEnum.DamageType done = change < 0 ? SkillEnum.DamageType.Hurt : SkillEnum.DamageType.Heal;
+        SkillEnum.DamageType taken = change < 0 ? SkillEnum.DamageType.GetHurt : SkillEnum.DamageType.GetHeal;
+        FightManager.GetInstance(this).FightSceneMgr.AddRecountData(caster.GetGuid(), caster.GetConfigData().GetID(), caster.IsAttacker(),
+            FightSceneManager.RecountSkillData.Create(data.ID, name, (int)done, isCrit, Mathf.Abs(change)));
+        FightManager.GetInstance(this).FightSceneMgr.AddRecountData(guid, GetConfigData().GetID(), IsAttacker(),
+            FightSceneManager.RecountSkillData.Create(data.ID, name, (int)taken, isCrit, Mathf.Abs(change)));
     }
 
     public static float GetBreakHurtPercent()

@@ -32,8 +32,12 @@ public class AssetManager : CSingletonMonoBehaviour<AssetManager>
 
     public static Shader GetCachedShader(string shaderName)
     {
-        // m_shaderCache is filled only by LoadAllShader, and in resource-editor mode it is never
-        // filled.
+        // m_shaderCache is filled only by LoadAllShader, from the shader bundle. In resource-editor
+        // mode it is never filled: the editor finds the project's shaders by name.
+        if (m_shaderCache == null)
+        {
+            return Shader.Find(shaderName);
+        }
         foreach (Shader sd in m_shaderCache)
         {
             if (sd.name == shaderName)

@@ -798,6 +798,8 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 	/// </summary>
 	private void Fight(FightController controller)
 	{
+		// The recount (RecountData per actor) is kept only while it is enabled for the fight.
+		GlobalValue.RecountMode = this.m_isEnableRecount ? GameEnum.GameRecountMode.On : GameEnum.GameRecountMode.Off;
 		this.m_fightController = controller;
 		this.m_heroDeadCount = 0;
 		this.m_fightController.FightSceneInit();
