@@ -41,7 +41,7 @@ public class DataTests : IDisposable
         Assert.Equal(1.1f, data.GetHeroStarDataById(101001002).HpGrow);
         Assert.Equal(1.5f, data.GetHeroQualityDataById(101003030).AtkGrow);
         Assert.Equal(10304, data.GetBuffDataByID(400004).FunctionType);
-        Assert.Equal(200002100, data.GetMonsterDataByID(200002000).Skill0);
+        Assert.Equal(200002100, data.GetMonsterDataByID(20002000).Skill0);
         Assert.Equal(new[] { 1, 2, 3 }, data.GetMonsterGroupDataByGroupID(1).Select(m => m.ID));
         Assert.Equal(2, data.GetLevelDataByID(1).StepAmount);
         Assert.Equal(510002, data.GetFormationDataById(600002).ArmsSkill);

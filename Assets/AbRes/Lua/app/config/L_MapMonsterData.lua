@@ -1,4 +1,4 @@
 -- A map monster and the level its fight uses.
 return {
-    { ID = 1, MonsterID = 200002000, levelData = 2 },
+    { ID = 1, MonsterID = 20002000, levelData = 2 },
 }
