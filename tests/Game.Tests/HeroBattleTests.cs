@@ -21,16 +21,27 @@ public class HeroBattleTests : IDisposable
     /// </summary>
     internal static LuaState OpenBattleScene()
     {
+        return OpenScene("BattleScene", true);
+    }
+
+    /// <summary>
+    /// The game started in editor mode (with a fresh fight manager when asked), and a scene loaded by name from Lua.
+    /// </summary>
+    internal static LuaState OpenScene(string scene, bool newFightManager = false)
+    {
         EngineLoop.Reset();
         string playerDir = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "PlayerDir").Value;
         Application.dataPath = System.IO.Path.GetFullPath(System.IO.Path.Combine(playerDir, "..", "Assets"));
         Application.platform = RuntimePlatform.LinuxEditor;
         CSingletonMonoBehaviour<AppEngine>.Instance.InitEngine();
         AppEngine.Instance.StartGameLogic();
-        FightManager._clientInstance = null;
+        if (newFightManager)
+        {
+            FightManager._clientInstance = null;
+        }
         Scenes.Add();
         LuaState lua = AppEngine.Instance.GetLuaState();
-        lua.doString("SceneLoader.LuaInstance():SyncLoadScene('BattleScene', nil)");
+        lua.doString("SceneLoader.LuaInstance():SyncLoadScene('" + scene + "', nil)");
         EngineLoop.Frame();
         return lua;
     }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using SLua;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -18,16 +16,7 @@ public class MainCityTests : IDisposable
 
     public MainCityTests()
     {
-        EngineLoop.Reset();
-        string playerDir = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "PlayerDir").Value;
-        Application.dataPath = Path.GetFullPath(Path.Combine(playerDir, "..", "Assets"));
-        Application.platform = RuntimePlatform.LinuxEditor;
-        CSingletonMonoBehaviour<AppEngine>.Instance.InitEngine();
-        AppEngine.Instance.StartGameLogic();
-        m_lua = AppEngine.Instance.GetLuaState();
-        Scenes.Add();
-        m_lua.doString("SceneLoader.LuaInstance():SyncLoadScene('MainScene', nil)");
-        EngineLoop.Frame();
+        m_lua = HeroBattleTests.OpenScene("MainScene");
     }
 
     public void Dispose()

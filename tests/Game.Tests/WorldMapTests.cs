@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using SLua;
 using UnityEngine;
 using Xunit;
@@ -16,16 +14,7 @@ public class WorldMapTests : IDisposable
 
     public WorldMapTests()
     {
-        EngineLoop.Reset();
-        string playerDir = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "PlayerDir").Value;
-        Application.dataPath = Path.GetFullPath(Path.Combine(playerDir, "..", "Assets"));
-        Application.platform = RuntimePlatform.LinuxEditor;
-        CSingletonMonoBehaviour<AppEngine>.Instance.InitEngine();
-        AppEngine.Instance.StartGameLogic();
-        m_lua = AppEngine.Instance.GetLuaState();
-        Scenes.Add();
-        m_lua.doString("SceneLoader.LuaInstance():SyncLoadScene('WorldMapScene', nil)");
-        EngineLoop.Frame();
+        m_lua = HeroBattleTests.OpenScene("WorldMapScene");
     }
 
     public void Dispose()
