@@ -459,8 +459,10 @@ namespace UnityEngine
         /// <summary>Destroys every scene object and restarts the clocks (a fresh player, for tests).</summary>
         public static void Reset()
         {
-            foreach (GameObject go in GameObject.s_all.ToArray())
-                if (!go.m_destroyed && go.transform.parent == null) go.DestroyNow();
+            // Again while any is left: an OnDestroy may make an object (a singleton's new host), which goes too.
+            while (GameObject.s_all.Exists(go => !go.m_destroyed && go.transform.parent == null))
+                foreach (GameObject go in GameObject.s_all.ToArray())
+                    if (!go.m_destroyed && go.transform.parent == null) go.DestroyNow();
             GameObject.s_all.Clear();
             s_behaviours.Clear();
             s_startQueue.Clear();
