@@ -168,7 +168,7 @@ public class DownloadManager : CSingletonMonoBehaviour<DownloadManager>
     }
 
     /// <summary>
-    /// Downloads those of the named bundles that are still only on the server, then calls done.
+    /// Downloads those of the named bundles that are still only on the server, then tells the delegate and calls done.
     /// </summary>
     public void CheckAddRes(List<string> bundleFileNames, Action done)
     {
@@ -189,11 +189,11 @@ public class DownloadManager : CSingletonMonoBehaviour<DownloadManager>
             }
             return;
         }
-        StartCoroutine(DownloadFiles(missing, done));
+        StartCoroutine(DownloadFiles(missing, () => FinishAdd(done)));
     }
 
     /// <summary>
-    /// Downloads every file of the add group that is still only on the server.
+    /// Downloads every file of the add group that is still only on the server, then tells the delegate.
     /// </summary>
     public void DownloadAddRes()
     {
@@ -209,7 +209,7 @@ public class DownloadManager : CSingletonMonoBehaviour<DownloadManager>
                 add.Add(info);
             }
         }
-        StartCoroutine(DownloadFiles(add, null));
+        StartCoroutine(DownloadFiles(add, () => FinishAdd(null)));
     }
 
     public void SaveResGroupInfo()
@@ -218,10 +218,14 @@ public class DownloadManager : CSingletonMonoBehaviour<DownloadManager>
         File.WriteAllText(Path.Combine(Application.persistentDataPath, ResGroupName), string.Join("\n", m_downGroups.ToArray()));
     }
 
+    /// <summary>
+    /// Downloads the files one by one; a file that fails ends the download, which still saves the list and calls done.
+    /// </summary>
     private IEnumerator DownloadFiles(List<ResInfo> files, Action done)
     {
         m_totalBytes = SumSize(files);
         m_loadedBytes = 0;
+        m_speed = 0;
         float startTime = Time.realtimeSinceStartup;
         Directory.CreateDirectory(Application.persistentDataPath);
         foreach (ResInfo info in files)
@@ -231,7 +235,7 @@ public class DownloadManager : CSingletonMonoBehaviour<DownloadManager>
             if (!www.isDownCompleted)
             {
                 ReportError(www);
-                yield break;
+                break;
             }
             string path = Path.Combine(Application.persistentDataPath, info.Name);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -240,7 +244,7 @@ public class DownloadManager : CSingletonMonoBehaviour<DownloadManager>
             {
                 File.Delete(path);
                 Debug.LogError("Download failed: " + www.url + " (" + DownException.FileNotFound + "): md5 differs from the list");
-                yield break;
+                break;
             }
             info.State = ResState.ResState_UseDownloaded;
             m_downList.Remove(info);
@@ -285,6 +289,11 @@ public class DownloadManager : CSingletonMonoBehaviour<DownloadManager>
 
     private void FinishStart()
     {
+        // A file that failed stays on the launch's list, and the launch does not finish.
+        if (m_downList.Count > 0)
+        {
+            return;
+        }
         m_localVersion = m_remoteVersion;
         if (downloadDelegate != null)
         {
@@ -293,6 +302,18 @@ public class DownloadManager : CSingletonMonoBehaviour<DownloadManager>
         if (m_startDone != null)
         {
             m_startDone();
+        }
+    }
+
+    private void FinishAdd(Action done)
+    {
+        if (downloadDelegate != null)
+        {
+            downloadDelegate.DownloadFinish();
+        }
+        if (done != null)
+        {
+            done();
         }
     }
 

@@ -185,6 +185,20 @@ public class StartTests : IDisposable
     }
 
     [Fact]
+    public void AfterTheAddGroupsDownloadTheLoginSceneShowsTheFinishEvenWhenAFileFailsItsMd5()
+    {
+        Serve(3, "1.0.0", ("standalone", Bundle("AssetBundleManifest", ""), "start", null),
+            ("main.lua.assetbundle", Bundle("main.lua", "function main() SceneLoader.LuaInstance():SyncLoadScene('LoginScene', function() DownloadManager.Instance:DownloadAddRes() end) end"), "start", null),
+            ("ui.assetbundle", Bundle("bg.txt", "bg"), "add", null),
+            ("fx.assetbundle", Bundle("fx.txt", "fx"), "add", "0123"));
+        string log = Run();
+
+        Assert.Contains("fx.assetbundle (FileNotFound): md5 differs", log);
+        Assert.False(File.Exists(Path.Combine(Persistent, "fx.assetbundle")));
+        Assert.Equal("恭喜你，下载完成，请开始享受游戏", TextOf("TipText"));
+    }
+
+    [Fact]
     public void ARequestStallingPastItsOwnTimeoutIsFlagged()
     {
         TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
