@@ -218,7 +218,7 @@ namespace UnityEngine
                 t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
         }
 
-        /// <summary>Finds an active object by name, or by a path "a/b/c" from a root object.</summary>
+        /// <summary>Finds an active object by name, or by a path "a/b/c" from any object ("/a/b/c": from a root object).</summary>
         public static GameObject Find(string name)
         {
             if (string.IsNullOrEmpty(name)) return null;
@@ -229,7 +229,7 @@ namespace UnityEngine
                 string rootName = slash < 0 ? path : path.Substring(0, slash);
                 foreach (GameObject go in s_all.ToArray())
                 {
-                    if (go.m_destroyed || go.m_transform.parent != null || go.name != rootName) continue;
+                    if (go.m_destroyed || (name[0] == '/' && go.m_transform.parent != null) || go.name != rootName) continue;
                     Transform t = slash < 0 ? go.m_transform : go.m_transform.Find(path.Substring(slash + 1));
                     if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
                 }
