@@ -87,6 +87,10 @@ public static class Scenes
         plot.AddComponent<BoxCollider>().size = new Vector3(10, 1, 10);
         Child(plot, "Lock", Vector3.zero);
         Child(plot, "Flag", Vector3.zero);
+        // The clouds over the plot, which fade out when it is unlocked with the animation.
+        GameObject clouds = Child(plot, "UnlockCloud", Vector3.zero);
+        Material cloud = new Material(Shader.Find("Transparent/Diffuse"));
+        for (int i = 1; i <= 4; i++) Child(clouds, "Cloud" + i, Vector3.zero).AddComponent<MeshRenderer>().sharedMaterial = cloud;
         plots.AddComponent<PlotsData>();
 
         // Each plane takes off along its path from the airfield and lands along a one-point path onto it.

@@ -142,6 +142,19 @@ public class MainCityTests : IDisposable
         Assert.True(plot.activeSelf);
     }
 
+    [Fact]
+    public void AnAnimatedUnlockFadesThePlotsCloudsAndThenHidesThePlot()
+    {
+        GameObject plot = GameObject.Find("3001");
+        m_lua.doString("PlotsData.UnlockBlockAnimation(3001)");
+        EngineLoop.RunFrames(16);
+        Assert.True(plot.activeSelf);
+        Assert.InRange(plot.transform.Find("UnlockCloud/Cloud4").GetComponent<MeshRenderer>().material.color.a, 0.4f, 0.6f);
+        EngineLoop.RunFrames(16);
+
+        Assert.False(plot.activeSelf);
+    }
+
     /// <summary>One attack from Lua, until its last zombie has died and gone: the most alive at once, whether the last
     /// was still dissolving when it died, and the zombies seen.</summary>
     (int most, bool dissolvingAtLastDeath, HashSet<GameObject> zombies) Attack()
