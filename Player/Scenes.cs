@@ -51,6 +51,7 @@ public static class Scenes
     {
         GameObject scene = Root("WorldMapScene");
         scene.AddComponent<WorldMapScene>();
+        scene.AddComponent<TouchEventAlert>();
         GameObject manager = Root("MapManager");
         manager.AddComponent<MapManager>();
         GameObject view = Root("ViewAndCollider");
@@ -69,6 +70,7 @@ public static class Scenes
     static void MainCity()
     {
         GameObject offset = Root("ItemOffset", false);
+        offset.AddComponent<TouchEventAlert>();
         GameObject camera = MainCamera(offset, new Vector3(0, 40, -40), 45);
         camera.AddComponent<CharacterController>();
         camera.AddComponent<MainSceneCD>().ItemOffset = offset;

@@ -108,6 +108,18 @@ public class MainCityTests : IDisposable
     }
 
     [Fact]
+    public void TouchesOnTheMainCityAndOnTheWorldMapReachLua()
+    {
+        m_lua.doString("touches = '' function CallScreenOnTouchBegin() touches = touches .. 'b' end function CallScreenOnTouchEnd() touches = touches .. 'e' end");
+        Tap(Vector3.zero);
+        m_lua.doString("SceneLoader.LuaInstance():SyncLoadScene('WorldMapScene', nil)");
+        EngineLoop.Frame();
+        Tap(Vector3.zero);
+
+        Assert.Equal("bebe", m_lua["touches"]);
+    }
+
+    [Fact]
     public void BuildingsArePlacedLabelledAndRemovedAtTheirAnchors()
     {
         Transform anchor = BuildData.GetbuidData(1001);
