@@ -52,6 +52,7 @@ public static class Program
             go.SetActive(true);
             // The debug log object the data-table reader writes its failures to.
             new GameObject("loger").AddComponent<loger>();
+            Scenes.Audio();
         });
         Scenes.Add();
         SceneManager.LoadScene("Launcher");

@@ -22,6 +22,29 @@ public static class Scenes
         SceneManager.AddScene("BattleScene", FightScene.Build);
     }
 
+    /// <summary>
+    /// The audio toolkit's controller the first scene holds, kept alive across scenes: the categories AudioMgr plays in,
+    /// and the sounds the code plays by name under their audio ids as AudioMgr makes them (name=loops, -1 for ever).
+    /// </summary>
+    public static void Audio()
+    {
+        GameObject go = new GameObject("AudioController");
+        go.AddComponent<DontDestroy>();
+        go.AddComponent<AudioController>().AudioCategories = new[]
+        {
+            new AudioCategory { Name = "Music", AudioItems = new[] { Sound("WarBGM=-1", AudioItem.LoopMode.LoopSubitem) } },
+            new AudioCategory { Name = "UISFX", AudioItems = new[] { Sound("sounds_ui_click.mp3=1", AudioItem.LoopMode.DoNotLoop) } },
+            new AudioCategory { Name = "Hero" },
+            new AudioCategory { Name = "Fight" },
+            new AudioCategory { Name = "Ambience" },
+        };
+    }
+
+    static AudioItem Sound(string audioId, AudioItem.LoopMode loop)
+    {
+        return new AudioItem { Name = audioId, Loop = loop, subItems = new[] { new AudioSubItem { Clip = new AudioClip { name = audioId.Split('=')[0] } } } };
+    }
+
     static GameObject Root(string name, bool active = true)
     {
         GameObject go = new GameObject(name);

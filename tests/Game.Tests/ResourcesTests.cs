@@ -302,16 +302,14 @@ public class ResourcesTests : IDisposable
     [Fact]
     public void LuaPlaysAndStopsSoundsAndSetsVolumesThatReadBack()
     {
-        // The audio categories and sounds the game's first scene gives the toolkit's controller (ids are name=loops).
-        AudioController.Instance.AudioCategories = Array.ConvertAll(new[] { "Music", "UISFX", "Hero", "Fight", "Ambience" }, n => new AudioCategory { Name = n });
-        AudioController.AddToCategory(AudioController.GetCategory("UISFX"), new AudioItem { Name = "click=1", subItems = new[] { new AudioSubItem { Clip = new AudioClip() } } });
-        AudioController.AddToCategory(AudioController.GetCategory("Music"), new AudioItem { Name = "theme=-1", subItems = new[] { new AudioSubItem { Clip = new AudioClip() } } });
+        // The audio controller of the game's first scene.
+        Scenes.Audio();
 
         object[] r = (object[])m_lua.doString(@"
             local audio = AudioMgr.LuaInstance()
             audio:SetBGMVolume(0.4)
-            audio:PlayAudio('click', 'UISFX')
-            audio:PlayBGMusic('theme')
+            audio:PlayAudio('sounds_ui_click.mp3', 'UISFX')
+            audio:PlayBGMusic('WarBGM')
             return audio:GetBGMVolume(), audio:GetSFXVolume()");
         int playing = AudioController.GetPlayingAudioObjects().Length;
         CSingletonMonoBehaviour<AudioMgr>.Instance.StopAllAudio();
