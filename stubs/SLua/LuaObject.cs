@@ -338,9 +338,15 @@ return lib";
                     SetFunction(state, mt, isStatic ? "static.__setters" : "__setters", f.Name, l => Guard(l, L => { field.SetValue(isStatic ? null : Self(L), ToType(L, 2, field.FieldType)); return 0; }));
             }
             ConstructorInfo[] ctors = type.GetConstructors();
-            if (ctors.Length > 0 && !type.IsAbstract && !typeof(UnityEngine.Component).IsAssignableFrom(type))
+            if ((ctors.Length > 0 || type.IsValueType) && !type.IsAbstract && !typeof(UnityEngine.Component).IsAssignableFrom(type))
                 SetFunction(state, mt, "static.__call", null, l => Guard(l, L =>
                 {
+                    // A struct is also made with no arguments, as new T() makes it.
+                    if (type.IsValueType && L.GetTop() == 1)
+                    {
+                        LuaState.get(l).Push(L, Activator.CreateInstance(type));
+                        return 1;
+                    }
                     object[] args;
                     ConstructorInfo c = (ConstructorInfo)Pick(L, ctors, 2, out args);
                     LuaState.get(l).Push(L, c.Invoke(args));
@@ -428,6 +434,8 @@ return lib";
         internal static bool CanConvert(Lua L, int p, Type t)
         {
             LuaType lt = L.Type(p);
+            // A ref parameter takes a value of its type.
+            if (t.IsByRef) t = t.GetElementType();
             if (Nullable.GetUnderlyingType(t) != null) return lt == LuaType.Nil || lt == LuaType.None || CanConvert(L, p, Nullable.GetUnderlyingType(t));
             if (t == typeof(object)) return true;
             switch (lt)
@@ -459,6 +467,7 @@ return lib";
         internal static object ToType(Lua L, int p, Type t)
         {
             LuaState state = LuaState.get(L.Handle);
+            if (t.IsByRef) t = t.GetElementType();
             if (!CanConvert(L, p, t)) throw new ArgumentException(string.Format("arg {0} expect {1}, got {2}", p, t.Name, L.TypeName(p)));
             LuaType lt = L.Type(p);
             if (Nullable.GetUnderlyingType(t) != null) t = Nullable.GetUnderlyingType(t);
