@@ -4,6 +4,7 @@ using System;
 /// One packet of the game socket: a command, its action and a protobuf body. As bytes it is framed as
 /// Constants describes: total length, command, action (4 bytes each, host order), then the body.
 /// </summary>
+[SLua.CustomLuaClass]
 public struct CommandMessage
 {
     private int m_cmd;
