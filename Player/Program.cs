@@ -15,6 +15,7 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
     static readonly Dictionary<string, string> s_settings = new Dictionary<string, string>();
+    static GameServer s_gameServer;
 
     public static int Main(string[] args)
     {
@@ -54,6 +55,14 @@ public static class Program
             new GameObject("loger").AddComponent<loger>();
         });
         Scenes.Add();
+        // The game server's stand-in (stubs/GameServer) on this machine, at the port the Lua scripts connect to: started
+        // once; where another program's stand-in already listens there, that one serves.
+        string gameServerPort;
+        if (s_gameServer == null && s_settings.TryGetValue("GameServerPort", out gameServerPort))
+        {
+            try { s_gameServer = new GameServer(int.Parse(gameServerPort)); }
+            catch (System.Net.Sockets.SocketException e) { Console.WriteLine("[Player] game server port " + gameServerPort + ": " + e.Message); }
+        }
         SceneManager.LoadScene("Launcher");
 
         HashSet<UnityEngine.UI.Button> tapped = new HashSet<UnityEngine.UI.Button>();

@@ -1,5 +1,6 @@
-// Stand-in for the game's server (not rebuilt): a TCP listener on 127.0.0.1 that reads the client's frames (a
-// 4-byte host-order total length, the length counting itself, then the rest) and answers each by sending it back.
+// Stand-in for the game's server (not rebuilt): a TCP listener on 127.0.0.1 (a free port, or the one given) that reads the
+// client's frames (a 4-byte host-order total length, the length counting itself, then the rest) and answers each by
+// sending it back.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,14 +10,16 @@ using System.Threading;
 
 public class GameServer : IDisposable
 {
-    readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
+    readonly TcpListener m_listener;
     readonly List<TcpClient> m_clients = new List<TcpClient>();
 
     /// <summary>Every frame received, whole, in order.</summary>
     public readonly List<byte[]> Received = new List<byte[]>();
 
-    public GameServer()
+    /// <summary>Listens at the port (0: a free one).</summary>
+    public GameServer(int port = 0)
     {
+        m_listener = new TcpListener(IPAddress.Loopback, port);
         m_listener.Start();
         new Thread(Accept) { IsBackground = true }.Start();
     }
