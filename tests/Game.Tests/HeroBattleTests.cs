@@ -10,7 +10,7 @@ using Xunit;
 /// <summary>
 /// Hero battles as the game's Lua scripts run them in the battle scene: FightSceneManager.FightAccess (a PvE level of
 /// the shipped tables, drawn, frame by frame, with its recount) and ServerSimulationAccess (a server's report computed
-/// headless by ClientHandler, then handed to the replay).
+/// headless by ClientHandler, then handed to the replay); the PvE heroes and the report come from the server stand-in.
 /// </summary>
 public class HeroBattleTests : IDisposable
 {
@@ -78,8 +78,8 @@ public class HeroBattleTests : IDisposable
     [Fact]
     public void APveLevelIsFoughtFrameByFrameToItsEndAndTheRecountSumsEachHit()
     {
-        NetCenter.PVEHeroInfoCD = new CSFightPVE();
-        NetCenter.PVEHeroInfoCD.AtkList.AddRange(Heroes());
+        // The heroes (the swordsman and the archer at level 10) come from the server.
+        NetworkTests.HandOn(m_lua, "pve_heroes.pb", "SetPVEHeroInfo");
         m_lua.doString(@"
             function CallPVEend(win, stars) ended = { win, stars } end
             local fsm = FightSceneManager.GetInstance()
@@ -119,7 +119,8 @@ public class HeroBattleTests : IDisposable
     [Fact]
     public void TheServerSimulationComputesTheReportHeadlessAndTheSameSeedGivesItAgain()
     {
-        ServerReport(7);
+        // The server's report 7 of the two heroes a side comes from the server.
+        NetworkTests.HandOn(m_lua, "pvp_report.pb", "SetBattleReport");
         m_lua.doString("FightSceneManager.GetInstance():ServerSimulationAccess()");
         FightSceneManager fsm = FightSceneManager.GetInstance();
         BattleReportNew report = fsm.m_simulatedReport;

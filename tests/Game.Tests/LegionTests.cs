@@ -120,21 +120,13 @@ public class LegionTests : IDisposable
     [Fact]
     public void AServersBattleReportIsCalculatedHeadlessIntoAReplayableReport()
     {
-        tutorial.SCBattleReport report = new tutorial.SCBattleReport { Report = new tutorial.BattleReportNew { PlayerInfoDatas = new tutorial.PlayerInfoList() } };
-        tutorial.PlayerInfo attacker = new tutorial.PlayerInfo(), defender = new tutorial.PlayerInfo();
-        attacker.armsData.Add(new tutorial.ArmsData { ArmsID = 600001, ArmsCount = 60 });
-        attacker.armsData.Add(new tutorial.ArmsData { ArmsID = 600003, ArmsCount = 40 });
-        defender.armsData.Add(new tutorial.ArmsData { ArmsID = 600002, ArmsCount = 8 });
-        defender.armsData.Add(new tutorial.ArmsData { ArmsID = 86004, ArmsCount = 4 });
-        report.Report.PlayerInfoDatas.AttackerList.Add(attacker);
-        report.Report.PlayerInfoDatas.DefenderList.Add(defender);
-        report.Report.PlayerInfoDatas.AttackerHeroList.Add(new tutorial.PlayerInfo { PlayerTempleID = 101001000, PlayerLv = 1, PlayerStar = 1, PlayerColor = 1 });
         SceneManager.LoadScene("LordFight");
         EngineLoop.Frame();
 
-        // The report comes to the scripts from the server.
-        m_lua["report"] = report;
-        m_lua.doString("FightLordSceneManager.GetInstance():StartSimulation(report)");
+        // The report comes to the scripts from the server: 60 infantry and 40 cavalry led by hero 101001000 against 8
+        // archers and 4 traps.
+        NetworkTests.HandOn(m_lua, "legion_report.pb", "SetBattleReport");
+        m_lua.doString("FightLordSceneManager.GetInstance():StartSimulation(NetCenter.m_battleReport)");
 
         FightLordSceneManager mgr = FightLordSceneManager.GetInstance();
         tutorial.BattleReportNew recorded = mgr.m_simulatedReport;

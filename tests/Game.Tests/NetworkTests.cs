@@ -66,7 +66,7 @@ public class NetworkTests : IDisposable
         return (LuaFunction)LuaSvr.mainState.doString("return function(b) " + global + " = b end");
     }
 
-    static void FramesUntil(Func<bool> done)
+    internal static void FramesUntil(Func<bool> done)
     {
         WaitUntil(() =>
         {
@@ -83,6 +83,38 @@ public class NetworkTests : IDisposable
             Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
             System.Threading.Thread.Sleep(10);
         }
+    }
+
+    /// <summary>
+    /// As the game's Lua scripts do: logs in to a server stand-in, sends it the body of a message that ships with the
+    /// game (Assets/AbRes/PB), hands on the body that comes back with NetCenter's handOn function and disconnects.
+    /// </summary>
+    internal static void HandOn(LuaState lua, string file, string handOn)
+    {
+        Func<object> handedOn = () => handOn == nameof(NetCenter.SetPVEHeroInfo) ? NetCenter.PVEHeroInfoCD : NetCenter.m_battleReport;
+        object before = handedOn();
+        using (GameServer server = new GameServer())
+        {
+            lua["host"] = AppEngine.GetDomain();
+            lua["port"] = server.Port;
+            lua.doString(@"
+                local net = NetCenter.LuaInstance()
+                net.loginFlow, net.account, net.svr = 1, 'acc1', 3
+                function CallNetReceive(msg)
+                    if msg.Cmd == 4353 then
+                        local out = CommandMessage()
+                        out:WriteProtobuf(AssetManager.GetNetPBFromABFile('" + file + @"'))
+                        net:SendCMDMessage(out)
+                    else
+                        NetCenter." + handOn + @"(msg:ReadProtobuf())
+                        net:Disconnect()
+                        handedOn = true
+                    end
+                end
+                net:Connect(host, port)");
+            FramesUntil(() => lua["handedOn"] != null);
+        }
+        Assert.NotSame(before, handedOn());
     }
 
     int ServerFrames()
@@ -163,6 +195,22 @@ public class NetworkTests : IDisposable
         WaitUntil(() => ServerFrames() == 2);
         Assert.True(net.IsConnected);
         Assert.Equal(m_server.Received[0], m_server.Received[1]);
+    }
+
+    [Fact]
+    public void AConnectToAClosedPortIsToldToLuaAsADisconnect()
+    {
+        new LuaSvr().init(null, null);
+        LuaSvr.mainState["port"] = FreePort();
+        LuaSvr.mainState.doString(@"
+            function CallNetConnected() connected = true end
+            function CallNetDisconnected() disconnected = true end
+            NetCenter.LuaInstance():Connect('" + AppEngine.GetDomain() + @"', port)");
+
+        FramesUntil(() => LuaSvr.mainState["disconnected"] != null);
+
+        Assert.Null(LuaSvr.mainState["connected"]);
+        Assert.False(Singleton<NetCenter>.Instance.IsConnected);
     }
 
     [Fact]
