@@ -58,6 +58,8 @@ public static class Program
 
         HashSet<UnityEngine.UI.Button> tapped = new HashSet<UnityEngine.UI.Button>();
         string[] taps = s_settings["Tap"].Split(',', StringSplitOptions.RemoveEmptyEntries);
+        HashSet<(string, Rect)> guiTapped = new HashSet<(string, Rect)>();
+        bool lifting = false;
         for (int frame = 0; frames < 0 || frame < frames; frame++)
         {
             EngineLoop.Frame();
@@ -66,6 +68,20 @@ public static class Program
                 if (Array.IndexOf(taps, button.name) < 0 || !tapped.Add(button)) continue;
                 Console.WriteLine("[Player] tap " + button.name);
                 button.onClick.Invoke();
+            }
+            // An immediate-mode button is tapped by its text: the finger goes up inside it for one frame.
+            if (lifting) Input.SetTouches();
+            lifting = false;
+            foreach (string tap in taps)
+            {
+                int i = GUI.shownButtons.FindIndex(b => b.text == tap && !guiTapped.Contains(b));
+                if (i < 0) continue;
+                Rect r = GUI.shownButtons[i].position;
+                guiTapped.Add(GUI.shownButtons[i]);
+                Console.WriteLine("[Player] tap " + tap);
+                Input.SetTouches(new Touch { phase = TouchPhase.Ended, position = new Vector2(r.x + r.width / 2, Screen.height - r.y - r.height / 2) });
+                lifting = true;
+                break;
             }
         }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity player loop: Time, the MonoBehaviour messages (Awake, OnEnable, Start, FixedUpdate, Update,
-// LateUpdate, OnDisable, OnDestroy), coroutines and their yield instructions, Invoke and delayed Destroy.
+// LateUpdate, OnGUI, OnDisable, OnDestroy), coroutines and their yield instructions, Invoke and delayed Destroy.
 // The Player (and the tests) drive it one frame at a time with EngineLoop.Frame().
 using System;
 using System.Collections;
@@ -394,6 +394,13 @@ namespace UnityEngine
             RunInvokes();
             Animator.UpdateAll();
             Each("LateUpdate");
+            GUI.shownButtons.Clear();
+            foreach (Event e in Event.OfFrame())
+            {
+                Event.current = e;
+                Each("OnGUI");
+            }
+            Event.current = null;
             s_stamp++;
             PollCoroutines(Phase.EndOfFrame);
             RunDestroys();

@@ -1,6 +1,9 @@
 // Stand-in for the engine's immediate-mode GUI (GUI, GUILayout, GUIStyle, GUISkin, Event) and text enums: values are
-// held, nothing is drawn, and a button is never pressed. Event.current is the IMGUI event being handled (none outside
-// OnGUI, which the stand-in never calls).
+// held and nothing is drawn. EngineLoop calls OnGUI each frame with the mouse's event (from Input's first touch), then
+// Repaint; Event.current is the event being handled (none outside OnGUI). A button answers true when the mouse goes up
+// inside its rect.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public enum TextAnchor { UpperLeft = 0, UpperCenter = 1, UpperRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5, LowerLeft = 6, LowerCenter = 7, LowerRight = 8 }
@@ -35,7 +38,16 @@ namespace UnityEngine
         public static GUISkin skin { get; set; } = new GUISkin();
         public static void Label(Rect position, string text) { }
         public static void Label(Rect position, string text, GUIStyle style) { }
-        public static bool Button(Rect position, string text) { return false; }
+        /// <summary>For the Player: the buttons drawn in the last frame's OnGUI (Repaint), text and rect.</summary>
+        public static readonly List<(string text, Rect position)> shownButtons = new List<(string, Rect)>();
+
+        public static bool Button(Rect position, string text)
+        {
+            Event e = Event.current;
+            if (e == null) return false;
+            if (e.type == EventType.Repaint) shownButtons.Add((text, position));
+            return e.type == EventType.MouseUp && position.Contains(e.mousePosition);
+        }
     }
 
     public static class GUILayout
@@ -52,5 +64,18 @@ namespace UnityEngine
     {
         public static Event current { get; set; }
         public EventType type { get; set; }
+        /// <summary>In GUI coordinates: from the screen's top left.</summary>
+        public Vector2 mousePosition { get; set; }
+
+        /// <summary>A frame's events: the mouse's, if Input's first touch began, moved or ended, then Repaint.</summary>
+        internal static IEnumerable<Event> OfFrame()
+        {
+            Vector2 mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+            TouchPhase phase = Input.touchCount > 0 ? Input.GetTouch(0).phase : TouchPhase.Stationary;
+            if (phase == TouchPhase.Began) yield return new Event { type = EventType.MouseDown, mousePosition = mouse };
+            else if (phase == TouchPhase.Moved) yield return new Event { type = EventType.MouseDrag, mousePosition = mouse };
+            else if (phase == TouchPhase.Ended || phase == TouchPhase.Canceled) yield return new Event { type = EventType.MouseUp, mousePosition = mouse };
+            yield return new Event { type = EventType.Repaint, mousePosition = mouse };
+        }
     }
 }
