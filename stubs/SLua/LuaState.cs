@@ -41,7 +41,8 @@ namespace SLua
 
         public LuaState()
         {
-            lua = new Lua();
+            // SLua passes strings as UTF-8 (KeraLua's default is ASCII); the states made from this handle take it over.
+            lua = new Lua { Encoding = Encoding.UTF8 };
             s_states[lua.Handle] = this;
             if (main == null) main = this;
             m_print = Print;

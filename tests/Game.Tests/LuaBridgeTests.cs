@@ -205,4 +205,16 @@ public class LuaBridgeTests : IDisposable
 
         Assert.Equal(new object[] { "hero_7", true, "hero_8", 2.0 }, r);
     }
+
+    [Fact]
+    public void ArabicAndChineseStringsFromLuaReachCSharpIntact()
+    {
+        m_lua["zh"] = new GameObject("Zh", typeof(RectTransform)).AddComponent<UnityEngine.UI.Text>();
+        m_lua["ar"] = new GameObject("Ar", typeof(RectTransform)).AddComponent<UnityEngine.UI.Text>();
+
+        object[] r = Run("zh.text = '你好 2024' CSharpUtils.SetArabicUIText(ar, 'سلام', 0) return zh.text == '你好 2024', zh.text");
+
+        Assert.Equal(new object[] { true, "你好 2024" }, r);
+        Assert.All(((UnityEngine.UI.Text)m_lua["ar"]).text.ToCharArray(), c => Assert.InRange(c, '\uFE70', '\uFEFF'));
+    }
 }
