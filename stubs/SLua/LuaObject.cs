@@ -435,7 +435,7 @@ return lib";
                 case LuaType.Nil: case LuaType.None: return !t.IsValueType;
                 case LuaType.Boolean: return t == typeof(bool);
                 case LuaType.Number: return IsNumber(t) || t.IsEnum || t == typeof(string) || t == typeof(char);
-                case LuaType.String: return t == typeof(string) || t == typeof(char) || t == typeof(Type) || t.IsEnum;
+                case LuaType.String: return t == typeof(string) || t == typeof(char) || t == typeof(Type);
                 case LuaType.Function: return t == typeof(LuaFunction) || typeof(Delegate).IsAssignableFrom(t);
                 case LuaType.Table:
                     return t == typeof(LuaTable) || t == typeof(Vector2) || t == typeof(Vector3) || t == typeof(Vector4) || t == typeof(Quaternion) ||
@@ -478,7 +478,6 @@ return lib";
                     string s = L.ToString(p, false);
                     if (t == typeof(char)) return s.Length > 0 ? s[0] : '\0';
                     if (t == typeof(Type)) return FindType(s);
-                    if (t.IsEnum) return Enum.Parse(t, s);
                     return s;
                 case LuaType.Function:
                     L.PushCopy(p);

@@ -217,4 +217,14 @@ public class LuaBridgeTests : IDisposable
         Assert.Equal(new object[] { true, "你好 2024" }, r);
         Assert.All(((UnityEngine.UI.Text)m_lua["ar"]).text.ToCharArray(), c => Assert.InRange(c, '\uFE70', '\uFEFF'));
     }
+
+    [Fact]
+    public void AMessageSentFromLuaWithATextReachesItsMethod()
+    {
+        object[] r = Run(@"function CallAppOnPause() paused = true end
+            local ok, err = pcall(function() EventRecordManager.GetInstance().gameObject:SendMessage('AppOnPauseMethod', 'bg') end)
+            return ok, err, paused");
+
+        Assert.Equal(new object[] { true, null, true }, r);
+    }
 }
