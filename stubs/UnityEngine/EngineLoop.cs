@@ -394,6 +394,7 @@ namespace UnityEngine
             RunInvokes();
             Animator.UpdateAll();
             Each("LateUpdate");
+            UI.Graphic.RebuildDirty();
             GUI.shownButtons.Clear();
             foreach (Event e in Event.OfFrame())
             {
@@ -478,6 +479,7 @@ namespace UnityEngine
             Time.time = Time.unscaledTime = Time.fixedTime = Time.realtimeSinceStartup = Time.levelLoadTime = 0;
             Time.timeScale = 1f;
             Input.SetTouches();
+            UI.Graphic.s_dirty.Clear();
         }
     }
 }

@@ -1,6 +1,8 @@
-// Stand-in for UnityEngine.UI's graphics (Graphic, MaskableGraphic, Text, Image, RawImage, Mask, RectMask2D): they keep
-// what the code sets (texts, colours, sprites, fills) so it can be read back; nothing is drawn. A text's preferred size
-// comes from the plain layout of TextGenerator.
+// Stand-in for UnityEngine.UI's graphics (Graphic, MaskableGraphic, Text, Image, RawImage, Mask, RectMask2D) and the
+// CanvasRenderer: they keep what the code sets (texts, colours, sprites, fills) so it can be read back; nothing is drawn.
+// As the canvas does, a graphic marked dirty (on enable, or by SetVerticesDirty) gets its mesh rebuilt once a frame:
+// its own quad, then each mesh effect's ModifyMesh. A text's preferred size comes from the plain layout of TextGenerator.
+using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -19,9 +21,37 @@ namespace UnityEngine.UI
                 return (RectTransform)transform;
             }
         }
-        public virtual void SetVerticesDirty() { }
+        public CanvasRenderer canvasRenderer { get; } = new CanvasRenderer();
+        internal static readonly List<Graphic> s_dirty = new List<Graphic>();
+        bool m_dirty;
+
+        public virtual void SetVerticesDirty()
+        {
+            if (m_dirty) return;
+            m_dirty = true;
+            s_dirty.Add(this);
+        }
         public virtual void SetMaterialDirty() { }
         public virtual void SetNativeSize() { }
+        protected override void OnEnable() { SetVerticesDirty(); }
+
+        /// <summary>Rebuilds the meshes of the graphics marked dirty that are active (the canvas's update before drawing).</summary>
+        internal static void RebuildDirty()
+        {
+            Graphic[] dirty = s_dirty.ToArray();
+            s_dirty.Clear();
+            foreach (Graphic g in dirty)
+            {
+                g.m_dirty = false;
+                if (!g || !g.IsActive()) continue;
+                VertexHelper vh = new VertexHelper();
+                g.OnPopulateMesh(vh);
+                foreach (BaseMeshEffect effect in g.GetComponents<BaseMeshEffect>()) effect.ModifyMesh(vh);
+                Mesh mesh = new Mesh();
+                vh.FillMesh(mesh);
+                g.canvasRenderer.SetMesh(mesh);
+            }
+        }
 
         // The mesh a plain graphic gives: one quad over its rectangle.
         protected virtual void OnPopulateMesh(VertexHelper vh)
@@ -38,6 +68,14 @@ namespace UnityEngine.UI
     }
 
     public abstract class MaskableGraphic : Graphic { }
+
+    /// <summary>Keeps the mesh a graphic was last rebuilt with.</summary>
+    public sealed class CanvasRenderer
+    {
+        Mesh m_Mesh;
+        public void SetMesh(Mesh mesh) { m_Mesh = mesh; }
+        public Mesh GetMesh() { return m_Mesh; }
+    }
 
     public enum HorizontalWrapMode { Wrap = 0, Overflow = 1 }
     public enum VerticalWrapMode { Truncate = 0, Overflow = 1 }

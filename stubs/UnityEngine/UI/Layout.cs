@@ -222,11 +222,25 @@ namespace UnityEngine.UI
             stream.Clear();
             foreach (int i in m_Indices) stream.Add(m_Verts[i]);
         }
+        public void FillMesh(Mesh mesh)
+        {
+            mesh.Clear();
+            mesh.vertices = m_Verts.ConvertAll(v => v.position).ToArray();
+            mesh.colors = m_Verts.ConvertAll(v => (Color)v.color).ToArray();
+            mesh.uv = m_Verts.ConvertAll(v => v.uv0).ToArray();
+            mesh.triangles = m_Indices.ToArray();
+        }
     }
 
     [ExecuteInEditMode]
     public abstract class BaseMeshEffect : UIBehaviour
     {
+        // The graphic beside it takes the effect at the next rebuild.
+        protected override void OnEnable()
+        {
+            Graphic graphic = GetComponent<Graphic>();
+            if (graphic != null) graphic.SetVerticesDirty();
+        }
         public abstract void ModifyMesh(VertexHelper vh);
     }
 
