@@ -1,5 +1,5 @@
 // Stand-in for the Unity player loop: Time, the MonoBehaviour messages (Awake, OnEnable, Start, FixedUpdate, Update,
-// LateUpdate, OnGUI, OnDisable, OnDestroy), coroutines and their yield instructions, Invoke and delayed Destroy.
+// LateUpdate, OnRenderImage on a camera's behaviours, OnGUI, OnDisable, OnDestroy), coroutines and their yield instructions, Invoke and delayed Destroy.
 // The Player (and the tests) drive it one frame at a time with EngineLoop.Frame().
 using System;
 using System.Collections;
@@ -395,6 +395,7 @@ namespace UnityEngine
             Animator.UpdateAll();
             Each("LateUpdate");
             UI.Graphic.RebuildDirty();
+            RenderImages();
             GUI.shownButtons.Clear();
             foreach (Event e in Event.OfFrame())
             {
@@ -427,6 +428,23 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
                 if (mb.m_started && !mb.m_destroyed && mb.isActiveAndEnabled) Lifecycle.Message(mb, message);
+        }
+
+        /// <summary>An enabled camera's behaviours get OnRenderImage with the frame as a screen-sized texture and the screen
+        /// (null) to draw to; nothing is drawn.</summary>
+        static void RenderImages()
+        {
+            foreach (Camera camera in Camera.allCameras)
+            {
+                if (!camera.isActiveAndEnabled) continue;
+                foreach (MonoBehaviour mb in camera.GetComponents<MonoBehaviour>())
+                {
+                    MethodInfo m = Lifecycle.Find(mb.GetType(), "OnRenderImage", 2);
+                    if (m == null || !mb.m_started || mb.m_destroyed || !mb.isActiveAndEnabled) continue;
+                    try { m.Invoke(mb, new object[] { RenderTexture.GetTemporary(Screen.width, Screen.height, 24), null }); }
+                    catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
+                }
+            }
         }
 
         static void PollCoroutines(Phase phase)

@@ -227,4 +227,18 @@ public class LuaBridgeTests : IDisposable
 
         Assert.Equal(new object[] { true, null, true }, r);
     }
+
+    [Fact]
+    public void AScreenshotToolOnTheCameraHandsLuaTheFrameOnce()
+    {
+        Run(@"shots = 0
+            local tool = UnityEngine.GameObject('Camera'):AddComponent('Camera').gameObject:AddComponent('ScreenshotTool')
+            tool.Callback = function(rt) shots = shots + 1 width = rt.width end");
+
+        EngineLoop.RunFrames(3);
+
+        Assert.Equal(1.0, m_lua["shots"]);
+        Assert.Equal((double)Screen.width, m_lua["width"]);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<ScreenshotTool>());
+    }
 }
