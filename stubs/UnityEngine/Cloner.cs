@@ -106,6 +106,16 @@ namespace UnityEngine
                 foreach (object item in list) copy.Add(Remap(item, map));
                 return copy;
             }
+            // A script's [Serializable] class (a list's cell type, say) is copied, its serialized fields remapped.
+            Type type = value?.GetType();
+            if (type != null && type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(object).Assembly
+                && !(value is Delegate) && type.GetConstructor(Type.EmptyTypes) != null)
+            {
+                object copy = Activator.CreateInstance(type);
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (!f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), true))) f.SetValue(copy, Remap(f.GetValue(value), map));
+                return copy;
+            }
             return value;
         }
     }

@@ -2,6 +2,7 @@
 // "/Resources/<path>.<ext>": .prefab (a plain text view, see AssetFiles.ReadPrefab), .txt/.bytes/.xml/.json/.lua/.csv
 // (TextAsset), .shader, .mat, .png/.jpg (Texture2D or Sprite, a blank placeholder), .wav/.ogg/.mp3 (AudioClip), .ttf.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -88,7 +89,8 @@ namespace UnityEngine
         /// A view in its plainest form: one object per line, indented two spaces under its parent, written
         /// "Name : Component, Component" ("!" before the name makes it inactive; "#" starts a comment).
         /// A component's public field or property can be given as Type(member=value; member=value); a member that holds
-        /// an object names an object of the view by its path under the root, or else an asset under Resources.
+        /// an object names an object of the view by its path under the root, or else an asset under Resources; a list or
+        /// array member is [item, item], and an item of a plain class {member=value, member=value}.
         /// </summary>
         internal static GameObject ReadPrefab(string text)
         {
@@ -128,8 +130,8 @@ namespace UnityEngine
             int depth = 0, start = 0;
             for (int i = 0; i < s.Length; i++)
             {
-                if (s[i] == '(') depth++;
-                else if (s[i] == ')') depth--;
+                if (s[i] == '(' || s[i] == '[' || s[i] == '{') depth++;
+                else if (s[i] == ')' || s[i] == ']' || s[i] == '}') depth--;
                 else if (s[i] == ',' && depth == 0) { yield return s.Substring(start, i - start); start = i + 1; }
             }
             if (s.Substring(start).Trim().Length > 0) yield return s.Substring(start);
@@ -161,16 +163,49 @@ namespace UnityEngine
             if (mt == null) { Debug.LogError("Prefab member not found: " + t.Name + "." + member); return; }
             if (typeof(Object).IsAssignableFrom(mt))
             {
-                links.Add(root =>
-                {
-                    Transform found = root.name == value ? root.transform : root.transform.Find(value);
-                    object o = found == null ? Resources.Load(value, mt) : mt == typeof(GameObject) ? found.gameObject : (object)found.GetComponent(mt);
-                    if (f != null) f.SetValue(target, o); else p.SetValue(target, o);
-                });
+                links.Add(root => { if (f != null) f.SetValue(target, Link(root, value, mt)); else p.SetValue(target, Link(root, value, mt)); });
                 return;
             }
-            object v = mt.IsEnum ? Enum.Parse(mt, value) : Convert.ChangeType(value, mt, System.Globalization.CultureInfo.InvariantCulture);
+            object v = Value(value, mt, links);
             if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
+        }
+
+        // An object of the view by its path under the root, or else an asset under Resources.
+        static object Link(GameObject root, string value, Type mt)
+        {
+            Transform found = root.name == value ? root.transform : root.transform.Find(value);
+            return found == null ? Resources.Load(value, mt) : mt == typeof(GameObject) ? found.gameObject : (object)found.GetComponent(mt);
+        }
+
+        // A list or array is [item, item]; an item of a plain class is {member=value, member=value}.
+        static object Value(string value, Type mt, List<Action<GameObject>> links)
+        {
+            if (value.StartsWith("[") && (mt.IsArray || typeof(IList).IsAssignableFrom(mt)))
+            {
+                Type et = mt.IsArray ? mt.GetElementType() : mt.GetGenericArguments()[0];
+                List<string> items = new List<string>(SplitTop(value.Substring(1, value.Length - 2)));
+                IList list = mt.IsArray ? Array.CreateInstance(et, items.Count) : (IList)Activator.CreateInstance(mt);
+                for (int i = 0; i < items.Count; i++)
+                {
+                    string item = items[i].Trim();
+                    int index = i;
+                    if (typeof(Object).IsAssignableFrom(et)) links.Add(root => list[index] = Link(root, item, et));
+                    object v = typeof(Object).IsAssignableFrom(et) ? null : Value(item, et, links);
+                    if (mt.IsArray) list[i] = v; else list.Add(v);
+                }
+                return list;
+            }
+            if (value.StartsWith("{"))
+            {
+                object o = Activator.CreateInstance(mt);
+                foreach (string assign in SplitTop(value.Substring(1, value.Length - 2)))
+                {
+                    int eq = assign.IndexOf('=');
+                    if (eq >= 0) SetMember(o, assign.Substring(0, eq).Trim(), assign.Substring(eq + 1).Trim(), links);
+                }
+                return o;
+            }
+            return mt.IsEnum ? Enum.Parse(mt, value) : Convert.ChangeType(value, mt, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         internal static Type FindType(string name)
