@@ -20,6 +20,7 @@ public static class Scenes
         SceneManager.AddScene("WorldMapScene", WorldMap);
         SceneManager.AddScene("MainScene", MainCity);
         SceneManager.AddScene("BattleScene", FightScene.Build);
+        SceneManager.AddScene("LordFight", LordFight);
     }
 
     static GameObject Root(string name, bool active = true)
@@ -128,5 +129,23 @@ public static class Scenes
         Child(cart, "train_2_01", Vector3.zero);
 
         foreach (GameObject root in new[] { offset, buildings, plots, air, zombies, cart }) root.SetActive(true);
+    }
+
+    /// <summary>
+    /// The legion battle: FightLordSceneManager with the UI root whose Slider holds the health bars, the effect node
+    /// and the fight and UI cameras.
+    /// </summary>
+    static void LordFight()
+    {
+        GameObject root = Root("FightLordSceneManager", false);
+        FightLordSceneManager manager = root.AddComponent<FightLordSceneManager>();
+        manager.m_effectBack = Child(root, "EffectBack", Vector3.zero).transform;
+        manager.m_fightCamera = MainCamera(root, Vector3.zero, 0).GetComponent<Camera>();
+        GameObject ui = Root("UI");
+        ui.AddComponent<Canvas>();
+        Child(ui, "Slider", Vector3.zero);
+        manager.m_UI = ui.transform;
+        manager.m_uiCamera = Child(ui, "UICamera", Vector3.zero).AddComponent<Camera>();
+        root.SetActive(true);
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using SLua;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -21,24 +19,10 @@ public class LegionTests : IDisposable
 
     public LegionTests()
     {
-        EngineLoop.Reset();
-        Application.platform = RuntimePlatform.LinuxEditor;
-        string playerDir = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "PlayerDir").Value;
-        Application.dataPath = Path.Combine(playerDir, "..", "Assets");
-        CSingletonMonoBehaviour<AppEngine>.Instance.InitEngine();
-        AppEngine.Instance.StartGameLogic();
+        m_lua = HeroBattleTests.OpenScene("LordFight");
         // The replay manager is a static singleton: it joined the updators of the player it was first made in.
         UpdatorManager.GetInstance().AddUpdator(VideoLordManager.GetInstance());
-        m_lua = AppEngine.Instance.GetLuaState();
         m_lua.doString("GameDataManager.GetInstance():Initialize()");
-        SceneManager.AddScene("LordFight", () =>
-        {
-            FightLordSceneManager mgr = new GameObject("FightLordSceneManager").AddComponent<FightLordSceneManager>();
-            mgr.m_UI = new GameObject("UI").transform;
-            mgr.m_effectBack = new GameObject("EffectBack").transform;
-            mgr.m_fightCamera = new GameObject("FightCamera").AddComponent<Camera>();
-            mgr.m_uiCamera = new GameObject("UICamera").AddComponent<Camera>();
-        });
     }
 
     public void Dispose()
