@@ -398,6 +398,11 @@ public class FormationController : MonoBehaviour {
     /// <param name="distance">距离</param>
     /// <param name="speed">速度</param>
     public void DirectorMove(Vector3 destination, Vector3 lookPositon, float distance, float speed, bool isAttackBuilding = false, bool DirectorOnly = false, System.Action endAction = null) {
+        // Only a move on to the same destination (spreading out on the way) keeps the arrival of the move it goes on
+        // with; any other move ends with its own arrival or none (after a replay, the win step and the flight).
+        if (endAction != null || destination != m_destination) {
+            m_moveArrived = endAction;
+        }
         m_destination = destination;
         // Spread units attacking a building move 1 faster for the director. The pawns later get
         // the original speed plus 0.4 (+1 then -0.6).
@@ -411,11 +416,6 @@ public class FormationController : MonoBehaviour {
             m_actorTransform.DoMove(destination, distance / speed, DirectorMoveArrive, isAttackBuilding);
         } else {
             float time = distance / speed;
-            // A null endAction keeps any earlier arrival callback, so an earlier move's callback
-            // can fire at the end of this move.
-            if (endAction != null) {
-                m_moveArrived = endAction;
-            }
             // Kills any running tween so only one director tween ever drives the target object.
             if (m_moveController != null) m_moveController.Kill();
             m_moveController = m_targetObj.transform.DOMove(destination, time);
