@@ -316,11 +316,13 @@ public class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpdator
         TrapPositionBinder.Manager = m_fightManager;
         isSimulate = true;
         m_ServerFormationCount = 0;
+        // The last battle's formations and outsiders are cleared in the mode they were made in (a replay's
+        // own views), before the calculation starts.
+        reInit();
         GlobalValue.ReportType = GameEnum.ReportCalulate.OnCalculate;
         ClientHandler handler = new ClientHandler();
         handler.InitLegionBattle();
 
-        reInit();
         // The null check comes after battleReport has already been used above, so a null report
         // fails before reaching it.
         if (battleReport != null)

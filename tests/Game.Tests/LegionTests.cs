@@ -102,6 +102,49 @@ public class LegionTests : IDisposable
     }
 
     [Fact]
+    public void ASecondOpeningBattleRunsAfterOneWhoseHeroLedNoFormation()
+    {
+        List<string> faults = new List<string>();
+        Application.LogCallback log = (text, trace, type) => { if (type == LogType.Error || type == LogType.Exception) faults.Add(text); };
+        Application.logMessageReceived += log;
+        // In the first battle the attackers are all archers: their swordsman hero leads no formation and looks on.
+        List<OpenBattleFightData> rows = GameDataManager.GetInstance().GetOpenBattleFightData();
+        rows[0].Data2 = 600002;
+        m_lua.doString(@"battles = 0
+            function CallLordFightEnd() battles = battles + 1 end
+            function battle()
+                local mgr = FightLordSceneManager.GetInstance()
+                mgr.m_isOpenBattle = true
+                mgr:StartSimulationOpenBattle()
+                lost = { mgr.AttackerLost, mgr.DefenderLost }
+                mgr:FightStart()
+            end
+            SceneLoader.LuaInstance():SyncLoadScene('LordFight', battle)");
+        EngineLoop.RunFrames(2);
+        FightLordSceneManager mgr = FightLordSceneManager.GetInstance();
+        Assert.Single(mgr.m_attackerUnBattledHero);
+        for (int i = 0; i < 2000 && (double)m_lua["battles"] < 1; i++) EngineLoop.Frame();
+
+        // The second, begun when the first has ended: the sword troops again, other counts.
+        rows[0].Data2 = 600001;
+        rows[0].Data3 = 300;
+        rows[1].Data3 = 50;
+        m_lua.doString("battle()");
+        for (int i = 0; i < 2000 && (double)m_lua["battles"] < 2; i++) EngineLoop.Frame();
+        EngineLoop.RunFrames(300);
+        Application.logMessageReceived -= log;
+
+        // The defenders were routed; the replay ended with the calculated losses, and the winners' step forward ran no
+        // move of the replay after it.
+        Assert.Equal(2.0, m_lua["battles"]);
+        Assert.Equal(FightSceneManager.FightResult.Win, mgr.FightResult);
+        LuaTable lost = (LuaTable)m_lua["lost"];
+        Assert.Equal(new object[] { 68.0, 88.0 }, new[] { lost[1], lost[2] });
+        Assert.Equal(new[] { 68, 88 }, new[] { mgr.LuaGetTroopsLost(true), mgr.LuaGetTroopsLost(false) });
+        Assert.Empty(faults);
+    }
+
+    [Fact]
     public void AServersBattleReportIsCalculatedHeadlessIntoAReplayableReport()
     {
         tutorial.SCBattleReport report = new tutorial.SCBattleReport { Report = new tutorial.BattleReportNew { PlayerInfoDatas = new tutorial.PlayerInfoList() } };
