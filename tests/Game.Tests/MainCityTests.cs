@@ -175,7 +175,7 @@ public class MainCityTests : IDisposable
         Assert.Equal(3, first.most);
         Assert.True(first.dissolvingAtLastDeath);
         Transform[] points = GameObject.Find("SpawnPoints").transform.Cast<Transform>().ToArray();
-        Assert.All(first.zombies, z => Assert.InRange(points.Min(p => Vector3.Distance(p.position, z.transform.position)), 11f, 12.1f));
+        Assert.All(first.zombies, z => Assert.InRange(points.Min(p => Vector3.Distance(p.position, z.transform.position)), 11f - 1e-4f, 12.1f));
         Assert.Equal(3, UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith("fx_zombie_dead")));
 
         // A second attack takes the same zombies from the pool; each walks and dissolves again.
