@@ -1,5 +1,5 @@
--- Resources by id (ResourcePoolManager): LoadType 1 loads Path through Resources; ResType 1 actor, 2 effect, 4 map (also
--- the legion battle's field, wall and formations), 5 interface.
+-- Resources by id (ResourcePoolManager): LoadType 1 loads Path through Resources; ResType 1 actor, 2 effect, 3 sound (played by
+-- name), 4 map (also the legion battle's field, wall and formations), 5 interface.
 return {
     { ID = 101001000, Name = "hero_101001000", AbName = "", Path = "prefabs/fight/hero_101001000.prefab", LoadType = 1, ResType = 1, IsKeep = 0, ClearNum = 3, LimitAmount = 10, PreloadAmount = 1 },
     { ID = 101003000, Name = "hero_101003000", AbName = "", Path = "prefabs/fight/hero_101003000.prefab", LoadType = 1, ResType = 1, IsKeep = 0, ClearNum = 3, LimitAmount = 10, PreloadAmount = 1 },
@@ -23,6 +23,7 @@ return {
     { ID = 919503010, Name = "effect_919503010", AbName = "", Path = "prefabs/lord/effect_919503010.prefab", LoadType = 1, ResType = 2, IsKeep = 0, ClearNum = 3, LimitAmount = 2, PreloadAmount = 0 },
     { ID = 919503020, Name = "effect_919503020", AbName = "", Path = "prefabs/lord/effect_919503020.prefab", LoadType = 1, ResType = 2, IsKeep = 0, ClearNum = 3, LimitAmount = 32, PreloadAmount = 0 },
     { ID = 919503030, Name = "effect_919503030", AbName = "", Path = "prefabs/lord/effect_919503030.prefab", LoadType = 1, ResType = 2, IsKeep = 0, ClearNum = 3, LimitAmount = 2, PreloadAmount = 0 },
+    { ID = 949002008, Name = "sound_wall_dead", AbName = "", Path = "", LoadType = 1, ResType = 3, IsKeep = 0, ClearNum = 3, LimitAmount = 1, PreloadAmount = 0 },
     { ID = 65002, Name = "ui_hp_65002", AbName = "", Path = "prefabs/fight/ui_hp_65002.prefab", LoadType = 1, ResType = 5, IsKeep = 0, ClearNum = 3, LimitAmount = 40, PreloadAmount = 0 },
     { ID = 900100001, Name = "world01_terrain", AbName = "", Path = "prefabs/world/world01_terrain.prefab", LoadType = 1, ResType = 4, IsKeep = 1, ClearNum = 3, LimitAmount = 50, PreloadAmount = 0 },
     { ID = 300001, Name = "zombie_01", AbName = "", Path = "prefabs/city/zombie_01.prefab", LoadType = 1, ResType = 1, IsKeep = 1, ClearNum = 3, LimitAmount = 10, PreloadAmount = 0 },
