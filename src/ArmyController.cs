@@ -28,10 +28,14 @@ public class ArmyController
             m_data = GameDataManager.GetInstance().GetFormationDataById(ID);
             ArmyID = ID;
             ArmyCount = Count;
-            Level = m_data.ArmsLevel;
-            perArmHp = m_data.HP;
-            perAtk = m_data.Attack;
-            perDef = m_data.Defense;
+            // A troop the arms table does not have keeps no data, and the battle leaves it out.
+            if (m_data != null)
+            {
+                Level = m_data.ArmsLevel;
+                perArmHp = m_data.HP;
+                perAtk = m_data.Attack;
+                perDef = m_data.Defense;
+            }
             ArmyRemain = ArmyCount;
         }
     }

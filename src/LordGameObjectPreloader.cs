@@ -24,7 +24,11 @@ public class LordGameObjectPreloader
         for (int i = 0; i < FightLordSceneManager.GetInstance().attackerData.m_formationData.Count; i++)
         {
             ArmyController.ArmyData item = FightLordSceneManager.GetInstance().attackerData.m_formationData[i];
-            PreloadFormation(item.ArmyID);
+            // A troop the arms table does not have is left out of the battle, as the formations leave it out.
+            if (item.m_data != null)
+            {
+                PreloadFormation(item.ArmyID);
+            }
             
         }
         for (int i = 0; i < FightLordSceneManager.GetInstance().attackerData.m_heroData.Count; i++)
@@ -36,7 +40,11 @@ public class LordGameObjectPreloader
         for (int i = 0; i < FightLordSceneManager.GetInstance().defenderData.m_formationData.Count; i++)
         {
             ArmyController.ArmyData item = FightLordSceneManager.GetInstance().defenderData.m_formationData[i];
-            PreloadFormation(item.ArmyID);
+            // A troop the arms table does not have is left out of the battle, as the formations leave it out.
+            if (item.m_data != null)
+            {
+                PreloadFormation(item.ArmyID);
+            }
 
         }
         for (int i = 0; i < FightLordSceneManager.GetInstance().defenderData.m_heroData.Count; i++)

@@ -16,6 +16,8 @@ public class LegionTests : IDisposable
     readonly string m_dataPath = Application.dataPath;
     readonly RuntimePlatform m_platform = Application.platform;
     readonly GameEnum.ReportCalulate m_reportType = GlobalValue.ReportType;
+    // The opening battle's troops as the table gives them (the tables are read once, and some tests change the rows).
+    readonly (int, int)[] m_openBattle;
 
     public LegionTests()
     {
@@ -23,6 +25,7 @@ public class LegionTests : IDisposable
         // The replay manager is a static singleton: it joined the updators of the player it was first made in.
         UpdatorManager.GetInstance().AddUpdator(VideoLordManager.GetInstance());
         m_lua.doString("GameDataManager.GetInstance():Initialize()");
+        m_openBattle = GameDataManager.GetInstance().GetOpenBattleFightData().Select(r => (r.Data2, r.Data3)).ToArray();
     }
 
     public void Dispose()
@@ -31,6 +34,8 @@ public class LegionTests : IDisposable
         Application.dataPath = m_dataPath;
         Application.platform = m_platform;
         GlobalValue.ReportType = m_reportType;
+        List<OpenBattleFightData> rows = GameDataManager.GetInstance().GetOpenBattleFightData();
+        for (int i = 0; i < rows.Count; i++) (rows[i].Data2, rows[i].Data3) = m_openBattle[i];
     }
 
     /// <summary>A legion fight being calculated in the LordFight scene, as StartSimulation sets it up, before its formations.</summary>
@@ -142,6 +147,28 @@ public class LegionTests : IDisposable
         Assert.Equal(new object[] { 68.0, 88.0 }, new[] { lost[1], lost[2] });
         Assert.Equal(new[] { 68, 88 }, new[] { mgr.LuaGetTroopsLost(true), mgr.LuaGetTroopsLost(false) });
         Assert.Empty(faults);
+    }
+
+    [Fact]
+    public void ARowOfATroopTheArmsTableLacksIsLeftOutAndTheBattleRuns()
+    {
+        GameDataManager.GetInstance().GetOpenBattleFightData()[0].Data2 = 600099;
+        m_lua.doString(@"SceneLoader.LuaInstance():SyncLoadScene('LordFight', function()
+            local mgr = FightLordSceneManager.GetInstance()
+            mgr.m_isOpenBattle = true
+            function CallLordFightEnd() ended = mgr.LuaGetCurrentResult end
+            mgr:StartSimulationOpenBattle()
+            lost = mgr.AttackerLost
+            mgr:FightStart()
+        end)");
+        EngineLoop.RunFrames(2);
+        FightLordSceneManager mgr = FightLordSceneManager.GetInstance();
+        // The attackers are their hundred archers alone.
+        Assert.All(mgr.GetAttackerList(), f => Assert.Equal(600002, f.GetData().ID));
+        Assert.Equal(100, mgr.GetAttackerList().SelectMany(f => f.m_armsData).Sum(a => a.ArmyCount));
+        for (int i = 0; i < 2000 && m_lua["ended"] == null; i++) EngineLoop.Frame();
+        Assert.NotNull(m_lua["ended"]);
+        Assert.Equal((double)mgr.LuaGetTroopsLost(true), m_lua["lost"]);
     }
 
     [Fact]
