@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using SLua;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -18,27 +16,16 @@ public class LegionTests : IDisposable
     readonly string m_dataPath = Application.dataPath;
     readonly RuntimePlatform m_platform = Application.platform;
     readonly GameEnum.ReportCalulate m_reportType = GlobalValue.ReportType;
+    // The opening battle's troops as the table gives them (the tables are read once, and some tests change the rows).
+    readonly (int, int)[] m_openBattle;
 
     public LegionTests()
     {
-        EngineLoop.Reset();
-        Application.platform = RuntimePlatform.LinuxEditor;
-        string playerDir = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "PlayerDir").Value;
-        Application.dataPath = Path.Combine(playerDir, "..", "Assets");
-        CSingletonMonoBehaviour<AppEngine>.Instance.InitEngine();
-        AppEngine.Instance.StartGameLogic();
+        m_lua = HeroBattleTests.OpenScene("LordFight");
         // The replay manager is a static singleton: it joined the updators of the player it was first made in.
         UpdatorManager.GetInstance().AddUpdator(VideoLordManager.GetInstance());
-        m_lua = AppEngine.Instance.GetLuaState();
         m_lua.doString("GameDataManager.GetInstance():Initialize()");
-        SceneManager.AddScene("LordFight", () =>
-        {
-            FightLordSceneManager mgr = new GameObject("FightLordSceneManager").AddComponent<FightLordSceneManager>();
-            mgr.m_UI = new GameObject("UI").transform;
-            mgr.m_effectBack = new GameObject("EffectBack").transform;
-            mgr.m_fightCamera = new GameObject("FightCamera").AddComponent<Camera>();
-            mgr.m_uiCamera = new GameObject("UICamera").AddComponent<Camera>();
-        });
+        m_openBattle = GameDataManager.GetInstance().GetOpenBattleFightData().Select(r => (r.Data2, r.Data3)).ToArray();
     }
 
     public void Dispose()
@@ -47,6 +34,8 @@ public class LegionTests : IDisposable
         Application.dataPath = m_dataPath;
         Application.platform = m_platform;
         GlobalValue.ReportType = m_reportType;
+        List<OpenBattleFightData> rows = GameDataManager.GetInstance().GetOpenBattleFightData();
+        for (int i = 0; i < rows.Count; i++) (rows[i].Data2, rows[i].Data3) = m_openBattle[i];
     }
 
     /// <summary>A legion fight being calculated in the LordFight scene, as StartSimulation sets it up, before its formations.</summary>
@@ -115,6 +104,71 @@ public class LegionTests : IDisposable
         LuaTable lost = (LuaTable)m_lua["lost"];
         Assert.Equal(new object[] { 100.0, 33.0 }, new[] { lost[1], lost[2] });
         Assert.Equal(new[] { 100, 33 }, new[] { mgr.LuaGetTroopsLost(true), mgr.LuaGetTroopsLost(false) });
+    }
+
+    [Fact]
+    public void ASecondOpeningBattleRunsAfterOneWhoseHeroLedNoFormation()
+    {
+        List<string> faults = new List<string>();
+        Application.LogCallback log = (text, trace, type) => { if (type == LogType.Error || type == LogType.Exception) faults.Add(text); };
+        Application.logMessageReceived += log;
+        // In the first battle the attackers are all archers: their swordsman hero leads no formation and looks on.
+        List<OpenBattleFightData> rows = GameDataManager.GetInstance().GetOpenBattleFightData();
+        rows[0].Data2 = 600002;
+        m_lua.doString(@"battles = 0
+            function CallLordFightEnd() battles = battles + 1 end
+            function battle()
+                local mgr = FightLordSceneManager.GetInstance()
+                mgr.m_isOpenBattle = true
+                mgr:StartSimulationOpenBattle()
+                lost = { mgr.AttackerLost, mgr.DefenderLost }
+                mgr:FightStart()
+            end
+            SceneLoader.LuaInstance():SyncLoadScene('LordFight', battle)");
+        EngineLoop.RunFrames(2);
+        FightLordSceneManager mgr = FightLordSceneManager.GetInstance();
+        Assert.Single(mgr.m_attackerUnBattledHero);
+        for (int i = 0; i < 2000 && (double)m_lua["battles"] < 1; i++) EngineLoop.Frame();
+
+        // The second, begun when the first has ended: the sword troops again, other counts.
+        rows[0].Data2 = 600001;
+        rows[0].Data3 = 300;
+        rows[1].Data3 = 50;
+        m_lua.doString("battle()");
+        for (int i = 0; i < 2000 && (double)m_lua["battles"] < 2; i++) EngineLoop.Frame();
+        EngineLoop.RunFrames(300);
+        Application.logMessageReceived -= log;
+
+        // The defenders were routed; the replay ended with the calculated losses, and the winners' step forward ran no
+        // move of the replay after it.
+        Assert.Equal(2.0, m_lua["battles"]);
+        Assert.Equal(FightSceneManager.FightResult.Win, mgr.FightResult);
+        LuaTable lost = (LuaTable)m_lua["lost"];
+        Assert.Equal(new object[] { 68.0, 88.0 }, new[] { lost[1], lost[2] });
+        Assert.Equal(new[] { 68, 88 }, new[] { mgr.LuaGetTroopsLost(true), mgr.LuaGetTroopsLost(false) });
+        Assert.Empty(faults);
+    }
+
+    [Fact]
+    public void ARowOfATroopTheArmsTableLacksIsLeftOutAndTheBattleRuns()
+    {
+        GameDataManager.GetInstance().GetOpenBattleFightData()[0].Data2 = 600099;
+        m_lua.doString(@"SceneLoader.LuaInstance():SyncLoadScene('LordFight', function()
+            local mgr = FightLordSceneManager.GetInstance()
+            mgr.m_isOpenBattle = true
+            function CallLordFightEnd() ended = mgr.LuaGetCurrentResult end
+            mgr:StartSimulationOpenBattle()
+            lost = mgr.AttackerLost
+            mgr:FightStart()
+        end)");
+        EngineLoop.RunFrames(2);
+        FightLordSceneManager mgr = FightLordSceneManager.GetInstance();
+        // The attackers are their hundred archers alone.
+        Assert.All(mgr.GetAttackerList(), f => Assert.Equal(600002, f.GetData().ID));
+        Assert.Equal(100, mgr.GetAttackerList().SelectMany(f => f.m_armsData).Sum(a => a.ArmyCount));
+        for (int i = 0; i < 2000 && m_lua["ended"] == null; i++) EngineLoop.Frame();
+        Assert.NotNull(m_lua["ended"]);
+        Assert.Equal((double)mgr.LuaGetTroopsLost(true), m_lua["lost"]);
     }
 
     [Fact]
