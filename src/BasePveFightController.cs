@@ -66,13 +66,15 @@ public class BasePveFightController : FightController
         }
         Manager.FightSceneMgr.SetLevelData(GameDataManager.GetInstance().GetLevelDataByID(Manager.FightSceneMgr.LevelID));
 
-        // With no level configuration, setup stops before any actor is created.
+        // With no level configuration, setup stops before any actor is created, and the fight
+        // does not start.
         if (Manager.FightSceneMgr.CurLevelData == null)
         {
             if (GlobalValue.IsDebug)
             {
                 GlobalValue.DebugError("关卡配置表有误");
             }
+            Manager.FightSceneMgr.StopFight();
             return;
         }
 

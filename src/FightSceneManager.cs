@@ -803,9 +803,13 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		this.m_fightController = controller;
 		this.m_heroDeadCount = 0;
 		this.m_fightController.FightSceneInit();
-		this.m_fightController.GameDataInit();
 		this.m_isFight = true;
-		this.m_fightController.FightStart();
+		this.m_fightController.GameDataInit();
+		// GameDataInit stops the fight where its data is missing (a level id without a row).
+		if (this.m_isFight)
+		{
+			this.m_fightController.FightStart();
+		}
 	}
 
 	/// <summary>

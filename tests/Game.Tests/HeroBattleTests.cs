@@ -117,6 +117,31 @@ public class HeroBattleTests : IDisposable
     }
 
     [Fact]
+    public void ALevelIdWithoutARowStartsNoFightAndTheSceneThenFightsAKnownLevel()
+    {
+        NetCenter.PVEHeroInfoCD = new CSFightPVE();
+        NetCenter.PVEHeroInfoCD.AtkList.AddRange(Heroes());
+        m_lua.doString(@"
+            function CallPVEend(win, stars) ended = win end
+            local fsm = FightSceneManager.GetInstance()
+            fsm.LevelID = 999
+            fsm.m_callBack = function() fsm:LuaReadToStart() end
+            local ok, err = pcall(fsm.FightAccess, fsm)
+            failed = err");
+        FightSceneManager fsm = FightSceneManager.GetInstance();
+        Assert.Null(m_lua["failed"]);
+        Assert.False(fsm.IsFight());
+        Assert.Empty(fsm.GetAttackerList());
+
+        m_lua.doString("local fsm = FightSceneManager.GetInstance() fsm.LevelID = 1 fsm:FightAccess()");
+        for (int frame = 0; frame < 3000 && m_lua["ended"] == null; frame++)
+        {
+            EngineLoop.Frame();
+        }
+        Assert.Equal(true, m_lua["ended"]);
+    }
+
+    [Fact]
     public void TheServerSimulationComputesTheReportHeadlessAndTheSameSeedGivesItAgain()
     {
         ServerReport(7);
