@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -20,6 +21,29 @@ public static class FightScene
     public static void Build()
     {
         Child(null, "BattleScene").AddComponent<BattleScene>();
+        Fight();
+    }
+
+    /// <summary>
+    /// The test-fight scene (TestFight) beside its launcher: the fight objects of the battle scene and the skill editor
+    /// ActorEditorMgr, whose Awake joins them to the fight manager.
+    /// </summary>
+    public static void TestFight()
+    {
+        Fight();
+        GameObject editor = Child(null, "ActorEditorMgr");
+        editor.SetActive(false);
+        ActorEditorMgr mgr = editor.AddComponent<ActorEditorMgr>();
+        // The inspector's values: the shipped ground, no sides of its own, and the shipped monster as the dummy.
+        mgr.SceneId = 900000001;
+        mgr.m_attackerID = new List<int>();
+        mgr.m_defenderID = new List<int>();
+        mgr.m_monsterID = 20001000;
+        editor.SetActive(true);
+    }
+
+    static void Fight()
+    {
         GameObject root = Child(null, "FightSceneManager");
         root.SetActive(false);
         FightSceneManager manager = root.AddComponent<FightSceneManager>();

@@ -10,7 +10,8 @@ using UnityEngine.SceneManagement;
 /// Does the Unity player's part: reads the settings, holds the table of what each scene's root objects carry,
 /// loads the first scene (the launcher) and runs frames.
 /// Options: --frames N (stop after N frames), --editor (run as the editor does: resources from Assets/AbRes),
-/// --res URL (another resource server), --persistent DIR (another download folder).
+/// --res URL (another resource server), --persistent DIR (another download folder), --test-fight (start in the
+/// test-fight scene).
 /// </summary>
 public static class Program
 {
@@ -25,12 +26,14 @@ public static class Program
             if (eq > 0 && !line.StartsWith("#")) s_settings[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
         }
         int frames = -1;
+        bool testFight = false;
         for (int i = 0; i < args.Length; i++)
         {
             switch (args[i])
             {
                 case "--frames": frames = int.Parse(args[++i]); break;
                 case "--editor": Application.platform = RuntimePlatform.LinuxEditor; break;
+                case "--test-fight": testFight = true; break;
                 case "--res": s_settings["ResourceUrl"] = args[++i]; break;
                 case "--persistent": s_settings["PersistentDataPath"] = args[++i]; break;
                 default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
@@ -42,19 +45,15 @@ public static class Program
         string res = s_settings["ResourceUrl"];
         string resourceUrl = res.Contains("://") ? res : "file://" + Path.GetFullPath(Path.Combine(dir, res));
 
-        SceneManager.AddScene("Launcher", () =>
+        SceneManager.AddScene("Launcher", () => Launcher(resourceUrl, false));
+        // The test-fight scene starts the game with its own launcher, in test-fight mode, beside the fight.
+        SceneManager.AddScene("TestFight", () =>
         {
-            GameObject go = new GameObject("Launcher");
-            go.SetActive(false);
-            Launcher launcher = go.AddComponent<Launcher>();
-            launcher.ResoureUrl = resourceUrl;
-            launcher.m_isTestFight = false;
-            go.SetActive(true);
-            // The debug log object the data-table reader writes its failures to.
-            new GameObject("loger").AddComponent<loger>();
+            Launcher(resourceUrl, true);
+            FightScene.TestFight();
         });
         Scenes.Add();
-        SceneManager.LoadScene("Launcher");
+        SceneManager.LoadScene(testFight ? "TestFight" : "Launcher");
 
         HashSet<UnityEngine.UI.Button> tapped = new HashSet<UnityEngine.UI.Button>();
         string[] taps = s_settings["Tap"].Split(',', StringSplitOptions.RemoveEmptyEntries);
@@ -73,5 +72,20 @@ public static class Program
         foreach (UnityEngine.UI.Text text in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>())
             if (!string.IsNullOrEmpty(text.text)) Console.WriteLine("  " + text.name + ": " + text.text.Replace("\n", " | "));
         return 0;
+    }
+
+    /// <summary>
+    /// The launcher object with the inspector values a scene gives it, and the debug log object the data-table reader
+    /// writes its failures to (its buttons start the test fight).
+    /// </summary>
+    static void Launcher(string resourceUrl, bool testFight)
+    {
+        GameObject go = new GameObject("Launcher");
+        go.SetActive(false);
+        Launcher launcher = go.AddComponent<Launcher>();
+        launcher.ResoureUrl = resourceUrl;
+        launcher.m_isTestFight = testFight;
+        go.SetActive(true);
+        new GameObject("loger").AddComponent<loger>();
     }
 }

@@ -1585,9 +1585,14 @@ public abstract class ActorBase : InstanceObject, IComparable
         return true;
     }
 
+    /// <summary>
+    /// The skill is the one the actor's skill container holds under its id (added when the actor lacks it), since
+    /// the container is what steps a skill through its stages.
+    /// </summary>
     public void UseSkillImmediately(SkillData skilldata, SkillEnum.Order order)
     {
-        SkillBase skill = new SkillBase(_manager, skilldata, this, order, true);
+        m_skillContainer.AddSkill(order, skilldata.ID);
+        SkillBase skill = m_skillContainer.GetSkillById(skilldata.ID);
         skill.SetLevel(GetActorProperty().Level);
         m_usingSkill = skill;
         skill.Use();

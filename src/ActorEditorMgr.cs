@@ -460,9 +460,9 @@ public class ActorEditorMgr : MonoBehaviour, IEventReceiver
                 break;
         }
 
-        // Only skills that target the nearest unit get a live indicator, and Update then feeds it
-        // every tick.
-        if (m_skillData != null && m_skillData.TargetAI == (int)SkillEnum.TargetAI.Distance)
+        // Only skills aimed at a position get a live indicator: Update feeds it every tick to
+        // Detecting, which previews their area.
+        if (m_skillData != null && m_skillData.TargetAI == (int)SkillEnum.TargetAI.Pos)
         {
             tempSkillbase = new SkillBase(_fightManager,m_skillData, EditActor, SkillOrder, true);
         }

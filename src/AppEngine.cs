@@ -104,6 +104,8 @@ public partial class AppEngine : CSingletonMonoBehaviour<AppEngine>
     public void StartGameLogic()
     {
         m_hasInit = true;
+        // The launcher hands on its test-fight mode: the test scene's debug buttons (loger) show.
+        GlobalValue.IsSceneTest = m_isTestFight;
         CSingletonMonoBehaviour<AssetBundleManager>.Instance.InitManifest();
         Debug.Log("Game logic started (bundle manifest " + (CSingletonMonoBehaviour<AssetBundleManager>.Instance.IsInit() ? "loaded" : "not found") + ")");
         AssetManager.LoadAllShader();
