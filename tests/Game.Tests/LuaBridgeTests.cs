@@ -205,4 +205,40 @@ public class LuaBridgeTests : IDisposable
 
         Assert.Equal(new object[] { "hero_7", true, "hero_8", 2.0 }, r);
     }
+
+    [Fact]
+    public void ArabicAndChineseStringsFromLuaReachCSharpIntact()
+    {
+        m_lua["zh"] = new GameObject("Zh", typeof(RectTransform)).AddComponent<UnityEngine.UI.Text>();
+        m_lua["ar"] = new GameObject("Ar", typeof(RectTransform)).AddComponent<UnityEngine.UI.Text>();
+
+        object[] r = Run("zh.text = '你好 2024' CSharpUtils.SetArabicUIText(ar, 'سلام', 0) return zh.text == '你好 2024', zh.text");
+
+        Assert.Equal(new object[] { true, "你好 2024" }, r);
+        Assert.All(((UnityEngine.UI.Text)m_lua["ar"]).text.ToCharArray(), c => Assert.InRange(c, '\uFE70', '\uFEFF'));
+    }
+
+    [Fact]
+    public void AMessageSentFromLuaWithATextReachesItsMethod()
+    {
+        object[] r = Run(@"function CallAppOnPause() paused = true end
+            local ok, err = pcall(function() EventRecordManager.GetInstance().gameObject:SendMessage('AppOnPauseMethod', 'bg') end)
+            return ok, err, paused");
+
+        Assert.Equal(new object[] { true, null, true }, r);
+    }
+
+    [Fact]
+    public void AScreenshotToolOnTheCameraHandsLuaTheFrameOnce()
+    {
+        Run(@"shots = 0
+            local tool = UnityEngine.GameObject('Camera'):AddComponent('Camera').gameObject:AddComponent('ScreenshotTool')
+            tool.Callback = function(rt) shots = shots + 1 width = rt.width end");
+
+        EngineLoop.RunFrames(3);
+
+        Assert.Equal(1.0, m_lua["shots"]);
+        Assert.Equal((double)Screen.width, m_lua["width"]);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<ScreenshotTool>());
+    }
 }
