@@ -103,5 +103,6 @@ public static class Program
         launcher.m_isTestFight = testFight;
         go.SetActive(true);
         new GameObject("loger").AddComponent<loger>();
+        Scenes.Audio();
     }
 }

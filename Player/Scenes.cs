@@ -22,6 +22,29 @@ public static class Scenes
         SceneManager.AddScene("BattleScene", FightScene.Build);
     }
 
+    /// <summary>
+    /// The audio toolkit's controller the first scene holds, kept alive across scenes: the categories AudioMgr plays in,
+    /// and the sounds the code plays by name under their audio ids as AudioMgr makes them (name=loops, -1 for ever).
+    /// </summary>
+    public static void Audio()
+    {
+        GameObject go = new GameObject("AudioController");
+        go.AddComponent<DontDestroy>();
+        go.AddComponent<AudioController>().AudioCategories = new[]
+        {
+            new AudioCategory { Name = "Music", AudioItems = new[] { Sound("WarBGM=-1", AudioItem.LoopMode.LoopSubitem) } },
+            new AudioCategory { Name = "UISFX", AudioItems = new[] { Sound("sounds_ui_click.mp3=1", AudioItem.LoopMode.DoNotLoop) } },
+            new AudioCategory { Name = "Hero" },
+            new AudioCategory { Name = "Fight" },
+            new AudioCategory { Name = "Ambience" },
+        };
+    }
+
+    static AudioItem Sound(string audioId, AudioItem.LoopMode loop)
+    {
+        return new AudioItem { Name = audioId, Loop = loop, subItems = new[] { new AudioSubItem { Clip = new AudioClip { name = audioId.Split('=')[0] } } } };
+    }
+
     static GameObject Root(string name, bool active = true)
     {
         GameObject go = new GameObject(name);
@@ -51,6 +74,7 @@ public static class Scenes
     {
         GameObject scene = Root("WorldMapScene");
         scene.AddComponent<WorldMapScene>();
+        scene.AddComponent<TouchEventAlert>();
         GameObject manager = Root("MapManager");
         manager.AddComponent<MapManager>();
         GameObject view = Root("ViewAndCollider");
@@ -69,6 +93,7 @@ public static class Scenes
     static void MainCity()
     {
         GameObject offset = Root("ItemOffset", false);
+        offset.AddComponent<TouchEventAlert>();
         GameObject camera = MainCamera(offset, new Vector3(0, 40, -40), 45);
         camera.AddComponent<CharacterController>();
         camera.AddComponent<MainSceneCD>().ItemOffset = offset;
@@ -87,6 +112,10 @@ public static class Scenes
         plot.AddComponent<BoxCollider>().size = new Vector3(10, 1, 10);
         Child(plot, "Lock", Vector3.zero);
         Child(plot, "Flag", Vector3.zero);
+        // The clouds over the plot, which fade out when it is unlocked with the animation.
+        GameObject clouds = Child(plot, "UnlockCloud", Vector3.zero);
+        Material cloud = new Material(Shader.Find("Transparent/Diffuse"));
+        for (int i = 1; i <= 4; i++) Child(clouds, "Cloud" + i, Vector3.zero).AddComponent<MeshRenderer>().sharedMaterial = cloud;
         plots.AddComponent<PlotsData>();
 
         // Each plane takes off along its path from the airfield and lands along a one-point path onto it.

@@ -108,6 +108,18 @@ public class MainCityTests : IDisposable
     }
 
     [Fact]
+    public void TouchesOnTheMainCityAndOnTheWorldMapReachLua()
+    {
+        m_lua.doString("touches = '' function CallScreenOnTouchBegin() touches = touches .. 'b' end function CallScreenOnTouchEnd() touches = touches .. 'e' end");
+        Tap(Vector3.zero);
+        m_lua.doString("SceneLoader.LuaInstance():SyncLoadScene('WorldMapScene', nil)");
+        EngineLoop.Frame();
+        Tap(Vector3.zero);
+
+        Assert.Equal("bebe", m_lua["touches"]);
+    }
+
+    [Fact]
     public void BuildingsArePlacedLabelledAndRemovedAtTheirAnchors()
     {
         Transform anchor = BuildData.GetbuidData(1001);
@@ -140,6 +152,19 @@ public class MainCityTests : IDisposable
         Assert.False(plot.activeSelf);
         m_lua.doString("PlotsData.LockBlock(3001)");
         Assert.True(plot.activeSelf);
+    }
+
+    [Fact]
+    public void AnAnimatedUnlockFadesThePlotsCloudsAndThenHidesThePlot()
+    {
+        GameObject plot = GameObject.Find("3001");
+        m_lua.doString("PlotsData.UnlockBlockAnimation(3001)");
+        EngineLoop.RunFrames(16);
+        Assert.True(plot.activeSelf);
+        Assert.InRange(plot.transform.Find("UnlockCloud/Cloud4").GetComponent<MeshRenderer>().material.color.a, 0.4f, 0.6f);
+        EngineLoop.RunFrames(16);
+
+        Assert.False(plot.activeSelf);
     }
 
     /// <summary>One attack from Lua, until its last zombie has died and gone: the most alive at once, whether the last
