@@ -32,7 +32,10 @@ public static class Scenes
         go.AddComponent<DontDestroy>();
         go.AddComponent<AudioController>().AudioCategories = new[]
         {
-            new AudioCategory { Name = "Music", AudioItems = new[] { Sound("WarBGM=-1", AudioItem.LoopMode.LoopSubitem) } },
+            new AudioCategory { Name = "Music", AudioItems = new[]
+            {
+                Sound("WarBGM=-1", AudioItem.LoopMode.LoopSubitem), Sound("FightBGM=-1", AudioItem.LoopMode.LoopSubitem)
+            } },
             new AudioCategory { Name = "UISFX", AudioItems = new[] { Sound("sounds_ui_click.mp3=1", AudioItem.LoopMode.DoNotLoop) } },
             new AudioCategory { Name = "Hero" },
             new AudioCategory { Name = "Fight" },

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using SLua;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -14,8 +17,10 @@ public class TestFightTests : IDisposable
     {
         EngineLoop.Reset();
         FightManager._clientInstance = null;
-        // A fresh player's battle type (the legion tests leave theirs; Start1, unlike FightAccess, sets none).
+        // A fresh player's statics: the hero battle type (the legion tests leave theirs; Start1, unlike FightAccess,
+        // sets none), and no scene test until the launcher has started the game logic.
         GlobalValue.BattleType = GameEnum.BattleType.HeroBattle;
+        GlobalValue.IsSceneTest = false;
         Assert.Equal(0, Program.Main(new[] { "--editor", "--test-fight", "--frames", frames.ToString() }));
         return AppEngine.Instance.GetLuaState();
     }
@@ -24,6 +29,49 @@ public class TestFightTests : IDisposable
     {
         EngineLoop.Reset();
         Application.platform = RuntimePlatform.LinuxPlayer;
+    }
+
+    /// <summary>What the audio toolkit plays, frame by frame.</summary>
+    class Listener : MonoBehaviour
+    {
+        public readonly List<string> heard = new List<string>();
+
+        void Update()
+        {
+            heard.Add(string.Join(",", AudioController.GetPlayingAudioObjects().Select(a => a.audioID)));
+        }
+    }
+
+    [Fact]
+    public void ThePlayerTapsStartToRunTheFightToItsEndAndTheMusicButtonsPlayAndStopTheMusic()
+    {
+        // As the game's Lua answers a fight's ready call; the Player's Tap= taps Start, then both EnableMusic buttons.
+        Listener listener = null;
+        Action<Scene, LoadSceneMode> loaded = (scene, mode) =>
+        {
+            AppEngine.Instance.GetLuaState().doString(@"
+                function CallPVEend(win, stars) ended = win end
+                local fsm = FightSceneManager.GetInstance()
+                fsm.m_callBack = function() fsm:LuaReadToStart() end");
+            listener = new GameObject("listener").AddComponent<Listener>();
+        };
+        SceneManager.sceneLoaded += loaded;
+        try
+        {
+            StartTestFight(1000);
+        }
+        finally
+        {
+            SceneManager.sceneLoaded -= loaded;
+        }
+
+        Assert.Equal(true, AppEngine.Instance.GetLuaState()["ended"]);
+        Assert.Equal(FightSceneManager.FightResult.Win, FightSceneManager.GetInstance().GetFightResult());
+        // The music plays from the first button's tap, and the second stops it.
+        int played = listener.heard.FindIndex(h => h.Contains("FightBGM=-1"));
+        int stopped = listener.heard.FindLastIndex(h => h.Contains("FightBGM=-1")) + 1;
+        Assert.InRange(played, 1, stopped - 1);
+        Assert.InRange(stopped, played + 1, listener.heard.Count - 1);
     }
 
     [Fact]
