@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using SLua;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -8,12 +7,28 @@ using Xunit;
 
 /// <summary>
 /// The test-fight mode as the Player starts it (--test-fight): the TestFight scene with its launcher, the fight its
-/// Start button runs, and the skill editor ActorEditorMgr driven from Lua.
+/// Start button runs, its music buttons, and the skill editor ActorEditorMgr driven from Lua.
 /// </summary>
 public class TestFightTests : IDisposable
 {
-    /// <summary>The Player started in test-fight mode as the editor runs it, for some frames.</summary>
-    static LuaState StartTestFight(int frames)
+    /// <summary>What the audio toolkit plays, frame by frame.</summary>
+    class Listener : MonoBehaviour
+    {
+        public readonly List<string> heard = new List<string>();
+
+        void Update()
+        {
+            heard.Add(string.Join(",", Array.ConvertAll(AudioController.GetPlayingAudioObjects(), a => a.audioID)));
+        }
+    }
+
+    Listener m_listener;
+
+    /// <summary>
+    /// The Player started in test-fight mode as the editor runs it, for some frames: its Tap= taps Start, then both
+    /// EnableMusic buttons, and Lua answers the fight's ready call and hears its end (ended), as the game's Lua does.
+    /// </summary>
+    LuaState StartTestFight(int frames)
     {
         EngineLoop.Reset();
         FightManager._clientInstance = null;
@@ -21,7 +36,23 @@ public class TestFightTests : IDisposable
         // sets none), and no scene test until the launcher has started the game logic.
         GlobalValue.BattleType = GameEnum.BattleType.HeroBattle;
         GlobalValue.IsSceneTest = false;
-        Assert.Equal(0, Program.Main(new[] { "--editor", "--test-fight", "--frames", frames.ToString() }));
+        Action<Scene, LoadSceneMode> loaded = (scene, mode) =>
+        {
+            AppEngine.Instance.GetLuaState().doString(@"
+                function CallPVEend(win, stars) ended = win end
+                local fsm = FightSceneManager.GetInstance()
+                fsm.m_callBack = function() fsm:LuaReadToStart() end");
+            m_listener = new GameObject("listener").AddComponent<Listener>();
+        };
+        SceneManager.sceneLoaded += loaded;
+        try
+        {
+            Assert.Equal(0, Program.Main(new[] { "--editor", "--test-fight", "--frames", frames.ToString() }));
+        }
+        finally
+        {
+            SceneManager.sceneLoaded -= loaded;
+        }
         return AppEngine.Instance.GetLuaState();
     }
 
@@ -31,62 +62,25 @@ public class TestFightTests : IDisposable
         Application.platform = RuntimePlatform.LinuxPlayer;
     }
 
-    /// <summary>What the audio toolkit plays, frame by frame.</summary>
-    class Listener : MonoBehaviour
-    {
-        public readonly List<string> heard = new List<string>();
-
-        void Update()
-        {
-            heard.Add(string.Join(",", AudioController.GetPlayingAudioObjects().Select(a => a.audioID)));
-        }
-    }
-
     [Fact]
     public void ThePlayerTapsStartToRunTheFightToItsEndAndTheMusicButtonsPlayAndStopTheMusic()
     {
-        // As the game's Lua answers a fight's ready call; the Player's Tap= taps Start, then both EnableMusic buttons.
-        Listener listener = null;
-        Action<Scene, LoadSceneMode> loaded = (scene, mode) =>
-        {
-            AppEngine.Instance.GetLuaState().doString(@"
-                function CallPVEend(win, stars) ended = win end
-                local fsm = FightSceneManager.GetInstance()
-                fsm.m_callBack = function() fsm:LuaReadToStart() end");
-            listener = new GameObject("listener").AddComponent<Listener>();
-        };
-        SceneManager.sceneLoaded += loaded;
-        try
-        {
-            StartTestFight(1000);
-        }
-        finally
-        {
-            SceneManager.sceneLoaded -= loaded;
-        }
+        LuaState lua = StartTestFight(1000);
 
-        Assert.Equal(true, AppEngine.Instance.GetLuaState()["ended"]);
+        Assert.Equal(true, lua["ended"]);
         Assert.Equal(FightSceneManager.FightResult.Win, FightSceneManager.GetInstance().GetFightResult());
         // The music plays from the first button's tap, and the second stops it.
-        int played = listener.heard.FindIndex(h => h.Contains("FightBGM=-1"));
-        int stopped = listener.heard.FindLastIndex(h => h.Contains("FightBGM=-1")) + 1;
+        int played = m_listener.heard.FindIndex(h => h.Contains("FightBGM=-1"));
+        int stopped = m_listener.heard.FindLastIndex(h => h.Contains("FightBGM=-1")) + 1;
         Assert.InRange(played, 1, stopped - 1);
-        Assert.InRange(stopped, played + 1, listener.heard.Count - 1);
+        Assert.InRange(stopped, played + 1, m_listener.heard.Count - 1);
     }
 
     [Fact]
     public void TheSkillEditorCastsAChosenSkillOnTheDummyAndQuits()
     {
-        LuaState lua = StartTestFight(5);
-        lua.doString(@"
-            function CallPVEend(win, stars) ended = win end
-            local fsm = FightSceneManager.GetInstance()
-            fsm.m_callBack = function() fsm:LuaReadToStart() end
-            fsm:Start1()");
-        for (int frame = 0; frame < 3000 && lua["ended"] == null; frame++)
-        {
-            EngineLoop.Frame();
-        }
+        LuaState lua = StartTestFight(1000);
+        Assert.NotNull(lua["ended"]);
         lua.doString(@"
             editor = UnityEngine.GameObject.Find('ActorEditorMgr'):GetComponent('ActorEditorMgr')
             editor:ReInitResources()
