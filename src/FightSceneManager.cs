@@ -601,6 +601,15 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		GlobalValue.RecountMode = GameEnum.GameRecountMode.Off;
 	}
 
+	/// <summary>
+	/// UpdatorManager outlives the scene, so the manager leaves it with its scene; kept, it would go on ticking the old
+	/// fight's actors (a fallen one, removed late, despawned its destroyed body into the pool).
+	/// </summary>
+	private void OnDestroy()
+	{
+		UpdatorManager.GetInstance().RemoveUpdator(this);
+	}
+
 	public void InitSideInfo(FightManager manager = null)
 	{
 		if (manager == null)

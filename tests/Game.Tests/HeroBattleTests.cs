@@ -142,6 +142,43 @@ public class HeroBattleTests : IDisposable
     }
 
     [Fact]
+    public void TheBattleSceneLoadedAgainAsAReplayEndsFightsItsLevelToTheEnd()
+    {
+        List<string> faults = new List<string>();
+        Application.LogCallback log = (text, trace, type) => { if (type == LogType.Exception) faults.Add(text); };
+        Application.logMessageReceived += log;
+        NetworkTests.HandOn(m_lua, "pvp_report.pb", "SetBattleReport");
+        m_lua["handedOn"] = null;
+        NetworkTests.HandOn(m_lua, "pve_heroes.pb", "SetPVEHeroInfo");
+        // The replay's end loads the scene again at once, while a fallen hero of the replay still waits to be removed.
+        m_lua.doString(@"
+            fights = 0
+            function CallPVEend(win) fights = fights + 1 won = win
+                if fights == 1 then SceneLoader.LuaInstance():SyncLoadScene('BattleScene', pve) end
+            end
+            CallPVPend = CallPVEend
+            function pve()
+                local fsm = FightSceneManager.GetInstance()
+                fsm.LevelID = 1
+                fsm.m_callBack = function() fsm:LuaReadToStart() end
+                fsm:FightAccess()
+            end
+            local fsm = FightSceneManager.GetInstance()
+            fsm.m_callBack = function() fsm:LuaReadToStart() end
+            fsm:ServerSimulationAccess()");
+        for (int frame = 0; frame < 6000 && (double)m_lua["fights"] < 2; frame++)
+        {
+            EngineLoop.Frame();
+        }
+        Application.logMessageReceived -= log;
+
+        // Both waves of level 1 got their health bars and were won.
+        Assert.Equal(2.0, m_lua["fights"]);
+        Assert.Equal(true, m_lua["won"]);
+        Assert.Empty(faults);
+    }
+
+    [Fact]
     public void TheServerSimulationComputesTheReportHeadlessAndTheSameSeedGivesItAgain()
     {
         // The server's report 7 of the two heroes a side comes from the server.
