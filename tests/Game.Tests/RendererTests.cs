@@ -144,7 +144,8 @@ public class RendererTests : IDisposable
             }
         }
         Assert.All(fsm.GetDefenderList(), m => Assert.True(m.IsDead()));
-        Assert.Contains(texts.Keys, a => !a.IsAttacker() && texts[a].ContainsKey("NormalHurt"));
+        // The monsters were hurt (the PvE fight's seed is the clock, so at times every hit on them is a crit).
+        Assert.Contains(texts.Keys, a => !a.IsAttacker() && (texts[a].ContainsKey("NormalHurt") || texts[a].ContainsKey("CritHurt")));
     }
 
     [Fact]
