@@ -1574,9 +1574,11 @@ public abstract class ActorBase : InstanceObject, IComparable
             GetController().StopMove();
         }
 
-        // Needs m_nearestEnemy to be set. UseSkill guarantees this, but the direct big-skill path
-        // does not check it.
-        FaceToNearestEnemy();
+        // A combo's next stage can start after the last enemy fell; with no enemy the fighter keeps its facing.
+        if (m_nearestEnemy != null)
+        {
+            FaceToNearestEnemy();
+        }
 
         m_usingSkill = skill;
         m_usingSkill.Use();

@@ -201,4 +201,34 @@ public class HeroBattleTests : IDisposable
         Assert.NotSame(report, fsm.m_simulatedReport);
         Assert.Equal(Serilizer.Serialize(report), Serilizer.Serialize(fsm.m_simulatedReport));
     }
+
+    [Fact]
+    public void AComboStageStartedAfterTheLastEnemyFellLetsTheServerBattleEndAndReplay()
+    {
+        // Two strong heroes against one weak swordsman, who falls while the strong swordsman's combo runs its first stage.
+        BattleReportNew report = new BattleReportNew { PlayerInfoDatas = new PlayerInfoList { RolesInfo = new CSFightPVP() } };
+        foreach (HeroPropertyCD hero in Heroes())
+        {
+            hero.lv = 40;
+            hero.layer = hero.star = 3;
+            report.PlayerInfoDatas.RolesInfo.AtkList.Add(hero);
+        }
+        HeroPropertyCD weak = Heroes().First();
+        weak.lv = weak.layer = 1;
+        report.PlayerInfoDatas.RolesInfo.DefList.Add(weak);
+        NetCenter.m_battleReport = new SCBattleReport { BattleReportID = 1, Report = report };
+        m_lua.doString(@"
+            function CallPVPend(win) won = win end
+            local fsm = FightSceneManager.GetInstance()
+            fsm.isPve = false
+            fsm.m_callBack = function() fsm:LuaReadToStart() end
+            fsm:ServerSimulationAccess()");
+        for (int frame = 0; frame < 3000 && m_lua["won"] == null; frame++)
+        {
+            EngineLoop.Frame();
+        }
+
+        Assert.Equal(1, FightSceneManager.GetInstance().m_simulatedReport.FrameReportDatas.Sum(f => f.DieInfoList.Count));
+        Assert.Equal(true, m_lua["won"]);
+    }
 }
