@@ -70,22 +70,23 @@ public class SocketManager {
     }
 
     /// <summary>
-    /// Clears the read/write counters before tearing down. With _isrunning cleared the socket thread
-    /// leaves its loop, and is waited for before the socket is shut down in finally.
+    /// With _isrunning cleared the socket thread leaves its loop, and is waited for before the
+    /// read/write counters are cleared (a read in progress keeps them) and the socket is shut down
+    /// in finally.
     /// </summary>
     bool _close() {
-        mReadBufExpectedDataSize = 0;
-        mReadBufDataReadAvailableSize = 0;
-        mWriteBufExpectedDataSize = 0;
-        mWriteBufDataOffsetToSend = 0;
         _isrunning = false;
         try {
             if (receiveThread != null) {
-                if (receiveThread != System.Threading.Thread.CurrentThread) {
+                if (receiveThread != System.Threading.Thread.CurrentThread && receiveThread.IsAlive) {
                     receiveThread.Join();
                 }
                 receiveThread = null;
             }
+            mReadBufExpectedDataSize = 0;
+            mReadBufDataReadAvailableSize = 0;
+            mWriteBufExpectedDataSize = 0;
+            mWriteBufDataOffsetToSend = 0;
             return true;
         } catch (System.Exception e) {
             UnityEngine.Debug.LogException(e);
@@ -150,16 +151,21 @@ public class SocketManager {
 
 
     /// <summary>
-    /// Runs on the async callback thread. The receive thread is started before the login packet is
-    /// queued, and SendBuf drops data unless _isrunning is set, so _notifyConnected must come
-    /// first.
+    /// Runs on the async callback thread. A connect that completes after stopAndDestory only closes
+    /// the socket. SendBuf drops data unless _isrunning is set, so it is set before the receive
+    /// thread starts and the login packet is queued on this socket; NetCenter hears of the connect
+    /// only after that, so the login goes out first.
     /// </summary>
     void _onConnect_Sucess(System.IAsyncResult iar) {
         try {
             System.Net.Sockets.Socket client = (System.Net.Sockets.Socket)iar.AsyncState;
             clientSocket.EndConnect(iar);
+            if (_notifyToExit) {
+                _close();
+                return;
+            }
 
-            _notifyConnected();
+            _isrunning = true;
             receiveThread = new System.Threading.Thread(new System.Threading.ThreadStart(_onStreamSocket));
             receiveThread.IsBackground = true;
             receiveThread.Start();
@@ -174,8 +180,10 @@ public class SocketManager {
                 _msgLoginPB.PutAction(1);
                 SLua.ByteArray barr = new SLua.ByteArray(data);
                 _msgLoginPB.WriteProtobuf(barr);
-                _netCenter.SendCMDMessage(ref _msgLoginPB);
+                byte[] buf = _msgLoginPB.ToBytes();
+                SendBuf(buf, buf.Length);
             }
+            _notifyConnected();
         } catch (System.Net.Sockets.SocketException ex) {
             UnityEngine.Debug.LogError(ex.ToString());
             _onConnect_Outtime();

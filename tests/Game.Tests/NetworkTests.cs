@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -195,6 +196,43 @@ public class NetworkTests : IDisposable
         WaitUntil(() => ServerFrames() == 2);
         Assert.True(net.IsConnected);
         Assert.Equal(m_server.Received[0], m_server.Received[1]);
+    }
+
+    [Fact]
+    public void LuaHearsOfTheConnectAfterTheLoginIsSentAndMayDisconnectThereAtOnce()
+    {
+        List<string> faults = new List<string>();
+        Application.LogCallback log = (text, trace, type) => { if (type != LogType.Log) faults.Add(text); };
+        Application.logMessageReceived += log;
+        new LuaSvr().init(null, null);
+        LuaSvr.mainState["host"] = AppEngine.GetDomain();
+        LuaSvr.mainState["port"] = m_server.Port;
+        // Three connections dropped as soon as Lua hears of them, then a request sent on the fourth.
+        LuaSvr.mainState.doString(@"
+            local net = NetCenter.LuaInstance()
+            net.loginFlow, net.account, net.svr = 1, 'acc1', 3
+            dropped = 0
+            function CallNetConnected()
+                if dropped < 3 then
+                    dropped = dropped + 1
+                    net:Disconnect()
+                    net:Connect(host, port)
+                else
+                    local out = CommandMessage()
+                    out:PutCmd(7301)
+                    net:SendCMDMessage(out)
+                end
+            end
+            function CallNetReceive(msg) if msg.Cmd == 7301 then answered = true end end
+            net:Connect(host, port)");
+
+        FramesUntil(() => LuaSvr.mainState["answered"] != null);
+        Application.logMessageReceived -= log;
+
+        int[] commands;
+        lock (m_server.Received) commands = m_server.Received.Select(f => BitConverter.ToInt32(f, 4)).ToArray();
+        Assert.Equal(new[] { 4353, 7301 }, commands.Skip(commands.Length - 2));
+        Assert.Empty(faults);
     }
 
     [Fact]
