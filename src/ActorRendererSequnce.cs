@@ -70,6 +70,10 @@ public partial class ActorRendererSequnce : ActorRendererBase
 
     public override void Update()
     {
+        if (m_isPause)
+        {
+            return;
+        }
         m_updateTime += Time.deltaTime;
         if (m_curAnimation != null)
         {
@@ -102,18 +106,30 @@ public partial class ActorRendererSequnce : ActorRendererBase
                 m_updateTime -= 0.033f;
             }
         }
+        else
+        {
+            m_updateTime = 0f;
+        }
     }
 
     protected override void PlayAction(string actionName)
     {
-        // On the first play the clip is looked up without ContainsKey, so an unknown name throws
-        // here. With m_modelID at 0 nothing plays.
+        // On the first play an unknown name is reported as on later plays. With m_modelID at 0
+        // nothing plays.
         if (m_animation == null)
         {
             if (m_modelID != 0)
             {
                 m_animation = SequnceRendererManager.GetInstance().GetSequneAnimation(m_modelID);
-                m_curAnimation = m_animation.SequnceAnimationDic[actionName];
+                if (m_animation.SequnceAnimationDic.ContainsKey(actionName))
+                {
+                    m_curIndex = 0;
+                    m_curAnimation = m_animation.SequnceAnimationDic[actionName];
+                }
+                else
+                {
+                    if (GlobalValue.IsDebug) GlobalValue.DebugError(transform.name + " SequnceAnimator Doesn't Contain any animation Named " + actionName);
+                }
             }
 
         }
