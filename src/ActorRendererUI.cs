@@ -91,5 +91,9 @@ public partial class ActorRendererUI : MonoBehaviour
                 m_axisXMove += Mathf.Abs(Input.GetAxis("Mouse X"));
             }
         }
+        else if (UnityEngine.Input.touches[0].phase == TouchPhase.Ended || UnityEngine.Input.touches[0].phase == TouchPhase.Canceled)
+        {
+            m_rayCastStart = false;
+        }
     }
 }
