@@ -46,8 +46,8 @@ public partial class ArrowNav : MonoBehaviour
     private void ScaleArrowNav()
     {
         MeshFilter meshFilter= gameObject.transform.Find("ArrowNav").GetComponent<MeshFilter>();
-        Mesh mesh = new Mesh();
-        meshFilter.mesh = mesh;
+        Mesh mesh = meshFilter.mesh;
+        mesh.Clear();
         Vector3[] newVertices = new Vector3[4];
         newVertices[0] = new Vector3(0,0, 0);
         newVertices[1] = new Vector3(0, m_maxDistance, 0);
@@ -88,8 +88,8 @@ public partial class ArrowNav : MonoBehaviour
     private void ChangeMoveDistance(float progress) 
     {
         MeshFilter meshFilter = gameObject.transform.Find("ArrowNav_Progress").GetComponent<MeshFilter>();
-        Mesh mesh = new Mesh();
-        meshFilter.mesh = mesh;
+        Mesh mesh = meshFilter.mesh;
+        mesh.Clear();
         Vector3[] newVertices = new Vector3[4];
         newVertices[0] = new Vector3(0, 0, 0);
         newVertices[1] = new Vector3(0, m_maxDistance * progress, 0);
