@@ -49,7 +49,7 @@ public class AssetBundleManager : CSingletonMonoBehaviour<AssetBundleManager>
 
             // Requests made before the manifest existed were only queued, so they are started
             // here.
-            foreach (LoadRequest loadRequest in m_loadRequests.Values)
+            foreach (LoadRequest loadRequest in new List<LoadRequest>(m_loadRequests.Values))
             {
                 loadRequest.Load();
             }
