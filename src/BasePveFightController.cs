@@ -55,7 +55,7 @@ public class BasePveFightController : FightController
     {
         if (Manager.FightSceneMgr.m_attackersVo != null)
         {
-            ResetPlayerVo(m_attackersVo);
+            ResetPlayerVo(Manager.FightSceneMgr.m_attackersVo);
         }
         else
         {
