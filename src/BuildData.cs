@@ -48,6 +48,7 @@ public class BuildData : MonoBehaviour
     {
         // The anchor table is rebuilt from this object's children on every Awake.
         buildData.Clear();
+        modelData.Clear();
 
         m_buildRoot = GameObject.Find("UIROOT/BuildRoot");
 
