@@ -257,8 +257,10 @@ public class CCombineMesh
         Texture2D _newTex = new Texture2D(1024, 1024);
         _newMat.SetTexture("_MainTex", _newTex);
 
+        _textures = System.Array.FindAll(_textures, _t => _t != null);
         //把纹理打包到大纹理上
         Rect[] _rects = _newTex.PackTextures(_textures, 10, 1024);
+        int _curIndex = 0;
         //直接从子节点数组遍历
         for (int i = 0; i < _meshList.Count; i++)
         {
@@ -267,7 +269,7 @@ public class CCombineMesh
                 continue;
             }
             //方便引用；
-            Rect _rect = _rects[i];
+            Rect _rect = _rects[_curIndex];
             //取出mesh;
             Mesh _tempMesh = _meshList[i].mesh;
 
@@ -282,11 +284,12 @@ public class CCombineMesh
             }
             // Written to this object's own mesh instance, not the shared asset.
             _tempMesh.uv = _uvs;
-            combine[i].mesh = _tempMesh;
-            combine[i].transform = _meshList[i].transform.localToWorldMatrix;
+            combine[_curIndex].mesh = _tempMesh;
+            combine[_curIndex++].transform = _meshList[i].transform.localToWorldMatrix;
             _meshList[i].gameObject.SetActive(false);
         }
 
+        System.Array.Resize(ref combine, _curIndex);
         //把每个mesh添加到CombineInstance数组之后；
         Mesh _targetMesh = new Mesh();
         // All parts merge into one submesh, drawn with the single atlas material.
