@@ -74,7 +74,8 @@ public partial class CSharpMainScene : MonoBehaviour, iScene
 		CSharpMainScene.UIShow = false;
 		if (this.water != null)
 		{
-			Material component = this.water.GetComponent<Material>();
+			Renderer waterRenderer = this.water.GetComponent<Renderer>();
+			Material component = (waterRenderer != null) ? waterRenderer.material : null;
 			if (component != null)
 			{
 				if (QualitySettings.GetQualityLevel() == 0)
@@ -133,7 +134,7 @@ public partial class CSharpMainScene : MonoBehaviour, iScene
 		CSharpMainScene.CamerPos = base.transform.position;
 	}
 
-	private void FixedUpdate()
+	private void Update()
 	{
 		// With no touches the camera does not ease toward Pos_Target, so any remaining lerp stops
 		// once the finger lifts.
@@ -359,10 +360,13 @@ public partial class CSharpMainScene : MonoBehaviour, iScene
 		if (obj.transform.parent.name == "PlotUnlock")
 		{
 			Vector3 vector = CSharpMainScene.Instance.ScopeQualified(CSharpMainScene.SetObjFocus(base.transform, obj.transform.position));
+			this.TweenMove = true;
+			this.Pos_Target = vector;
 			float time = BuildData.SetMoveTime(base.transform.position, vector);
 			base.transform.DOMove(vector, time, false).OnComplete(delegate
 			{
 				BuildData.OnClickCallBackLua(int.Parse(obj.name));
+				this.TweenMove = false;
 			});
 		}
 	}
