@@ -88,9 +88,9 @@ public class ChangeHPOrMPBuff : BuffBase
             }
             else
             {
-                // Damage is negative, so Min against a positive cap always keeps the corrected
+                // Damage is negative, so Max against the negated cap limits the corrected
                 // damage; for example ATK 100 at level 10 gives a cap of 100 × 1.1 × 20 = 2200.
-                num = Mathf.Min(SkillCalculater.HurtValueRecorrect(num, m_targetActor.GetActorProperty()), m_castActor.GetActorProperty().ATK * (1f + 0.01f * (float)m_castActor.GetActorProperty().Level) * 20);
+                num = Mathf.Max(SkillCalculater.HurtValueRecorrect(num, m_targetActor.GetActorProperty()), -(m_castActor.GetActorProperty().ATK * (1f + 0.01f * (float)m_castActor.GetActorProperty().Level) * 20));
             }
 
             // A zero change applies nothing and writes no report entry.
