@@ -68,6 +68,10 @@ public class CityWall : MonoBehaviour, IEventReceiver
     {
 
 
+        if (m_bloodBar == null)
+        {
+            return;
+        }
         GlobalValue.ScenePositionToUIPosition(FightLordSceneManager.GetInstance().m_fightCamera, FightLordSceneManager.GetInstance().m_uiCamera, new Vector3(0, 4.5f, 0), m_bloodBar.transform);
        
     }
