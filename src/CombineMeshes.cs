@@ -73,10 +73,12 @@ public class CombineMeshes : MonoBehaviour
         Texture2D[] textures = new Texture2D[renders.Length];
         for (int i = 0; i < renders.Length; i++)
         {
-            // This object's own renderer is skipped, leaving its slot null; the textures and
+            // This object's own renderer is skipped, leaving its material slot null and giving its
+            // texture slot a 1x1 placeholder; the textures and
             // materials arrays keep child renderers at the same index.
             if (renders[i].transform == transform)
             {
+                textures[i] = new Texture2D(1, 1);
                 continue;
             }
             materials[i] = renders[i].sharedMaterial;
@@ -126,7 +128,7 @@ public class CombineMeshes : MonoBehaviour
             }
             source.uv = uvs;
             combine[i].mesh = source;
-            combine[i].transform = meshFilters[i].transform.localToWorldMatrix;
+            combine[i].transform = transform.worldToLocalMatrix * meshFilters[i].transform.localToWorldMatrix;
             // Children are hidden so their original meshes stop rendering alongside the merged
             // one.
             meshFilters[i].gameObject.SetActive(false);
@@ -134,7 +136,7 @@ public class CombineMeshes : MonoBehaviour
 
         Mesh mesh = new Mesh();
         // mergeSubMeshes true yields one submesh, matching the single atlas material; useMatrices
-        // true bakes each child's world transform.
+        // true bakes each child's transform relative to this object.
         mesh.CombineMeshes(combine, true, true);
         filter.mesh = mesh;
     }
