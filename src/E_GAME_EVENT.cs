@@ -101,10 +101,9 @@ public class E_GAME_EVENT
 				public const int LORD_FORMATION_HURT_CRIT_AFTER_DAMAGE = 20111;
 				public const int LORD_FORMATION_PAUSE = 20112;
 				/// <summary>
-				/// This value equals LORD_FORMATION_USE_HURT_SKILL, so anything keyed on the number
-				/// gets both.
+				/// This value follows LORD_FORMATION_PAUSE in the 20100 block.
 				/// </summary>
-				public const int LORD_ARROW_ARRIVED = 20103;
+				public const int LORD_ARROW_ARRIVED = 20113;
 
 				public const int SOCKET_ERROR_RE_MAINSCENE = 30001;
 
