@@ -434,12 +434,12 @@ public class Effect : FightObjectRenderer
         // trigger it.
         if (!m_isDestroy)
         {
-            m_isDestroy = true;
-            m_fadeStart = false;
-            m_updatedFadeTime = 0f;
             // Resumed first so that animator speeds are back to 1 before the object returns to the
             // pool.
             this.Resume();
+            m_isDestroy = true;
+            m_fadeStart = false;
+            m_updatedFadeTime = 0f;
             if (m_pawnBase != null)
             {
                 // Keeps the formation's live effect count in step; each pawn-bound effect
@@ -457,6 +457,12 @@ public class Effect : FightObjectRenderer
             {
 
                 
+
+                if (m_moveController != null)
+                {
+                    m_moveController.Kill(false);
+                    m_moveController = null;
+                }
 
                 if (m_count != null)
                 {
