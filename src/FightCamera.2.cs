@@ -52,6 +52,7 @@ public partial class FightCamera : MonoBehaviour
 		{
 			vector.x = num;
 		}
+		base.transform.position = vector;
 	}
 
 	/// <summary>
