@@ -68,8 +68,8 @@ public class FightCamera : MonoBehaviour
 		Vector3 v3Pos = actor.GetPosition() + E_ACTOR_TO_CAMERA;
 
 		// The X limit grows with the Z depth times tan 30°. For example, z = -2.9 gives a limit of
-		// about -1.67.
-		float limitX = v3Pos.z * E_TAN_30;
+		// about 1.67.
+		float limitX = Mathf.Abs(v3Pos.z) * E_TAN_30;
 
 		if (v3Pos.x < -limitX)
 			v3Pos.x = -limitX;
