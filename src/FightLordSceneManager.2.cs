@@ -217,9 +217,12 @@ public partial class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpd
         GlobalValue.BattleType = GameEnum.BattleType.LordBattle;
 
         m_playerIdAtk.Clear();
-        m_playerIdAtk.AddRange(battleReport.PlayerIdsAtk);
+        if (battleReport != null)
+        {
+            m_playerIdAtk.AddRange(battleReport.PlayerIdsAtk);
 
-        BattleTypeFlag = battleReport.BattleType;
+            BattleTypeFlag = battleReport.BattleType;
+        }
         // Null until something assigns them. InitOutsider reads .Count on these lists.
         m_attackerUnBattledHero = null;
         m_defenderUnBattledHero = null;
@@ -785,15 +788,15 @@ public partial class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpd
                     tempList.Remove(nearestFormation);
                     recordFormation.Add(nearestFormation);
                 }
+            }
 
-                // recordFormation fills nearest-first because each pass removes the nearest
-                // remaining candidate. If fewer candidates than the requested rank exist, the
-                // farthest one recorded is used instead; for example, a rank of 3 with only 2
-                // found takes the second.
-                if (recordFormation.Count > 0 && targetAIParam > 0)
-                {
-                    formations.Add(targetAIParam <= recordFormation.Count ? recordFormation[targetAIParam - 1] : recordFormation[recordFormation.Count - 1]);
-                }
+            // recordFormation fills nearest-first because each pass removes the nearest
+            // remaining candidate. If fewer candidates than the requested rank exist, the
+            // farthest one recorded is used instead; for example, a rank of 3 with only 2
+            // found takes the second.
+            if (recordFormation.Count > 0 && targetAIParam > 0)
+            {
+                formations.Add(targetAIParam <= recordFormation.Count ? recordFormation[targetAIParam - 1] : recordFormation[recordFormation.Count - 1]);
             }
         }
 
