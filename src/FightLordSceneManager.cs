@@ -307,8 +307,11 @@ public class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpdator
         m_initiateCallBack = callBack;
         GlobalValue.BattleType = GameEnum.BattleType.LordBattle;
         m_playerIdAtk.Clear();
-        m_playerIdAtk.AddRange(battleReport.PlayerIdsAtk.ToArray());
-        BattleTypeFlag = battleReport.BattleType;
+        if (battleReport != null)
+        {
+            m_playerIdAtk.AddRange(battleReport.PlayerIdsAtk.ToArray());
+            BattleTypeFlag = battleReport.BattleType;
+        }
         m_attackerUnBattledHero = null;
         m_defenderUnBattledHero = null;
         m_attackerSideInfo.SetManager(m_fightManager);
@@ -323,8 +326,7 @@ public class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpdator
         ClientHandler handler = new ClientHandler();
         handler.InitLegionBattle();
 
-        // The null check comes after battleReport has already been used above, so a null report
-        // fails before reaching it.
+        // The report contents are read only when a report was given.
         if (battleReport != null)
         {
             m_battleReport = battleReport.Report;
