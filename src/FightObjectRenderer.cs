@@ -234,9 +234,9 @@ public class FightObjectRenderer : MonoBehaviour
     public void EnableDisslove()
     {
         isEnableDisslove = true;
-        if (GetComponentInChildren<Renderer>())
+        if (GetComponentInChildren<SkinnedMeshRenderer>())
         {
-            // Assumes there is a skinned mesh renderer whenever any renderer exists.
+            // Only a skinned mesh renderer's material is used for dissolve.
             mat = GetComponentInChildren<SkinnedMeshRenderer>().material;
         }
         if (mat == null) return;
@@ -258,7 +258,7 @@ public class FightObjectRenderer : MonoBehaviour
     public void DisableDisslove()
     {
         isEnableDisslove = false;
-        if (GetComponentInChildren<Renderer>())
+        if (GetComponentInChildren<SkinnedMeshRenderer>())
         {
             mat = GetComponentInChildren<SkinnedMeshRenderer>().material;
         }
