@@ -2112,7 +2112,7 @@ public partial class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
     {
         foreach (Transform actorBase in GetFightGroup().GetComponentInChildren<Transform>())
         {
-            RaycastHit[] hit = Physics.RaycastAll(actorBase.position, Camera.main.transform.position, Vector3.Distance(actorBase.position, Camera.main.transform.position));
+            RaycastHit[] hit = Physics.RaycastAll(actorBase.position, Camera.main.transform.position - actorBase.position, Vector3.Distance(actorBase.position, Camera.main.transform.position));
 
             if (m_currentColliderObject != null)
             {
