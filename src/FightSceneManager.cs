@@ -1470,8 +1470,8 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 					}
 				}
 			}
-			// The timeout still applies even after a win or loss has been recorded in this update.
-			if (this.m_fightLeftTime < 0f)
+			// The timeout applies only if no win or loss has been recorded in this update.
+			if (this.m_fightState == FightSceneManager.FightState.Doing && this.m_fightLeftTime < 0f)
 			{
 				this.SmallFightEnd(FightSceneManager.FightResult.TimeOut);
 			}
@@ -2007,7 +2007,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		Transform transform = null;
 		foreach (ActorBase current in list)
 		{
-			Transform transform2 = null;
+			Transform transform2 = current.GetController().GetActorRenderer().transform;
 			if (!(transform2 == self.transform) && transform2.gameObject.activeSelf)
 			{
 				if (transform == null)
@@ -2347,17 +2347,18 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 	/// </summary>
 	public void CoverDetect()
 	{
+		this.m_lastColliderObject.Clear();
+		if (this.m_currentColliderObject != null)
+		{
+			for (int i = 0; i < this.m_currentColliderObject.Count; i++)
+			{
+				this.m_lastColliderObject.Add(this.m_currentColliderObject[i]);
+			}
+		}
+		this.m_currentColliderObject.Clear();
 		foreach (Transform transform in this.GetFightGroup().GetComponentInChildren<Transform>())
 		{
 			RaycastHit[] array = Physics.RaycastAll(transform.position, UnityEngine.Camera.main.transform.position - transform.position, Vector3.Distance(transform.position, UnityEngine.Camera.main.transform.position));
-			if (this.m_currentColliderObject != null)
-			{
-				for (int i = 0; i < this.m_currentColliderObject.Count; i++)
-				{
-					this.m_lastColliderObject.Add(this.m_currentColliderObject[i]);
-				}
-			}
-			this.m_currentColliderObject.Clear();
 			for (int j = 0; j < array.Length; j++)
 			{
 				if (array[j].transform.tag == "Build")
