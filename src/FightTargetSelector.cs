@@ -34,7 +34,8 @@ public class FightTargetSelector
                 break;
             case SkillEnum.TargetAI.Random:
                 int count = 0;
-                while (count < Mathf.Max(selectableTargets.Count - 1, 1) && result.Count < targetAIParam &&
+                int maxCount = Mathf.Max(selectableTargets.Count - 1, 1);
+                while (count < maxCount && result.Count < targetAIParam &&
                        selectableTargets.Count > 0)
                 {
                     int index = SkillCalculater.GetRandomValue(castActor.GetActorProperty(), 0,
