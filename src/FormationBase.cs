@@ -689,11 +689,15 @@ public class FormationBase : InstanceObject, IEventReceiver
                 // wiped out.
                 changeInt -= Mathf.CeilToInt(atkdeftemp);
             }
+            float totalAtk = 0;
+            float totalDef = 0;
             for (int i = 0; i < m_armsData.Count; i++)
             {
-                m_property.SetAttributeVal(Property.AttributeType.ATK, m_armsData[i].perAtk * m_armsData[i].ArmyRemain);
-                m_property.SetAttributeVal(Property.AttributeType.DEF, m_armsData[i].perDef * m_armsData[i].ArmyRemain);
+                totalAtk += m_armsData[i].perAtk * m_armsData[i].ArmyRemain;
+                totalDef += m_armsData[i].perDef * m_armsData[i].ArmyRemain;
             }
+            m_property.SetAttributeVal(Property.AttributeType.ATK, totalAtk);
+            m_property.SetAttributeVal(Property.AttributeType.DEF, totalDef);
             GetFormationProperty().ChangeHP(ChangeValue);
             GetController().RandomPawnDead(PawnDeadNum(), isArrowWound);
             
