@@ -302,7 +302,7 @@ public partial class FormationController : MonoBehaviour
             // callback left over from an earlier move stays in m_moveArrived and still runs when
             // this move completes.
             if (m_moveController != null)
-                DOTween.Kill(m_moveController, false);
+                m_moveController.Kill(false);
             m_moveController = m_targetObj.transform.DOMove(destination, duration).SetEase(Ease.Linear);
             if (m_moveArrived != null)
             {
@@ -874,11 +874,12 @@ public partial class FormationController : MonoBehaviour
         for (int i = 0; i < count; i++)
         {
             int index = -1;
-            // Range(int,int) excludes its upper bound, so the last pawn in temp is never chosen.
-            // Pawns already dead can be picked again.
+            // Range(int,int) excludes its upper bound, so any pawn in temp can be chosen. A
+            // chosen pawn is taken out of temp so it is not picked again.
             while (index == last)
-                index = UnityEngine.Random.Range(0, temp.Count - 1);
+                index = UnityEngine.Random.Range(0, temp.Count);
             PawnBase pawn = temp[index];
+            temp.RemoveAt(index);
             pawn.SetState(PawnBase.PawnState.Dead);
             UnityEngine.Random.InitState(LordCalculater.RandomSeed++);
             float delayTime = UnityEngine.Random.Range(-2.0f, 0f);
