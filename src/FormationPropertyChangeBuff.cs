@@ -51,6 +51,7 @@ public class FormationPropertyChangeBuff :FormationBuffBase
                             m_oldHp = hp;
                         }
                         m_actor.GetFormationProperty().SetCurrentHP(newHp);
+                        m_realChange += m_actor.GetFormationProperty().GetCurrentHP() - hp;
                     }
                     break;
                 case Property.AttributeType.CurrentMP:
@@ -63,6 +64,7 @@ public class FormationPropertyChangeBuff :FormationBuffBase
                         }
 
                         m_actor.GetFormationProperty().SetCurrentMP(newMp);
+                        m_realChange += m_actor.GetFormationProperty().GetCurrentMP() - mp;
                     }
                     break;
                 default:
@@ -93,16 +95,17 @@ public class FormationPropertyChangeBuff :FormationBuffBase
                 case Property.AttributeType.CurrentHP:
                     {
                         float newHp = m_actor.GetFormationProperty().GetCurrentHP();
-                        // Recovery inverts a single application, so HP changed several times by
-                        // stacks is undone only once, and damage taken meanwhile is scaled too.
-                        float hp = Mathf.CeilToInt(newHp / (1 + m_addPercent) - m_addFixedInt - m_addFixedFloat);
+                        // Removes the total change applied by Change across all stacks.
+                        float hp = newHp - m_realChange;
+                        m_realChange = 0;
                         m_actor.GetFormationProperty().SetCurrentHP(hp);
                     }
                     break;
                 case Property.AttributeType.CurrentMP:
                     {
                         float newMp = m_actor.GetFormationProperty().GetCurrentMP();
-                        float mp = Mathf.CeilToInt(newMp / (1 + m_addPercent) - m_addFixedInt - m_addFixedFloat);
+                        float mp = newMp - m_realChange;
+                        m_realChange = 0;
                         m_actor.GetFormationProperty().SetCurrentMP(mp);
                     }
                     break;
