@@ -26,6 +26,7 @@ public class HeroShow : MonoBehaviour {
     bool isloaded = false;
     bool isDissolved = false;
     bool isDissolveing = false;
+    bool isHeroShown = false;
     public List<string> HeroHave = new List<string>() { "10000", "10002", "10003", "10004", "10010", "10013", "10019", "10021", "10026", "10027", "10502", "10503" };
 
     void Awake()
@@ -99,6 +100,7 @@ public class HeroShow : MonoBehaviour {
             return;
         }
         lastHeroID = HeroId;
+        isHeroShown = false;
         //播放声音
         AudioMgr.Instance.PlayHeroAudio(string.Format("Sound{0}.mp3", HeroId));
 
@@ -269,8 +271,21 @@ public class HeroShow : MonoBehaviour {
             }
             isDissolved = false;
             isloaded = false;
+            isHeroShown = true;
         }
 
+    }
+
+    private void ShowEffect(GameObject eff)
+    {
+        string itemName = eff.name.Split('(')[0];
+        Transform effparentNode = EffectsNode.ShowEffects.ContainsKey(itemName) ? EffectsNode.ShowEffects[itemName] : hero_Current.transform;
+        eff.transform.SetParent(effparentNode);
+        eff.transform.localScale = Vector3.one;
+        eff.transform.localPosition = Vector3.zero;
+        eff.transform.localRotation = Quaternion.Euler(Vector3.zero);
+        eff.SetActive(false);
+        eff.SetActive(true);
     }
 
     public List<GameObject> HeroEff_Current = new List<GameObject>();
@@ -298,6 +313,7 @@ public class HeroShow : MonoBehaviour {
                 {
                     HeroEff_Current.Add(obj);
                     obj.SetActive(false);
+                    if (isHeroShown) ShowEffect(obj);
                 });
             }
         }
@@ -307,6 +323,7 @@ public class HeroShow : MonoBehaviour {
             {
                 HeroEff_Current.Add(obj);
                 obj.SetActive(false);
+                if (isHeroShown) ShowEffect(obj);
             });
         }
 
