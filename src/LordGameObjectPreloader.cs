@@ -67,7 +67,7 @@ public class LordGameObjectPreloader
             m_preloadIds.Add(fdata.ArmsModelId);
         }
         var skilllv = GameDataManager.GetInstance().GetFormationSkillDataById(fdata.ArmsSkill);
-        // A missing troop skill is skipped, but hero skills at 584 are not null-checked.
+        // A missing troop skill is skipped.
         if (skilllv != null)
             PreloadSkill(skilllv);
     }
@@ -83,8 +83,10 @@ public class LordGameObjectPreloader
         }
         FormationSkillData skill0 = GameDataManager.GetInstance().GetFormationSkillDataById(heroData.LSkill0);
         FormationSkillData skill1 = GameDataManager.GetInstance().GetFormationSkillDataById(heroData.LSkill1);
-        PreloadSkill(skill0);
-        PreloadSkill(skill1);
+        if (skill0 != null)
+            PreloadSkill(skill0);
+        if (skill1 != null)
+            PreloadSkill(skill1);
     }
     /// <summary>
     /// 预加载技能
