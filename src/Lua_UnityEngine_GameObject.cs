@@ -104,10 +104,10 @@ public class Lua_UnityEngine_GameObject : LuaObject {
 				pushValue(l, created);
 				return 2;
 			}
-			// A count of 3 means a name followed by component types. checkParams collects the
+			// A count of 3 or more means a name followed by component types. checkParams collects the
 			// arguments from slot 3 onward into the array. Any other count falls through to an
 			// error rather than returning false, unlike the method bindings.
-			if (count == 3) {
+			if (count >= 3) {
 				string name;
 				checkType(l, 2, out name);
 				Type[] components;
@@ -563,7 +563,7 @@ public class Lua_UnityEngine_GameObject : LuaObject {
 				pushValue(l, true);
 				return 1;
 			}
-			if (count == 4) {
+			if (count >= 4) {
 				GameObject self = (GameObject)checkSelf(l);
 				string methodName;
 				checkType(l, 2, out methodName);
@@ -598,7 +598,7 @@ public class Lua_UnityEngine_GameObject : LuaObject {
 				pushValue(l, true);
 				return 1;
 			}
-			if (count == 4) {
+			if (count >= 4) {
 				GameObject self = (GameObject)checkSelf(l);
 				string methodName;
 				checkType(l, 2, out methodName);
