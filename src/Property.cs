@@ -59,9 +59,9 @@ public class Property : InstanceObject
     #region 数据名字,说明不按枚举标识
 
     /// <summary>
-    /// The numeric ids are used as keys. Clone copies only ids 1 to 99, and operator + walks the
-    /// ids listed in the attribute config data, so changing a number changes which stats those two
-    /// carry over.
+    /// The numeric ids are used as keys. Clone copies every declared id, and operator + walks the
+    /// ids listed in the attribute config data, so changing a number changes which stats operator +
+    /// carries over.
     /// </summary>
     public enum AttributeType
     {
@@ -90,7 +90,7 @@ public class Property : InstanceObject
         AngerRatio=21,//怒气系数
 
         /// <summary>
-        /// Level, Quality and Star sit inside the 1 to 99 range, so Clone carries them.
+        /// Level, Quality and Star are declared ids, so Clone carries them.
         /// </summary>
         Level = 51,//等级
         Quality = 52,//品质等级
@@ -101,7 +101,7 @@ public class Property : InstanceObject
 
 
         /// <summary>
-        /// Ids from 100 up fall outside the loop in Clone, so a clone starts these at zero.
+        /// Ids from 100 up are declared ids too, so Clone carries them as well.
         /// </summary>
         STR = 100,      //1力量【影响的属性个数】
         DEX = 101,      //2敏捷【影响的属性个数】
@@ -382,9 +382,9 @@ public class Property : InstanceObject
         Property data = new Property(_manager);
         // Types with no case in SetAttributeVal, such as CurrentHP (2) and CurrentMP (11), are
         // ignored, so current HP and MP are copied directly below instead.
-        for (int i = 1; i <= 99; i++)
+        foreach (Property.AttributeType t in Enum.GetValues(typeof(Property.AttributeType)))
         {
-            data.SetAttributeVal((Property.AttributeType)i, GetAttributeVal((Property.AttributeType)i));
+            data.SetAttributeVal(t, GetAttributeVal(t));
         }
         data.m_currentHP = this.m_currentHP;
         data.m_currentMP = this.m_currentMP;
