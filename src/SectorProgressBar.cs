@@ -39,6 +39,8 @@ public class SectorProgressBar : MonoBehaviour
     private MeshFilter sideFliter2;
 
     private SectorMeshCreator creator = new SectorMeshCreator();
+    private SectorMeshCreator sideCreator1 = new SectorMeshCreator();
+    private SectorMeshCreator sideCreator2 = new SectorMeshCreator();
     
     
     [ExecuteInEditMode]
@@ -59,13 +61,13 @@ public class SectorProgressBar : MonoBehaviour
         startAngleDegree = 90 - angleDegree / 2;
         // Six triangles per started 60°: 100° gives (1+1)*6 = 12, and 59° gives 6.
         segments = ((int)angleDegree / 60 + 1) *6;
-        // All three calls share one creator, so each call compares against the previous call's
+        // Each call has its own creator, so each call compares against its own previous
         // arguments.
         this.meshFilter.mesh = this.creator.CreateMesh(radius, startAngleDegree, angleDegree, segments, angleDegreePrecision, radiusPrecision);
         // Edge slices are one triangle each: 1/50 of the angle at the start edge and 1/75 at the
         // far edge.
-        this.sideFliter1.mesh = this.creator.CreateMesh(radius, startAngleDegree, angleDegree / 50, 1, angleDegreePrecision, radiusPrecision);
-        this.sideFliter2.mesh = this.creator.CreateMesh(radius, startAngleDegree + angleDegree - angleDegree / 50, angleDegree / 75, 1, angleDegreePrecision, radiusPrecision);
+        this.sideFliter1.mesh = this.sideCreator1.CreateMesh(radius, startAngleDegree, angleDegree / 50, 1, angleDegreePrecision, radiusPrecision);
+        this.sideFliter2.mesh = this.sideCreator2.CreateMesh(radius, startAngleDegree + angleDegree - angleDegree / 50, angleDegree / 75, 1, angleDegreePrecision, radiusPrecision);
     }
 
     void OnDrawGizmos()
