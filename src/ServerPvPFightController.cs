@@ -171,7 +171,7 @@ public class ServerPvPFightController : FightController
         foreach (Hero tempActor in FightManager.GetInstance(this).FightSceneMgr.GetAttackerList())
         {
             tempActor.SetIsAuto(true);
-            if (GlobalValue.ReportType == GameEnum.ReportCalulate.OnCalculate)
+            if (GlobalValue.ReportType == GameEnum.ReportCalulate.OnCalculate && Manager.FightSceneMgr.m_battleReport != null)
             {
                 foreach (var i in Manager.FightSceneMgr.m_battleReport.PlayerInfoDatas.AttackerList)
                 {
@@ -192,7 +192,7 @@ public class ServerPvPFightController : FightController
         foreach (Hero tempActor in FightManager.GetInstance(this).FightSceneMgr.GetDefenderList())
         {
             tempActor.SetIsAuto(true);
-            if (GlobalValue.ReportType == GameEnum.ReportCalulate.OnCalculate)
+            if (GlobalValue.ReportType == GameEnum.ReportCalulate.OnCalculate && Manager.FightSceneMgr.m_battleReport != null)
             {
                 foreach (var i in Manager.FightSceneMgr.m_battleReport.PlayerInfoDatas.DefenderList)
                 {
