@@ -245,8 +245,17 @@ public class SkillContainer : InstanceObject
             GlobalValue.DebugLog("Skill order unknow!");
             return null;
         }
-        // Returns the first match in enumeration order; a chain head and its follow-ups share the
-        // same order.
+        int configuredId;
+        if (m_skillOrders.TryGetValue(order, out configuredId))
+        {
+            SkillBase configured = GetSkillById(configuredId);
+            if (configured != null && configured.IsOrder(order))
+            {
+                return configured;
+            }
+        }
+        // Otherwise returns the first match in enumeration order; a chain head and its follow-ups
+        // share the same order.
         foreach (var kv in m_skills)
         {
             SkillBase skill = kv.Value;
