@@ -346,7 +346,7 @@ public abstract class SkillController
     public virtual void Use(float useTime = 0)
     {
         m_state = SkillEnum.UseState.Using;
-        m_useTime = useTime;
+        m_useTime = 0;
         m_stageTime = 0;
         m_isOnset = false;
         // Fly skills start with the damage flag already set, so the Action stage does not deal
@@ -400,7 +400,7 @@ public abstract class SkillController
 
         // Runs the update once straight away with the given useTime, so a skill started partway
         // through catches up on its stages at once.
-        UpdateUsingTime(m_useTime);
+        UpdateUsingTime(useTime);
     }
 
     private void SelectStagePrepare()
