@@ -11,11 +11,12 @@ public class SkillTarget
 	public SkillTarget(Vector3 targetPos)
 	{
 
+		m_targetStartPosX = targetPos.x;
 		m_targetStartPos = targetPos;
 	}
 
 	/// <summary>
-	/// This X field is never assigned in the shown code, so it reads 0.
+	/// This X field is set from the position given at creation.
 	/// </summary>
 	public float GetTargetStartPosX()
 	{
