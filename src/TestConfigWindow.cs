@@ -29,6 +29,7 @@ public class TestConfigWindow : MonoBehaviour {
 
         // here do toggle group register
         UiTabButton[] toggles = m_window.GetComponentsInChildren<UiTabButton>();
+        m_toggleGroup.Clear();
         foreach (var toggle in toggles)
         {
             // Toggle names must be unique, because Add throws on duplicates. SetGroupActive looks
