@@ -5,6 +5,7 @@ public partial class TouchController : MonoBehaviour
 {
 
     private bool _scaleflag;
+    private bool _wasMultiTouch;
     // Use this for initialization
     void Start()
     {
@@ -22,9 +23,10 @@ public partial class TouchController : MonoBehaviour
         else if (Input.touchCount == 1)
         {
             Touch theTouch = Input.GetTouch(0);
-            if (theTouch.phase == TouchPhase.Began)
+            if (theTouch.phase == TouchPhase.Began || _wasMultiTouch)
             {
                 lastMousePos = theTouch.position;
+                _wasMultiTouch = false;
             }
             else if (theTouch.phase == TouchPhase.Moved)
             {
@@ -41,6 +43,7 @@ public partial class TouchController : MonoBehaviour
         }
         else if (Input.touchCount > 1)
         {
+            _wasMultiTouch = true;
             Touch touch0 = Input.GetTouch(0);
             Touch touch1 = Input.GetTouch(1);
             if (touch0.phase == TouchPhase.Moved || touch1.phase == TouchPhase.Moved)
