@@ -10,6 +10,8 @@ public class TouchController : MonoBehaviour
 
 	bool _scaleflag;
 
+	bool _multiTouch;
+
 	bool showGridFlag;
 
     Vector2 lastMousePos = Vector2.zero;
@@ -36,9 +38,10 @@ public class TouchController : MonoBehaviour
 		{
 			Touch touch = Input.GetTouch(0);
 
-			if (touch.phase == TouchPhase.Began)
+			if (touch.phase == TouchPhase.Began || _multiTouch)
 			{
                 lastMousePos = touch.position;
+                _multiTouch = false;
 			}
             else if (touch.phase == TouchPhase.Moved)
             {
@@ -57,6 +60,8 @@ public class TouchController : MonoBehaviour
 		}
 		else if (Input.touchCount > 1)
 		{
+			_multiTouch = true;
+
 			if (Input.GetTouch(0).phase != TouchPhase.Moved && Input.GetTouch(1).phase != TouchPhase.Moved)
 			{
 				return;
