@@ -101,7 +101,8 @@ public class VideoPlaySkill : SkillBase
         {
             VideoPlayActor va = FightVideoPlayManager.GetInstance().GetVideoPlayActorByServerID(m_end.SkillResults[i].AttackedPlayerUID);
 
-            va.GetController().GetActorRenderer().ChangeToOriginalColor();
+            if (va != null)
+                va.GetController().GetActorRenderer().ChangeToOriginalColor();
         }
     }
 }
