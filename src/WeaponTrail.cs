@@ -108,9 +108,19 @@ public partial class WeaponTrail : MonoBehaviour
 
     private void OnDisable()
     {
-        // The trail object sits outside this hierarchy, so it is not removed with it and has to be
-        // destroyed explicitly.
-        Destroy(_trailObject);
+        // The trail object sits outside this hierarchy, so it is hidden here and shown again on
+        // enable; it is destroyed explicitly on destroy.
+        if (_trailObject) _trailObject.SetActive(false);
+    }
+
+    private void OnEnable()
+    {
+        if (_trailObject) _trailObject.SetActive(true);
+    }
+
+    private void OnDestroy()
+    {
+        if (_trailObject) Destroy(_trailObject);
     }
 
 	void Update()
