@@ -68,6 +68,8 @@ public class TrackMeshGenerator
 		// The tie mesh is always replaced.
 		if (this.sourceRailMesh == sourceRailMesh) return;
 		this.sourceRailMesh = sourceRailMesh;
+		railMesh = null;
+		capMesh = null;
 		if (!sourceRailMesh) return;
 
 		railMesh = new MiniMesh();
