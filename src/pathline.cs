@@ -58,7 +58,21 @@ public class PathLine : MonoBehaviour
 		mesh.triangles = this._triangles;
 		mesh.uv = this._uv;
 		mesh.colors = this._vetColors;
+		if (this._pathMesh != null)
+		{
+			Destroy(this._pathMesh);
+		}
+		this._pathMesh = mesh;
 		f.mesh = mesh;
+	}
+
+	private void OnDestroy()
+	{
+		if (this._pathMesh != null)
+		{
+			Destroy(this._pathMesh);
+			this._pathMesh = null;
+		}
 	}
 
 	private void Awake()
@@ -95,6 +109,8 @@ public class PathLine : MonoBehaviour
 	private float _Width = 0.25f;
 
 	private MeshFilter _filter;
+
+	private Mesh _pathMesh;
 
 	/// <summary>
 	/// 0 is green, 1 is yellow, 2 is white, and any other value is red.
