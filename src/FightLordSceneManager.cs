@@ -841,9 +841,8 @@ public class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpdator
         if (services > FormationBase.FormationServices.UnKnow)
         {
             List<FormationBase> listTarget = GetSideServices(allAliveTargetsTemp, services); //筛选旗帜兵
-            // Each pass picks the nearest remaining candidate and appends one pick to targets.
-            // Targets can therefore hold several entries, and the same formation can appear more
-            // than once.
+            // Each pass moves the nearest remaining candidate to aliveTargets, so they are ranked
+            // nearest-first; the one at the requested rank is the target.
             for (int i = 0, len = listTarget.Count; i < len; i++)
             {
                 FormationBase tempForm = null;
@@ -868,10 +867,10 @@ public class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpdator
                     listTarget.Remove(tempForm);
                     aliveTargets.Add(tempForm);
                 }
-                if (aliveTargets.Count > 0 && targetAIParam > 0)
-                {
-                    targets.Add(targetAIParam <= aliveTargets.Count ? aliveTargets[targetAIParam - 1] :  aliveTargets[aliveTargets.Count - 1]);
-                }
+            }
+            if (aliveTargets.Count > 0 && targetAIParam > 0)
+            {
+                targets.Add(targetAIParam <= aliveTargets.Count ? aliveTargets[targetAIParam - 1] :  aliveTargets[aliveTargets.Count - 1]);
             }
         }
 
