@@ -1051,7 +1051,7 @@ public partial class FormationController : MonoBehaviour
         m_isDestoryed = true;
         if (m_moveController != null)
         {
-            DOTween.Kill(m_moveController, false);
+            m_moveController.Kill(false);
             m_moveController = null;
         }
         for (int i = 0; i < m_pawnList.Count; i++)

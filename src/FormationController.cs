@@ -937,12 +937,12 @@ public class FormationController : MonoBehaviour {
         }
         for (int i = 0; i < count; i++) {
             int index = -1;
-            // Avoids picking the same index twice in a row. Earlier deaths stay in pList and can
-            // be picked again.
+            // A chosen pawn is taken out of pList, so it is not picked again.
             while (index == lastIndex) {
                 index = UnityEngine.Random.Range(0, pList.Count);
             }
             PawnBase pawn = pList[index];
+            pList.RemoveAt(index);
             pawn.SetState(PawnBase.PawnState.Dead);
 
             UnityEngine.Random.InitState(LordCalculater.RandomSeed++);
