@@ -221,7 +221,7 @@ public class CSharpMainScene : MonoBehaviour, iScene
     #endregion
 
     #region 更新
-    void FixedUpdate()
+    void Update()
     {
         // With no touches the lerp toward Pos_Target does not run, so the camera only eases toward
         // the target while a finger is down.
@@ -232,7 +232,7 @@ public class CSharpMainScene : MonoBehaviour, iScene
         //平滑移动到目标点
         if (!TweenMove)
         {
-            // smooth 0.5 covers half of the remaining distance each fixed step. This is skipped
+            // smooth 0.5 covers half of the remaining distance each frame. This is skipped
             // while a DOMove tween owns the camera.
             transform.position = Vector3.Lerp(transform.position, Pos_Target, smooth);
         }
@@ -441,7 +441,7 @@ public class CSharpMainScene : MonoBehaviour, iScene
         if (obj.transform.parent.name == "BuildingLocation")//判断建筑物
         {
             Vector3 target = Instance.ScopeQualified(CSharpMainScene.SetObjFocus(this.transform, obj.transform.position));
-            // TweenMove stops the FixedUpdate lerp while DOMove moves the camera, and is cleared
+            // TweenMove stops the Update lerp while DOMove moves the camera, and is cleared
             // when the tween completes.
             TweenMove = true;
             Pos_Target = target;
@@ -488,17 +488,19 @@ public class CSharpMainScene : MonoBehaviour, iScene
     /// <param name="obj"></param>
     private void ClickOnPlot(GameObject obj)
     {
-        // Unlike ClickOnBuild, this does not set TweenMove or Pos_Target, so the FixedUpdate lerp
-        // can work against this tween while a finger is down.
+        // As in ClickOnBuild, TweenMove stops the Update lerp while the tween moves the camera.
         if (obj.transform.parent.name != "PlotUnlock")
             return;
         //移动至目标
         Vector3 target = Instance.ScopeQualified(CSharpMainScene.SetObjFocus(this.transform, obj.transform.position));
+        TweenMove = true;
+        Pos_Target = target;
         float time = BuildData.SetMoveTime(this.transform.position, target);
         transform.DOMove(target, time).OnComplete(() =>
         {
             // The plot's object name must be a whole number.
             BuildData.OnClickCallBackLua(int.Parse(obj.name));
+            TweenMove = false;
         });
     }
 
