@@ -36,14 +36,14 @@ public partial class FightCamera : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Works from the actor position plus the fixed offset, with x clamped to ±(z × E_TAN_30) so
+	/// Works from the actor position plus the fixed offset, with x clamped to ±(|z| × E_TAN_30) so
 	/// the side shift grows with the distance.
 	/// </summary>
 	public void MoveToActor(ActorBase actor)
 	{
 		this.m_animator.enabled = false;
 		Vector3 vector = actor.GetPosition() + FightCamera.E_ACTOR_TO_CAMERA;
-		float num = vector.z * FightCamera.E_TAN_30;
+		float num = Mathf.Abs(vector.z) * FightCamera.E_TAN_30;
 		if (vector.x < -num)
 		{
 			vector.x = -num;
