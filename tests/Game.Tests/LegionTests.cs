@@ -231,6 +231,12 @@ public class LegionTests : IDisposable
         Assert.Equal(new[] { 0f, 17f }, new[] { side.Moral, side.TotalPawnsNum });
         Assert.True(side.IsNoMoral());
         Assert.False(side.AllDead());
+
+        // A formation of infantry and cavalry loses infantry; its attack and defence are those of all the soldiers left.
+        FormationBase mixed = new FormationBase(manager, Arms(600001), false);
+        mixed.InitFormationTotalPropertyAndPreformance(new List<ArmyController.ArmyData> { new ArmyController.ArmyData(600001, 10), new ArmyController.ArmyData(600003, 10) }, null);
+        mixed.ChangeHp(-250, false);
+        Assert.Equal(new[] { 10f * 7 + 11 * 10, 2f * 7 + 2 * 10 }, new[] { mixed.GetFormationProperty().ATK, mixed.GetFormationProperty().DEF });
     }
 
     [Fact]

@@ -138,10 +138,13 @@ public class LuaBridgeTests : IDisposable
             local child = UnityEngine.GameObject('Child')
             child.transform:SetParent(root.transform)
             child:SetActive(false)
+            UnityEngine.GameObject('Body', 'BoxCollider', 'Rigidbody')
             return root:FindFirstChildWithName('Child').name, child:TopParent().name, child.activeSelf, root.activeSelf");
 
         Assert.Equal(new object[] { "Child", "Root", false, true }, r);
         Assert.NotNull(GameObject.Find("Root").transform.Find("Child"));
+        // A name with two or more component types makes the object with all of them.
+        Assert.NotNull(GameObject.Find("Body").GetComponent<Rigidbody>());
     }
 
     [Fact]

@@ -180,6 +180,11 @@ public class RulesTests : IDisposable
         Assert.True(m_anger.Last(a => a.id == 1 && a.frame < big.frame).mp >= 1000);
         var next = m_anger.First(a => a.id == 1 && a.frame > big.frame);
         Assert.Equal(next.change, next.mp);
+
+        // A slot whose skill goes on to another (101001102, then 101001103) gives its own skill, which its cooldown and
+        // use are asked of.
+        ActorBase swordsman = m_manager.FightSceneMgr.GetSideInfo(true).GetActorList().First(a => a.ServerID == 1);
+        Assert.Equal(101001102, swordsman.GetSkillContainer().GetSkillByOrder(SkillEnum.Order.Two).GetID());
     }
 
     [Fact]
