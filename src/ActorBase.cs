@@ -736,7 +736,7 @@ public abstract class ActorBase : InstanceObject, IComparable
         {
             GameEvent hpEventHurtImage = new GameEvent();
             hpEventHurtImage.AddParamData(GetPosition());
-            FightManager.GetInstance(this).EventMgr.SendEvent(990004, hpEventHurtImage);
+            FightManager.GetInstance(this).EventMgr.SendEvent(E_GAME_EVENT.COMMON_SKILL_RANGE_POSITION, hpEventHurtImage);
 
             ChangeHP(skillHPResult.GetBloodChange(), skillHPResult.GetCastActor(), GetBreakHurtPercent(), skillHPResult.GetResultType() == SkillHPResult.ResultType.Crit,
                 true, false, (SkillEnum.FloatTextType)skillHPResult.GetSkill().GetSkillData().DamageNumType);
@@ -859,7 +859,7 @@ public abstract class ActorBase : InstanceObject, IComparable
 
             GameEvent gameEvent = new GameEvent();
             gameEvent.AddParamData(this);
-            FightManager.GetInstance(this).EventMgr.SendEvent(20006, gameEvent);
+            FightManager.GetInstance(this).EventMgr.SendEvent(E_GAME_EVENT.FIGHT_ACTOR_HURT, gameEvent);
 
             // While a HeroNeverDie buff is active, the death check is skipped and HP can stay at
             // or below 0. NeverDieIsOver runs the death and kill checks once the buff ends.
@@ -917,7 +917,7 @@ public abstract class ActorBase : InstanceObject, IComparable
         hpEvent.AddParamData(Property.AttributeType.CurrentHP);
         hpEvent.AddParamData(hpChange);
         hpEvent.SetEventType(20047);
-        FightManager.GetInstance(this).EventMgr.SendEvent(20047, hpEvent);
+        FightManager.GetInstance(this).EventMgr.SendEvent(E_GAME_EVENT.FIGHT_ACTOR_PROPERTYVALUE_CHAGNE, hpEvent);
 
         hpChange = -hpChange;
 
@@ -1105,7 +1105,7 @@ public abstract class ActorBase : InstanceObject, IComparable
                 GameEvent deadEvent = new GameEvent();
                 deadEvent.SetEventType(20026);
                 deadEvent.AddParamData(this);
-                FightManager.GetInstance(this).EventMgr.SendEvent(20026, deadEvent);
+                FightManager.GetInstance(this).EventMgr.SendEvent(E_GAME_EVENT.FIGHT_ACTOR_DEAD, deadEvent);
                 if (m_buffContainer != null)
                 {
                     m_buffContainer.RemoveAllBuff(false);
@@ -1394,7 +1394,7 @@ public abstract class ActorBase : InstanceObject, IComparable
         hpEvent.AddParamData(Property.AttributeType.CurrentMP);
         hpEvent.AddParamData(val);
         hpEvent.SetEventType(20047);
-        FightManager.GetInstance(this).EventMgr.SendEvent(20047, hpEvent);
+        FightManager.GetInstance(this).EventMgr.SendEvent(E_GAME_EVENT.FIGHT_ACTOR_PROPERTYVALUE_CHAGNE, hpEvent);
         if (isHUD)
         {
             AddHUDText((int)val, FightHUDText.Type.Anger);

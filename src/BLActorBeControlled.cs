@@ -11,12 +11,12 @@ public class BLActorBeControlled : BuffListener, IEventReceiver
     public override void Start(BuffBase buff)
     {
         base.Start(buff);
-        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20007);
+        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_BE_CONTROLED);
     }
 
     public override void End()
     {
-        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20007);
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_BE_CONTROLED);
     }
     public void OnEvent(GameEvent e)
     {

@@ -16,12 +16,12 @@ public class BLActorDead : BuffListener, IEventReceiver
         base.Start(buff);
         // Monitor parameter 1 selects whose death counts; values outside 1 to 4 never trigger.
         m_actorType = m_buffData.MonitorParam1;
-        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20026);
+        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_DEAD);
     }
 
     public override void End()
     {
-        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20026);
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_DEAD);
     }
     public void OnEvent(GameEvent e)
     {

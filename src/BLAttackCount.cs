@@ -15,12 +15,12 @@ public class BLAttackCount : BuffListener, IEventReceiver
         base.Start(buff);
         m_count = 0;
         m_conditionCount = m_buffData.MonitorParam1;
-        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20005);
+        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_USE_HURT_SKILL);
     }
 
     public override void End()
     {
-        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20005);
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_USE_HURT_SKILL);
     }
     public void OnEvent(GameEvent e)
     {

@@ -22,12 +22,12 @@ public class BLBuffEnabled : BuffListener, IEventReceiver
         ListenBuffIdList.Add(buff.GetBuffData().MonitorParam3);
         ListenBuffIdList.Add(buff.GetBuffData().MonitorParam4);
         ListenBuffIdList.Add(buff.GetBuffData().MonitorParam5);
-        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20048);
+        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_BUFFENABLED);
     }
 
     public override void End()
     {
-        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20048);
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_BUFFENABLED);
     }
 
     public void OnEvent(GameEvent e)

@@ -27,13 +27,13 @@ public class BLEffectCount : BuffListener, IEventReceiver
         m_enabledID = m_buff.GetBuffData().MonitorParam2;
         m_enabledCount = m_buff.GetBuffData().MonitorParam3;
 
-        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20050);
+        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_AOE_EFFECT_ON_COUNT);
     }
 
     public override void End()
     {
         base.End();
-        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20050);
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_AOE_EFFECT_ON_COUNT);
     }
 
     public void OnEvent(GameEvent e)
@@ -41,7 +41,7 @@ public class BLEffectCount : BuffListener, IEventReceiver
         int eventType = e.GetEventType();
         switch (eventType)
         {
-            case 20050:
+            case E_GAME_EVENT.FIGHT_AOE_EFFECT_ON_COUNT:
                 AoeCount(e.GetParamData()[0] as ActorBase, (int)e.GetParamData()[1], (int)e.GetParamData()[2]);
                 break;
         }

@@ -8,12 +8,12 @@ public class BLGuideSkillBreakAfterEffect : BuffListener, IEventReceiver
     public override void Start(BuffBase buff)
     {
         base.Start(buff);
-        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20023);
+        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_GUIDE_SKILL_BREAK_AFTER_EFFECT);
     }
 
     public override void End()
     {
-        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20023);
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_GUIDE_SKILL_BREAK_AFTER_EFFECT);
     }
     public void OnEvent(GameEvent e)
     {

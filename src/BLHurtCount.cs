@@ -12,12 +12,12 @@ public class BLHurtCount : BuffListener, IEventReceiver
         base.Start(buff);
         m_count = 0;
         m_conditionCount = m_buffData.MonitorParam1;
-        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20006);
+        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_HURT);
     }
 
     public override void End()
     {
-        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20006);
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_HURT);
     }
     public void OnEvent(GameEvent e)
     {

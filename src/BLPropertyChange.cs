@@ -28,12 +28,12 @@ public class BLPropertyChange : BuffListener, IEventReceiver
 
     protected void RegisterEvent()
     {
-        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20047);
+        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_PROPERTYVALUE_CHAGNE);
     }
 
     protected void UnRegisterEvent()
     {
-        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20047);
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_PROPERTYVALUE_CHAGNE);
     }
 
     public override void Start(BuffBase buff)

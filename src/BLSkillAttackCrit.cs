@@ -11,10 +11,10 @@ public class BLSkillAttackCrit : BLSpecificSkillAttack
         switch (m_listenTime)
         {
             case ListenTime.BeforeDamage:
-                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20031);
+                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_ATTACK_CRIT_BEFORE_DAMAGE);
                 break;
             case ListenTime.AfterDamage:
-                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20032);
+                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_ATTACK_CRIT_AFTER_DAMAGE);
                 break;
         }
     }
@@ -24,10 +24,10 @@ public class BLSkillAttackCrit : BLSpecificSkillAttack
         switch (m_listenTime)
         {
             case ListenTime.BeforeDamage:
-                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20031);
+                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_ATTACK_CRIT_BEFORE_DAMAGE);
                 break;
             case ListenTime.AfterDamage:
-                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20032);
+                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_ATTACK_CRIT_AFTER_DAMAGE);
                 break;
         }
     }

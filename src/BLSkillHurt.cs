@@ -14,10 +14,10 @@ public class BLSkillHurt : BLSkillBase
         switch (m_listenTime)
         {
             case ListenTime.BeforeDamage:
-                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20029);
+                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_HURT_BEFORE_DAMAGE);
                 break;
             case ListenTime.AfterDamage:
-                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20030);
+                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_HURT_AFTER_DAMAGE);
                 break;
         }
     }
@@ -27,10 +27,10 @@ public class BLSkillHurt : BLSkillBase
         switch (m_listenTime)
         {
             case ListenTime.BeforeDamage:
-                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20029);
+                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_HURT_BEFORE_DAMAGE);
                 break;
             case ListenTime.AfterDamage:
-                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20030);
+                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_HURT_AFTER_DAMAGE);
                 break;
         }
     }

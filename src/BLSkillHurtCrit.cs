@@ -13,10 +13,10 @@ public class BLSkillHurtCrit : BLSkillHurt
         switch (m_listenTime)
         {
             case ListenTime.BeforeDamage:
-                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20033);
+                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_HURT_CRIT_BEFORE_DAMAGE);
                 break;
             case ListenTime.AfterDamage:
-                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20034);
+                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_HURT_CRIT_AFTER_DAMAGE);
                 break;
         }
     }
@@ -26,10 +26,10 @@ public class BLSkillHurtCrit : BLSkillHurt
         switch (m_listenTime)
         {
             case ListenTime.BeforeDamage:
-                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20033);
+                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_HURT_CRIT_BEFORE_DAMAGE);
                 break;
             case ListenTime.AfterDamage:
-                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20034);
+                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_HURT_CRIT_AFTER_DAMAGE);
                 break;
         }
     }

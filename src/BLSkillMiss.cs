@@ -33,13 +33,13 @@ public class BLSkillMiss : BuffListener, IEventReceiver
         m_missType = (ListenActorType)m_buff.GetBuffData().MonitorParam2;
         m_actionType = (TargetType)m_buff.GetBuffData().MonitorParam3;
 
-        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20049);
+        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_SKILL_MISS);
     }
 
     public override void End()
     {
         base.End();
-        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20049);
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_SKILL_MISS);
     }
 
     public void OnEvent(GameEvent e)
@@ -47,7 +47,7 @@ public class BLSkillMiss : BuffListener, IEventReceiver
         int eventType = e.GetEventType();
         switch (eventType)
         {
-            case 20049:
+            case E_GAME_EVENT.FIGHT_ACTOR_SKILL_MISS:
                 OnMiss(e.GetParamData()[0] as ActorBase, e.GetParamData()[1] as ActorBase);
                 break;
         }

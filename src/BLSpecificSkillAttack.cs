@@ -34,10 +34,10 @@ public class BLSpecificSkillAttack : BLSkillBase
         switch (m_listenTime)
         {
             case ListenTime.BeforeDamage:
-                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20027);
+                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_ATTACK_BEFORE_DAMAGE);
                 break;
             case ListenTime.AfterDamage:
-                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20028);
+                FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_ATTACK_AFTER_DAMAGE);
                 break;
         }
     }
@@ -47,10 +47,10 @@ public class BLSpecificSkillAttack : BLSkillBase
         switch (m_listenTime)
         {
             case ListenTime.BeforeDamage:
-                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20027);
+                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_ATTACK_BEFORE_DAMAGE);
                 break;
             case ListenTime.AfterDamage:
-                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20028);
+                FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_ATTACK_AFTER_DAMAGE);
                 break;
         }
     }

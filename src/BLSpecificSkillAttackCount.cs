@@ -47,12 +47,12 @@ public class BLSpecificSkillAttackCount : BLSkillBase
     protected override void RegisterEvent()
     {
         // Only after-damage event 20028 is registered.
-        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, 20028);
+        FightManager.GetInstance(this).EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_ATTACK_AFTER_DAMAGE);
     }
 
     protected override void UnRegisterEvent()
     {
-        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, 20028);
+        FightManager.GetInstance(this).EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_ATTACK_AFTER_DAMAGE);
     }
 
 

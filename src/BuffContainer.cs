@@ -286,7 +286,7 @@ public class BuffContainer : InstanceObject
                 gameEvent.AddParamData(addBuffData.ID);
                 gameEvent.AddParamData(castActor);
                 gameEvent.AddParamData(m_actor);
-                FightManager.GetInstance(this).EventMgr.SendEvent(20048, gameEvent);
+                FightManager.GetInstance(this).EventMgr.SendEvent(E_GAME_EVENT.FIGHT_ACTOR_BUFFENABLED, gameEvent);
                 return buff;
             }
         }
@@ -330,7 +330,7 @@ public class BuffContainer : InstanceObject
             gameEvent.AddParamData(addBuffData.ID);
             gameEvent.AddParamData(castActor);
             gameEvent.AddParamData(m_actor);
-            FightManager.GetInstance(this).EventMgr.SendEvent(20048, gameEvent);
+            FightManager.GetInstance(this).EventMgr.SendEvent(E_GAME_EVENT.FIGHT_ACTOR_BUFFENABLED, gameEvent);
         }
         else
         {

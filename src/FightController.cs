@@ -56,12 +56,12 @@ public abstract class FightController : InstanceObject
         GlobalValue.GameMode = GameEnum.GameType.Normal;
         GameDataManager.GetInstance().Initialize();
         
-        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, 20014);
-        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, 20015);
-        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, 20016);
-        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, 20018);
-        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, 990003);
-        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, 20026);
+        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, E_GAME_EVENT.FIGHT_HERO_SKILL_BLACK_START);
+        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, E_GAME_EVENT.FIGHT_HERO_SKILL_BLACK_END);
+        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, E_GAME_EVENT.FIGHT_ANIMAL_DEAD);
+        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, E_GAME_EVENT.FIGHT_MONSTER_DEAD);
+        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, E_GAME_EVENT.COMMON_RESOURCE_PRELOAD_COMPLETE_ALL);
+        Manager.EventMgr.RegisterEventReceiver(Manager.FightSceneMgr, E_GAME_EVENT.FIGHT_ACTOR_DEAD);
         if (GlobalValue.ReportType == GameEnum.ReportCalulate.RealTime)
         {
             UpdatorManager.GetInstance().AddUpdator(FightVideoPlayManager.GetInstance());

@@ -1526,7 +1526,7 @@ public class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpdator
         GameEvent e = new GameEvent();
         e.SetEventType(20112);
         e.AddParamData(m_isBlackPause);
-        m_fightManager.EventMgr.SendEvent(20112, e);
+        m_fightManager.EventMgr.SendEvent(E_GAME_EVENT.LORD_FORMATION_PAUSE, e);
     }
     public void OnEvent(GameEvent e)
     {

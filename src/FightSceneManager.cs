@@ -503,7 +503,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			if (this.m_gold != value)
 			{
 				this.m_gold = value;
-				this._fightManager.EventMgr.SendEvent(20020);
+				this._fightManager.EventMgr.SendEvent(E_GAME_EVENT.FIGHT_GOLD_CHANGE);
 			}
 		}
 	}
@@ -522,7 +522,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			if (this.m_treasure != value)
 			{
 				this.m_treasure = value;
-				this._fightManager.EventMgr.SendEvent(20021);
+				this._fightManager.EventMgr.SendEvent(E_GAME_EVENT.FIGHT_TREASURE_CHANGE);
 			}
 		}
 	}
@@ -639,12 +639,12 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		{
 			GlobalValue.GameMode = GameEnum.GameType.Normal;
 			GameDataManager.GetInstance().Initialize();
-			this._fightManager.EventMgr.RegisterEventReceiver(this, 20014);
-			this._fightManager.EventMgr.RegisterEventReceiver(this, 20015);
-			this._fightManager.EventMgr.RegisterEventReceiver(this, 20016);
-			this._fightManager.EventMgr.RegisterEventReceiver(this, 20018);
-			this._fightManager.EventMgr.RegisterEventReceiver(this, 990003);
-			this._fightManager.EventMgr.RegisterEventReceiver(this, 20026);
+			this._fightManager.EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_HERO_SKILL_BLACK_START);
+			this._fightManager.EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_HERO_SKILL_BLACK_END);
+			this._fightManager.EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ANIMAL_DEAD);
+			this._fightManager.EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_MONSTER_DEAD);
+			this._fightManager.EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.COMMON_RESOURCE_PRELOAD_COMPLETE_ALL);
+			this._fightManager.EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.FIGHT_ACTOR_DEAD);
 			// Both this object and the replay manager are ticked by UpdatorManager. UpdateByTime
 			// is therefore driven from outside, not from Unity's Update.
 			UpdatorManager.GetInstance().AddUpdator(FightVideoPlayManager.GetInstance());
@@ -1533,7 +1533,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		if (this.m_isWaitingInterlude)
 		{
 			this.RecoveryAttackerHPAnger();
-			this._fightManager.EventMgr.SendEvent(20025, new GameEvent());
+			this._fightManager.EventMgr.SendEvent(E_GAME_EVENT.FIGHT_INTERLUDING, new GameEvent());
 			foreach (ActorBase current in this.m_attacker.GetActorList())
 			{
 				if (!current.IsDead())
@@ -1626,7 +1626,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 				this.SetFightResultInfo(fightResultInfo);
 				GameEvent gameEvent = new GameEvent();
 				gameEvent.AddParamData(this.m_fr);
-				this._fightManager.EventMgr.SendEvent(20009, gameEvent);
+				this._fightManager.EventMgr.SendEvent(E_GAME_EVENT.FIGHT_END, gameEvent);
 				if (this.m_fr == FightSceneManager.FightResult.Win)
 				{
 					this.ActorListWin(this.m_attacker.GetActorList());
@@ -1687,7 +1687,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			this.ClearAttacker(true);
 			GameEvent gameEvent2 = new GameEvent();
 			gameEvent2.AddParamData(this.GetSideInfo(true).GetIsAuto());
-			this._fightManager.EventMgr.SendEvent(20024, gameEvent2);
+			this._fightManager.EventMgr.SendEvent(E_GAME_EVENT.FIGHT_WAITING_INTERLUDE, gameEvent2);
 			this.m_isUpdateActor = false;
 			base.StartCoroutine(this.InterludeWait());
 		}
@@ -2128,14 +2128,14 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 	{
 		GameEvent gameEvent = new GameEvent();
 		gameEvent.AddParamData(this.GetSideInfo(true).GetHeroCount());
-		this._fightManager.EventMgr.SendEvent(20008, gameEvent);
+		this._fightManager.EventMgr.SendEvent(E_GAME_EVENT.FIGHT_START, gameEvent);
 	}
 
 	private void SendBlackChangeEvent()
 	{
 		GameEvent gameEvent = new GameEvent();
 		gameEvent.AddParamData(this.m_usingBigSkillCount);
-		this._fightManager.EventMgr.SendEvent(20017, gameEvent);
+		this._fightManager.EventMgr.SendEvent(E_GAME_EVENT.FIGHT_BLACK_CHANGE, gameEvent);
 	}
 
 	public void OnEvent(GameEvent e)
@@ -2143,19 +2143,19 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		int eventType = e.GetEventType();
 		switch (eventType)
 		{
-		case 20006:
+		case E_GAME_EVENT.FIGHT_ACTOR_HURT:
 			this.ActorHurt(e);
 			break;
-		case 20014:
+		case E_GAME_EVENT.FIGHT_HERO_SKILL_BLACK_START:
 			this.HeroBigSkillStart(e);
 			break;
-		case 20015:
+		case E_GAME_EVENT.FIGHT_HERO_SKILL_BLACK_END:
 			this.HeroBigSkillEnd(e);
 			break;
-		case 20018:
+		case E_GAME_EVENT.FIGHT_MONSTER_DEAD:
 			this.MonsterDead(e);
 			break;
-		case 20026:
+		case E_GAME_EVENT.FIGHT_ACTOR_DEAD:
 		{
 			ActorBase actorBase = e.GetParamData()[0] as ActorBase;
 			if (actorBase.IsAttacker() && actorBase.IsActorType(ActorType.Hero))

@@ -120,7 +120,7 @@ public class GameResource
                 ChangeState(State.Loading);
                 if (sendBeginEvent)
                 {
-                    FightManager.GetInstance().EventMgr.SendEvent(990001);
+                    FightManager.GetInstance().EventMgr.SendEvent(E_GAME_EVENT.COMMON_RESOURCE_PRELOAD_BEGIN);
                 }
                 GetTransformDownload(delegate (Transform transform)
                 {
@@ -130,7 +130,7 @@ public class GameResource
                         ChangeState(State.LoadComplete);
                         if (sendCompleteEvent)
                         {
-                            FightManager.GetInstance().EventMgr.PostEvent(990002);
+                            FightManager.GetInstance().EventMgr.PostEvent(E_GAME_EVENT.COMMON_RESOURCE_PRELOAD_COMPLETE);
                         }
                     }
                     else

@@ -26,14 +26,14 @@ public class LauncherScene : MonoBehaviour, iScene, IEventReceiver {
     public void RegisterEvent(){
         // Events 90000 to 90007 drive the launcher text; the same list must be unregistered in
         // OnDestroy.
-        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, 90000);
-        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, 90001);
-        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, 90002);
-        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, 90003);
-        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, 90004);
-        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, 90005);
-        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, 90006);
-        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, 90007);
+        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.LAUNCH_EXTRACT_RESOURCE);
+        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.LAUNCH_EXTRACT_PROGRESS);
+        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.LAUNCH_EXTRACT_FINISH);
+        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.CHECK_UPDATE_VERSION);
+        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.UPDATE_GAME_RESOURCE);
+        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.UPDATE_GAME_RESOURCE_PROGRESS);
+        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.UPDATE_GAME_RESOURCE_FINISH);
+        FightManager.GetInstance().EventMgr.RegisterEventReceiver(this, E_GAME_EVENT.LOAD_GAME_BASE_MODULE);
     }
 
     public void LoadAssets()
@@ -85,13 +85,13 @@ public class LauncherScene : MonoBehaviour, iScene, IEventReceiver {
     }
 
 	public void OnDestroy () {
-        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, 90000);
-        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, 90001);
-        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, 90002);
-        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, 90003);
-        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, 90004);
-        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, 90005);
-        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, 90006);
-        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, 90007);
+        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.LAUNCH_EXTRACT_RESOURCE);
+        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.LAUNCH_EXTRACT_PROGRESS);
+        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.LAUNCH_EXTRACT_FINISH);
+        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.CHECK_UPDATE_VERSION);
+        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.UPDATE_GAME_RESOURCE);
+        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.UPDATE_GAME_RESOURCE_PROGRESS);
+        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.UPDATE_GAME_RESOURCE_FINISH);
+        FightManager.GetInstance().EventMgr.UnRegisterEventReceiver(this, E_GAME_EVENT.LOAD_GAME_BASE_MODULE);
     }
 }

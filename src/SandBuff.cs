@@ -28,6 +28,6 @@ public class SandBuff : BuffBase
     {
         GameEvent ge = new GameEvent();
         ge.AddParamData(base.GetTargetActor());
-        FightManager.GetInstance(this).EventMgr.SendEvent(20007, ge);
+        FightManager.GetInstance(this).EventMgr.SendEvent(E_GAME_EVENT.FIGHT_ACTOR_BE_CONTROLED, ge);
     }
 }

@@ -316,7 +316,7 @@ public class SocketManager {
 
             } else {
                 UnityEngine.Debug.LogError(" _readfromsocket failed 544 error" + err);
-                EventManager.GetInstance().PostEvent(30001);
+                EventManager.GetInstance().PostEvent(E_GAME_EVENT.SOCKET_ERROR_RE_MAINSCENE);
 				return -1;
             }
         } else if (mReadBufDataReadAvailableSize < mReadBufExpectedDataSize) {
@@ -344,7 +344,7 @@ public class SocketManager {
                 }
             } else {
                 UnityEngine.Debug.LogError(" _readfromsocket failed 589 error " + err);
-                EventManager.GetInstance().PostEvent(30001);
+                EventManager.GetInstance().PostEvent(E_GAME_EVENT.SOCKET_ERROR_RE_MAINSCENE);
                 return -1;
             }
         }

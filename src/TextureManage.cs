@@ -86,7 +86,7 @@ public class TextureManage : CSingletonMonoBehaviour<TextureManage>
                 float t1 = Time.realtimeSinceStartup;
                 SetSpriteToAtlasJson(spriteToAtlas);
 
-                EventManager.GetInstance().SendEvent(991003);
+                EventManager.GetInstance().SendEvent(E_GAME_EVENT.TEXTURE_PRELOAD_ALL);
 
             });
         }
@@ -106,7 +106,7 @@ public class TextureManage : CSingletonMonoBehaviour<TextureManage>
                 float t1 = Time.realtimeSinceStartup;
                 SetSpriteToAtlas(spriteToAtlas);
 
-                EventManager.GetInstance().SendEvent(991003);
+                EventManager.GetInstance().SendEvent(E_GAME_EVENT.TEXTURE_PRELOAD_ALL);
 
             });
         }

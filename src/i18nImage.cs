@@ -29,7 +29,7 @@ public class i18nImage : MonoBehaviour, IEventReceiver
         // registration and removal pair up.
         if (Singleton<LanguageMgr>.Instance.IsAutoChange())
         {
-            EventManager.GetInstance().RegisterEventReceiver(this, 10001);
+            EventManager.GetInstance().RegisterEventReceiver(this, GameEventKeys.OnLanguageChanged);
         }
         // Forced because the language may have changed while the component was disabled.
         Change(true);
@@ -39,7 +39,7 @@ public class i18nImage : MonoBehaviour, IEventReceiver
     {
         if (Singleton<LanguageMgr>.Instance.IsAutoChange())
         {
-            EventManager.GetInstance().UnRegisterEventReceiver(this, 10001);
+            EventManager.GetInstance().UnRegisterEventReceiver(this, GameEventKeys.OnLanguageChanged);
         }
     }
 
@@ -79,7 +79,7 @@ public class i18nImage : MonoBehaviour, IEventReceiver
     {
         switch (e.GetEventType())
         {
-            case 10001:
+            case GameEventKeys.OnLanguageChanged:
                 Change();
                 break;
         }
