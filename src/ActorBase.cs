@@ -335,7 +335,7 @@ public abstract class ActorBase : InstanceObject, IComparable
             info.PlayerID = ServerID;
             info.PlayerTempleID = (uint)GetConfigData().GetID();
             info.PlayerHP = (uint)GetActorProperty().MaxHP;
-            info.PlayerSummoned = IsActorType(ActorType.Summon) == true ? (uint)1 : (uint)0;
+            info.PlayerSummoned = IsActorType(ActorType.Summon) == true ? 1u : 0u;
             if (isAttacker)
             {
                 Manager.FightDataSerilizer.AddAttackerInfo(info);

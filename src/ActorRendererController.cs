@@ -687,7 +687,7 @@ public class ActorRendererController
                 // Reseeds Unity's global random generator from an incrementing seed, so the delay
                 // depends on how many times it has been reseeded; this also changes later Random
                 // calls elsewhere.
-                UnityEngine.Random.InitState((int)(LordCalculater.RandomSeed++));
+                UnityEngine.Random.InitState(LordCalculater.RandomSeed++);
                 m_moveTweener.OnStart(() =>
                 {
                     ChangeStateImmediately(ActionState.Move);
@@ -1092,7 +1092,7 @@ public class ActorRendererController
                 moveStartInfo.Start_z = endValue.z;
                 moveStartInfo.MoveType = isBeatBack ? 2 : 1;
                 // 0 is recorded when there is no nearest enemy.
-                moveStartInfo.TarPlayerUID = (uint)(m_actor.GetNeareastEnemy() != null ? m_actor.GetNeareastEnemy().ServerID : 0);
+                moveStartInfo.TarPlayerUID = m_actor.GetNeareastEnemy() != null ? m_actor.GetNeareastEnemy().ServerID : 0;
 				
                 m_actor.Manager.FightDataSerilizer.StoreMoveSatrtInfo(m_actor.Manager.Handler.FrameCount, moveStartInfo);
             }

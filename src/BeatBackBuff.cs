@@ -18,10 +18,10 @@ public class BeatBackBuff : BuffBase
         : base(data, skillLevel, skillMaxLevel)
     {
         m_buffJudgeWay = m_buffData.FunctionParam1;
-        m_buffDistance = (float)m_buffData.FunctionParam6;
-        m_yOffect = (float)m_buffData.FunctionParam7;
+        m_buffDistance = m_buffData.FunctionParam6;
+        m_yOffect = m_buffData.FunctionParam7;
         // The table value is scaled down by calculateBase to get the travel time.
-        m_backTime = (float)m_buffData.FunctionParam8 * 1f / SkillCalculater.calculateBase;
+        m_backTime = m_buffData.FunctionParam8 * 1f / SkillCalculater.calculateBase;
     }
 
     protected override void StartAction()

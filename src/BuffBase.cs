@@ -92,7 +92,7 @@ public class BuffBase : InstanceObject, IComparer
             case BuffEnum.StackType.ResetTime:
                 // Stack times are stored as integers scaled by calculateBase and divided here to
                 // get seconds.
-                m_leftTime = m_buffData.Time / (float)SkillCalculater.calculateBase;
+                m_leftTime = m_buffData.Time / SkillCalculater.calculateBase;
                 break;
             case BuffEnum.StackType.StackBoth:
                 IncreaseCount(1);
@@ -161,7 +161,7 @@ public class BuffBase : InstanceObject, IComparer
     
     private float GetDataTime()
     {
-        return m_buffData.Time / (float)SkillCalculater.calculateBase;
+        return m_buffData.Time / SkillCalculater.calculateBase;
     }
     public virtual void IncreaseCount(int value)
     {
@@ -325,11 +325,11 @@ public class BuffBase : InstanceObject, IComparer
             // zero step throws.
             m_leftTime = SkillCalculater.GetLevelUpgrade(m_buffData.Time, m_buffData.TimeGrow[1],
                                 Mathf.FloorToInt(m_skillLevel / m_buffData.TimeGrow[0]))
-                                  / (float)SkillCalculater.calculateBase;
+                                  / SkillCalculater.calculateBase;
         }
         else
         {
-            m_leftTime = m_buffData.Time / (float)SkillCalculater.calculateBase;
+            m_leftTime = m_buffData.Time / SkillCalculater.calculateBase;
         }
             
         m_frequnceTime = 0;
@@ -454,7 +454,7 @@ public class BuffBase : InstanceObject, IComparer
     {
         // This uses BuffCalculateBaseNum as the divisor, while the other duration paths use
         // SkillCalculater.calculateBase.
-        m_leftTime = m_buffData.Time / (float)(BuffEnum.BuffCalculateBaseNum);
+        m_leftTime = m_buffData.Time / BuffEnum.BuffCalculateBaseNum;
         m_frequnceTime = 0;
     }
     
@@ -470,12 +470,12 @@ public class BuffBase : InstanceObject, IComparer
         {
             return SkillCalculater.GetLevelUpgrade(m_buffData.Frequnce, m_buffData.FrequnceGrow[1],
                                    Mathf.FloorToInt(m_skillLevel / m_buffData.FrequnceGrow[0]))
-                                   / (float)SkillCalculater.calculateBase;
+                                   / SkillCalculater.calculateBase;
         }
         else
         {
 
-            return m_buffData.Frequnce / (float)SkillCalculater.calculateBase;
+            return m_buffData.Frequnce / SkillCalculater.calculateBase;
         }
        
     }

@@ -33,23 +33,23 @@ public class ChangeHPOrMPBuff : BuffBase
     {
         m_isHP = isHP;
         m_isRandom = (m_buffData.FunctionParam1 == 1);
-        m_changeBlood = (float)m_buffData.FunctionParam6;
-        m_changeBloodAdd = (float)m_buffData.UpgradeParam6;
-        m_targetLoseBloodPercent = (float)m_buffData.FunctionParam7;
-        m_targetLoseBloodPercentAdd = (float)m_buffData.UpgradeParam7;
-        m_targetCurrentBloodPercent = (float)m_buffData.FunctionParam8;
-        m_targetCurrentBloodPercentAdd = (float)m_buffData.UpgradeParam8;
-        m_changeBloodPercent = (float)m_buffData.FunctionParam9;
-        m_changeBloodPercentAdd = (float)m_buffData.UpgradeParam9;
-        m_atkChange = (float) m_buffData.FunctionParam10;
-        m_atkChangeAdd = (float) m_buffData.UpgradeParam10;
+        m_changeBlood = m_buffData.FunctionParam6;
+        m_changeBloodAdd = m_buffData.UpgradeParam6;
+        m_targetLoseBloodPercent = m_buffData.FunctionParam7;
+        m_targetLoseBloodPercentAdd = m_buffData.UpgradeParam7;
+        m_targetCurrentBloodPercent = m_buffData.FunctionParam8;
+        m_targetCurrentBloodPercentAdd = m_buffData.UpgradeParam8;
+        m_changeBloodPercent = m_buffData.FunctionParam9;
+        m_changeBloodPercentAdd = m_buffData.UpgradeParam9;
+        m_atkChange = m_buffData.FunctionParam10;
+        m_atkChangeAdd = m_buffData.UpgradeParam10;
     }
 
     protected override void TakeEffect()
     {
         // Every term is multiplied by the stack count, so three stacks apply three times the
         // change.
-        float value = (float)m_count * SkillCalculater.GetLevelUpgrade(m_changeBlood, m_changeBloodAdd, m_skillLevel);
+        float value = m_count * SkillCalculater.GetLevelUpgrade(m_changeBlood, m_changeBloodAdd, m_skillLevel);
         float num2 = 0f;
         float num3 = 0f;
         int num4 = 0;
@@ -57,17 +57,17 @@ public class ChangeHPOrMPBuff : BuffBase
         {
             // Lost-health, current-health and max-health percents are divided by
             // otherCalculateBase before the level upgrade is applied.
-            num2 = (float)m_count * (SkillCalculater.GetLevelUpgrade(m_targetLoseBloodPercent / SkillCalculater.otherCalculateBase, m_targetLoseBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)(m_targetActor.GetActorProperty().MaxHP - m_targetActor.GetActorProperty().GetCurrentHP()));
-            num3 = (float)m_count * (SkillCalculater.GetLevelUpgrade(m_targetCurrentBloodPercent / (float)SkillCalculater.otherCalculateBase, m_targetCurrentBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetCurrentHP());
+            num2 = m_count * (SkillCalculater.GetLevelUpgrade(m_targetLoseBloodPercent / SkillCalculater.otherCalculateBase, m_targetLoseBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)(m_targetActor.GetActorProperty().MaxHP - m_targetActor.GetActorProperty().GetCurrentHP()));
+            num3 = m_count * (SkillCalculater.GetLevelUpgrade(m_targetCurrentBloodPercent / SkillCalculater.otherCalculateBase, m_targetCurrentBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetCurrentHP());
             // This term is cast to int before the count multiply, so fractions of max HP or MP are
             // cut off.
-            num4 = m_count * (int)(SkillCalculater.GetLevelUpgrade(m_changeBloodPercent / (float)SkillCalculater.otherCalculateBase, m_changeBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().MaxHP);
+            num4 = m_count * (int)(SkillCalculater.GetLevelUpgrade(m_changeBloodPercent / SkillCalculater.otherCalculateBase, m_changeBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().MaxHP);
         }
         else
         {
-            num2 = (float)m_count * (SkillCalculater.GetLevelUpgrade(m_targetLoseBloodPercent / (float)SkillCalculater.otherCalculateBase, m_targetLoseBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)(m_targetActor.GetActorProperty().GetMaxMP() - m_targetActor.GetActorProperty().GetCurrentMP()));
-            num3 = (float)m_count * (SkillCalculater.GetLevelUpgrade(m_targetCurrentBloodPercent / (float)SkillCalculater.otherCalculateBase, m_targetCurrentBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetCurrentMP());
-            num4 = m_count * (int)(SkillCalculater.GetLevelUpgrade(m_changeBloodPercent / (float)SkillCalculater.otherCalculateBase, m_changeBloodPercentAdd / (float)SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetMaxMP());
+            num2 = m_count * (SkillCalculater.GetLevelUpgrade(m_targetLoseBloodPercent / SkillCalculater.otherCalculateBase, m_targetLoseBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)(m_targetActor.GetActorProperty().GetMaxMP() - m_targetActor.GetActorProperty().GetCurrentMP()));
+            num3 = m_count * (SkillCalculater.GetLevelUpgrade(m_targetCurrentBloodPercent / SkillCalculater.otherCalculateBase, m_targetCurrentBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetCurrentMP());
+            num4 = m_count * (int)(SkillCalculater.GetLevelUpgrade(m_changeBloodPercent / SkillCalculater.otherCalculateBase, m_changeBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetMaxMP());
         }
 
         // The attack term uses the caster's ATK, not the target's.
@@ -90,7 +90,7 @@ public class ChangeHPOrMPBuff : BuffBase
             {
                 // Damage is negative, so Max against the negated cap limits the corrected
                 // damage; for example ATK 100 at level 10 gives a cap of 100 × 1.1 × 20 = 2200.
-                num = Mathf.Max(SkillCalculater.HurtValueRecorrect(num, m_targetActor.GetActorProperty()), -(m_castActor.GetActorProperty().ATK * (1f + 0.01f * (float)m_castActor.GetActorProperty().Level) * 20));
+                num = Mathf.Max(SkillCalculater.HurtValueRecorrect(num, m_targetActor.GetActorProperty()), -(m_castActor.GetActorProperty().ATK * (1f + 0.01f * m_castActor.GetActorProperty().Level) * 20));
             }
 
             // A zero change applies nothing and writes no report entry.

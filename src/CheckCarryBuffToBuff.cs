@@ -43,7 +43,7 @@ public class CheckCarryBuffToBuff : BuffBase
     {
         // Picks actors around the target by check type, counting the target itself according to
         // m_besidesMe.
-        List<ActorBase> selectActors = FightTargetSelector.GetSelectActors(m_targetActor, (int)m_checkType, 2, (int)m_besidesMe, (SkillData)null);
+        List<ActorBase> selectActors = FightTargetSelector.GetSelectActors(m_targetActor, (int)m_checkType, 2, (int)m_besidesMe, null);
         bool flag = true;
         // All selected actors must pass. The group check takes priority over the id check, and
         // with both at 0 every actor passes.

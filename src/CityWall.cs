@@ -260,7 +260,7 @@ public class CityWall : MonoBehaviour, IEventReceiver
             ChangeHPReal(ChangeValue * .5f);
             for (int i = 0; i < list.Count; i++)
             {
-                (list[i] as CityTrap).ChangeHpReal((ChangeValue * .5f / (float)list.Count));
+                (list[i] as CityTrap).ChangeHpReal((ChangeValue * .5f / list.Count));
 
             }
         }

@@ -22,8 +22,8 @@ public class CloneBuff : BuffBase
     {
         m_cloneCount = data.FunctionParam1;
         m_appearEffect = data.FunctionParam2;
-        m_maxHP = (float)data.FunctionParam7;
-        m_liveTime = (float)data.FunctionParam8;
+        m_maxHP = data.FunctionParam7;
+        m_liveTime = data.FunctionParam8;
     }
 
     protected override void TakeEffect()

@@ -1279,7 +1279,7 @@ public class FightLordSceneManager : MonoBehaviour, IEventReceiver, IUpdator
                 // 90 steps of 0.177 shrink the view from 46 to about 30.07 over roughly 3 seconds.
                 // The completion callback then snaps it to exactly 30.
                 camera.fieldOfView -= 0.177f;
-            }, (int)90, UPDATE_TIME, () =>
+            }, 90, UPDATE_TIME, () =>
             {
                 if (CallBack != null)
                 {

@@ -1453,7 +1453,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			}
 			// Win and loss are checked only every 31 updates. The attacker side is checked first,
 			// so if both sides are wiped in the same window the result is a loss.
-			if ((float)this.m_updateCount > 30f)
+			if (this.m_updateCount > 30f)
 			{
 				this.m_updateCount = 0;
 				int liveCount = this.GetSideInfo(true).GetLiveCount();
@@ -2291,7 +2291,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 				}
 			}
 		}
-		return a / (float)this.GetAll().Count;
+		return a / this.GetAll().Count;
 	}
 
 	public Vector3 GetAttackerCenter()
@@ -2302,7 +2302,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			a += current.GetPosition();
 		}
 		// The point is raised 3 units on z past the average attacker position.
-		return a / (float)this.GetAttackerList().Count + new Vector3(0f, 0f, 3f);
+		return a / this.GetAttackerList().Count + new Vector3(0f, 0f, 3f);
 	}
 
 	public bool isAllInSight()
@@ -2314,7 +2314,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			if (transform.gameObject.activeSelf)
 			{
 				Vector3 vector = UnityEngine.Camera.main.WorldToScreenPoint(transform.position);
-				if (vector.x > (float)Screen.width - num || vector.x < num || vector.y > (float)Screen.height - num2 || vector.y < num2)
+				if (vector.x > Screen.width - num || vector.x < num || vector.y > Screen.height - num2 || vector.y < num2)
 				{
 					return false;
 				}
@@ -2332,7 +2332,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			if (transform.gameObject.activeSelf)
 			{
 				Vector3 vector = UnityEngine.Camera.main.WorldToScreenPoint(transform.position);
-				if ((vector.x > (float)Screen.width - num && vector.x < (float)Screen.width) || (vector.x > 0f && vector.x < num) || (vector.y > 0f && vector.y < num2) || (vector.y > (float)Screen.height - num2 && vector.y < (float)Screen.height))
+				if ((vector.x > Screen.width - num && vector.x < Screen.width) || (vector.x > 0f && vector.x < num) || (vector.y > 0f && vector.y < num2) || (vector.y > Screen.height - num2 && vector.y < Screen.height))
 				{
 					return true;
 				}

@@ -357,8 +357,8 @@ public class FightVideoPlayManager : IUpdator
                     // HP by 120.
                     FightHUDText.Type hudType = (result.HpChange <= 0) ? (result.IsCrit ? FightHUDText.Type.CritHurt : FightHUDText.Type.NormalHurt) :
                         (result.IsCrit ? FightHUDText.Type.CritHeal : FightHUDText.Type.NormalHeal);
-                    attackedActor.AddHUDText(Mathf.Abs((int)result.HpChange), hudType);
-                    attackedActor.ChangeHP((int)result.HpChange);
+                    attackedActor.AddHUDText(Mathf.Abs(result.HpChange), hudType);
+                    attackedActor.ChangeHP(result.HpChange);
 
                     // One coroutine runs per hit entry, and it queues the skill's hit effects into
                     // m_effectDelay.
@@ -572,7 +572,7 @@ public class FightVideoPlayManager : IUpdator
                     isChange = true;
                     Vector3 temp = castActor.GetRotation();
                     rotation = new Vector3(temp.x,
-                    temp.y + ((float)data.HitEffectRotateValue[i]), temp.z);
+                    temp.y + data.HitEffectRotateValue[i], temp.z);
                 }
                 else if (data.HitEffectRotateType[i] == 2)
                 {
@@ -581,7 +581,7 @@ public class FightVideoPlayManager : IUpdator
                     // The offset is scaled by 0.95 to 1.05, so an offset of 20 adds 19 to 21
                     // degrees.
                     rotation = new Vector3(temp.x,
-                    temp.y + ((float)data.HitEffectRotateValue[i]) * UnityEngine.Random.Range(0.95f, 1.05f), temp.z);
+                    temp.y + data.HitEffectRotateValue[i] * UnityEngine.Random.Range(0.95f, 1.05f), temp.z);
                 }
                 else if (data.HitEffectRotateType[i] == 3)
                 {
@@ -593,7 +593,7 @@ public class FightVideoPlayManager : IUpdator
                     float y = Vector3.Cross((castActor.GetPosition() - playActor.GetPosition()).normalized, castActor.GetTransform().forward).y >= 0 ? 1 : -1;
                     y *= Vector3.Angle((playActor.GetPosition() - castActor.GetPosition()).normalized, castActor.GetTransform().forward);
                     Vector3 temp = castActor.GetRotation();
-                    rotation = new Vector3(x, y + temp.y + ((float)data.HitEffectRotateValue[i]), 0);
+                    rotation = new Vector3(x, y + temp.y + data.HitEffectRotateValue[i], 0);
                 }
 
                 EffectDelay e = new EffectDelay();

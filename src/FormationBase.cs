@@ -657,7 +657,7 @@ public class FormationBase : InstanceObject, IEventReceiver
                 // rounded up. Example: perArmHp 10, bonus 60, 3 groups of 10 soldiers gives 60 /
                 // 30 = 2, so 12.
                 float pc = Mathf.CeilToInt(m_armsData[i].perArmHp + m_buffHpIncrease / (m_armsData.Count * m_armsData[i].ArmyCount));
-                float atkdeftemp = (float)m_armsData[i].ArmyRemain * (float)pc;
+                float atkdeftemp = m_armsData[i].ArmyRemain * (float)pc;
                 // Damage is taken by the troop groups in list order. A group is wiped out when the
                 // damage left covers all of its remaining health; otherwise it only loses part of
                 // its soldiers.
@@ -679,10 +679,10 @@ public class FormationBase : InstanceObject, IEventReceiver
                         // Soldiers lost is the damage divided by health per soldier, rounded up.
                         // Example: 25 damage at 12 each costs 3 soldiers and 6 morale, and 10
                         // remaining becomes floor(10 - 2.08) = 7.
-                        Manager.LordFightSceneMgr.GetSideInfo(GetIsAttacker()).ChangeMoral(-Mathf.Max(Mathf.CeilToInt((float)(changeInt) / pc), 0)*2);
+                        Manager.LordFightSceneMgr.GetSideInfo(GetIsAttacker()).ChangeMoral(-Mathf.Max(Mathf.CeilToInt(changeInt / pc), 0)*2);
                     }
-                    Manager.LordFightSceneMgr.GetSideInfo(m_isAttacker).ChangePawnsNum(-Mathf.Max(Mathf.CeilToInt((float)(changeInt) / pc), 0));
-                    m_armsData[i].ArmyRemain = Mathf.FloorToInt(Mathf.Max(m_armsData[i].ArmyRemain - (float)(changeInt) / pc,0));
+                    Manager.LordFightSceneMgr.GetSideInfo(m_isAttacker).ChangePawnsNum(-Mathf.Max(Mathf.CeilToInt(changeInt / pc), 0));
+                    m_armsData[i].ArmyRemain = Mathf.FloorToInt(Mathf.Max(m_armsData[i].ArmyRemain - changeInt / pc,0));
                 }
                 // The group's full health is subtracted even after a partial loss, so the damage
                 // left drops to zero or below and the loop stops at the first group that was not

@@ -1151,7 +1151,7 @@ public class FormationController : MonoBehaviour {
         for (int i = 0; i < Pawns.Count; i++) {
             // Gives alternating signs to spread pawns around a circle. Adds to m_degreeDic, so
             // calling it twice throws on duplicate keys.
-            m_degreeDic.Add(Pawns[i], (i % 2 > 0 ? -1 : 1) * (int)(360 * (Pawns.Count / 4) / (i + 1)));
+            m_degreeDic.Add(Pawns[i], (i % 2 > 0 ? -1 : 1) * (360 * (Pawns.Count / 4) / (i + 1)));
         }
 
     }

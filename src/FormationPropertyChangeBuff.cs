@@ -138,7 +138,7 @@ public class FormationPropertyChangeBuff :FormationBuffBase
         {
             // The second slot's fixed and percent values come from params 7 and 8, the first's
             // from params 9 and 10; params 2 and 4 are the int fixed add.
-            changeProperty = new FormationPropertyChangeBuff.ChangePerporty(m_target, GetLevel(), m_buffData.FunctionParam1, m_buffData.FunctionParam2, (float)m_buffData.FunctionParam7, (float)m_buffData.FunctionParam8, m_buffData.UpgradeParam1, m_buffData.UpgradeParam2);
+            changeProperty = new FormationPropertyChangeBuff.ChangePerporty(m_target, GetLevel(), m_buffData.FunctionParam1, m_buffData.FunctionParam2, m_buffData.FunctionParam7, m_buffData.FunctionParam8, m_buffData.UpgradeParam1, m_buffData.UpgradeParam2);
             m_changeList.Add(changeProperty);
         }
         if (m_buffData.FunctionParam3 != 0)

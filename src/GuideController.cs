@@ -135,10 +135,10 @@ public class GuideController : SkillController
     private float GetGuideFront()
     {
         // Config values are stored in units of calculateBase and divided down to seconds.
-        return m_skill.GetSkillData().GuideFront / (float)SkillCalculater.calculateBase;
+        return m_skill.GetSkillData().GuideFront / SkillCalculater.calculateBase;
     }
     private float GetGuideInterval()
     {
-        return m_skill.GetSkillData().GuideInterval / (float)SkillCalculater.calculateBase;
+        return m_skill.GetSkillData().GuideInterval / SkillCalculater.calculateBase;
     }
 }

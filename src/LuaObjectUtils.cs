@@ -2839,7 +2839,7 @@ public class LuaObjectUtils : Singleton<LuaObjectUtils>
 
             // Duration in seconds. Example: 300 frames at 30 fps gives 10. The value is only
             // meaningful once the player has prepared and knows its frame count and rate.
-            return  (double)frameCount / Convert.ToDouble(cpt.frameRate);
+            return frameCount / Convert.ToDouble(cpt.frameRate);
         }
 
         return 0.0;

@@ -182,7 +182,7 @@ public class LuaSceneObjectFind : Singleton<LuaObjectUtils>
         GameObject go = GetSceneObject(scene, objName);
         if (go != null)
         {
-            (go as GameObject).SetActive(active);
+            go.SetActive(active);
         }
     }
     public static void SetSibling(string scene, string objName, bool last)

@@ -52,6 +52,6 @@ public class MersenneTwister : InstanceObject
     {
         long low = System.Math.Min(a, b);
         ulong range = (ulong)(System.Math.Max(a, b) - low + 1);
-        return (int)(low + (long)(((ulong)NextUInt() * range) >> 32));
+        return (int)(low + (long)((NextUInt() * range) >> 32));
     }
 }

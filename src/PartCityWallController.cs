@@ -305,7 +305,7 @@ public class PartCityWallController : FormationController
             // troop loop left or from a refill.
             if (formation.IsHeroUnit && formation.GetController().GetHero() != null)
             {
-                targetPawn = formation.GetController().GetHero() as PawnBase;
+                targetPawn = formation.GetController().GetHero();
             }
             else
             {

@@ -529,7 +529,7 @@ public class PawnSkillBase
 					toVector = endPoint - center;
 					// Divides by points.Length rather than Length-1, so the slerp stops short of
 					// endPoint.
-					slerp = Vector3.Slerp(fromVector, toVector, (float)index / (float)points.Length);
+					slerp = Vector3.Slerp(fromVector, toVector, index / (float)points.Length);
 					slerp += center;
 					points[index] = slerp;
 				}
@@ -571,7 +571,7 @@ public class PawnSkillBase
 					center -= new Vector3(0f, Vector3.Distance(startPoint, endPoint) / 2 / Mathf.Tan(Mathf.PI / 8), 0f);
 					fromVector = startPoint - center;
 					toVector = endPoint - center;
-					slerp = Vector3.Slerp(fromVector, toVector, (float)index / (float)points.Length);
+					slerp = Vector3.Slerp(fromVector, toVector, index / (float)points.Length);
 					slerp += center;
 					points[index] = slerp;
 				}
@@ -614,7 +614,7 @@ public class PawnSkillBase
 		
 		for (int i = 0; i < keysArray.Length; i++)
 		{
-			var t = (float)(i + 1) / (float)keysArray.Length * totalTime;
+			var t = (i + 1) / (float)keysArray.Length * totalTime;
 			var y = 0f;
 			if (i <= (float)(keysArray.Length / 2f))
 			{

@@ -88,20 +88,20 @@ public class PropertyBuff : BuffBase
                     float hp = m_actor.GetActorProperty().GetCurrentHP();
                     // new = base * (1 + pct)^count + count * flat. With base 100, pct 0.1, flat 5
                     // and 2 stacks: 100 * 1.21 + 10 = 131.
-                    float changehp = m_oldHp * (Mathf.Pow(1 + SkillCalculater.GetLevelUpgrade(m_addPercent, m_addPercentAdd, m_skillLevel), (float)m_count)) + m_count * SkillCalculater.GetLevelUpgrade(m_ChangeValue, m_ChangeVlueAdd, m_skillLevel);
+                    float changehp = m_oldHp * (Mathf.Pow(1 + SkillCalculater.GetLevelUpgrade(m_addPercent, m_addPercentAdd, m_skillLevel), m_count)) + m_count * SkillCalculater.GetLevelUpgrade(m_ChangeValue, m_ChangeVlueAdd, m_skillLevel);
                     m_actor.GetActorProperty().SetCurrentHP(changehp);
                     SentEvent(m_propertyType, changehp - hp);
                     break;
                 case Property.AttributeType.CurrentMP:
                     float mp = m_actor.GetActorProperty().GetCurrentMP();
-                    float changemp = m_oldMp * (Mathf.Pow(1 + SkillCalculater.GetLevelUpgrade(m_addPercent, m_addPercentAdd, m_skillLevel), (float)m_count)) + m_count * SkillCalculater.GetLevelUpgrade(m_ChangeValue, m_ChangeVlueAdd, m_skillLevel);
+                    float changemp = m_oldMp * (Mathf.Pow(1 + SkillCalculater.GetLevelUpgrade(m_addPercent, m_addPercentAdd, m_skillLevel), m_count)) + m_count * SkillCalculater.GetLevelUpgrade(m_ChangeValue, m_ChangeVlueAdd, m_skillLevel);
                     m_actor.GetActorProperty().SetCurrentMP(changemp);
                     SentEvent(m_propertyType, changemp - mp);
                     break;
                 default:
                     float val = m_actor.GetActorProperty().GetAttributeVal(m_propertyType);
 
-                    var tempVal = m_oldValue * Mathf.Pow(1 + SkillCalculater.GetLevelUpgrade(m_addPercent, m_addPercentAdd, m_skillLevel), (float)m_count) + m_count * SkillCalculater.GetLevelUpgrade(m_ChangeValue, m_ChangeVlueAdd, m_skillLevel);
+                    var tempVal = m_oldValue * Mathf.Pow(1 + SkillCalculater.GetLevelUpgrade(m_addPercent, m_addPercentAdd, m_skillLevel), m_count) + m_count * SkillCalculater.GetLevelUpgrade(m_ChangeValue, m_ChangeVlueAdd, m_skillLevel);
                     // Like the HP and MP cases, the event carries the change this call made.
                     m_actor.GetActorProperty().SetAttributeVal(m_propertyType, tempVal);
                     SentEvent(m_propertyType, tempVal - val);

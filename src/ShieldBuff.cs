@@ -78,7 +78,7 @@ public class ShieldBuff : BuffBase
                 BufferedPlayerUID = this.m_targetActor.ServerID,
                 BufferID = m_buffData.GetID(),
                 BufferType = 4,
-                BufferValue = (int)m_absorbTotal
+                BufferValue = m_absorbTotal
             };
             Manager.FightDataSerilizer.AddSingleBuffResult(Manager.Handler.FrameCount, info);
         }

@@ -189,7 +189,7 @@ public abstract class SkillController
                         float loopTime = ar.GetLength("Skill1Loop");
 
                         //按下松开技能的时候结束
-                        if (!FightManager.GetInstance(m_skill).FightSceneMgr.IsPressSkill && m_useTime > m_skill.GetSkillData().SkillLoopTime / (float)SkillCalculater.calculateBase)
+                        if (!FightManager.GetInstance(m_skill).FightSceneMgr.IsPressSkill && m_useTime > m_skill.GetSkillData().SkillLoopTime / SkillCalculater.calculateBase)
                         {
                             if (m_skill.isPosSelecte())
                             {
@@ -209,7 +209,7 @@ public abstract class SkillController
                             m_effectContainer.ResetEffect(preTime);
                         }
                     }
-                    else if (m_useTime > m_skill.GetSkillData().SkillLoopTime / (float)SkillCalculater.calculateBase)
+                    else if (m_useTime > m_skill.GetSkillData().SkillLoopTime / SkillCalculater.calculateBase)
                     {
                         //自动释放的
                         // 选择结束
@@ -235,7 +235,7 @@ public abstract class SkillController
                         }
                     }
                 }
-                else if (m_useTime > m_skill.GetSkillData().SkillLoopTime / (float)SkillCalculater.calculateBase)//学习的要做快速播放
+                else if (m_useTime > m_skill.GetSkillData().SkillLoopTime / SkillCalculater.calculateBase)//学习的要做快速播放
                 {
                     // 选择结束
                     SelectEnd();

@@ -14,7 +14,7 @@ public partial class UIParticleScale : MonoBehaviour {
         float designWidth = 1136f;
         float designHeight = 640f;
         float designRatio = designWidth / designHeight;
-        float screenRatio = (float)Screen.width / (float)Screen.height;
+        float screenRatio = Screen.width / (float)Screen.height;
 
         // Shrinks only below 1136:640. Example: a 4:3 screen gives 1.333 / 1.775, about 0.75.
         if (screenRatio < designRatio)

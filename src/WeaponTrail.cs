@@ -259,7 +259,7 @@ public partial class WeaponTrail : MonoBehaviour
                                 // The creation times are spread between the fourth-last and the
                                 // last point. For example, with 10 curve samples, sample 5 gets
                                 // the time halfway between them.
-                                p.timeCreated = Mathf.Lerp(timeCreated1, timeCreated2, (float)j / (float)smoothTipPositionsList.Count);
+                                p.timeCreated = Mathf.Lerp(timeCreated1, timeCreated2, j / (float)smoothTipPositionsList.Count);
 
                                 _smoothedPoints[index] = p;
                             }
@@ -395,7 +395,7 @@ public partial class WeaponTrail : MonoBehaviour
 				
 				newColors[i * 2] = newColors[(i * 2) + 1] = wantedColor;
 				
-				float uvRatio = (float)i / (float)points.Count;
+				float uvRatio = i / (float)points.Count;
 				newUV[i * 2] = new Vector2(uvRatio, 0);
 				newUV[(i * 2) + 1] = new Vector2(uvRatio, 1);
 				

@@ -29,7 +29,7 @@ public class PathLine : MonoBehaviour
 		// 2,3.
 		for (int x = 0; x <= 1; x++)
 		{
-			float time = (float)x * 1f;
+			float time = x * 1f;
 			Vector3 vecIsMidPoint = Vector3.Lerp(fromV, toV, time);
 			Vector3 leftTop = new Vector3(vecIsMidPoint.x - width, vecIsMidPoint.y, vecIsMidPoint.z + height);
 			Vector3 rightTop = new Vector3(vecIsMidPoint.x + width, vecIsMidPoint.y, vecIsMidPoint.z - height);
@@ -39,10 +39,10 @@ public class PathLine : MonoBehaviour
 		}
 		this._uv = new Vector2[]
 		{
-			new Vector2((float)this.length, 0f),
-			new Vector2((float)this.length, 1f),
-			new Vector2(this._Count + (float)this.length, 0f),
-			new Vector2(this._Count + (float)this.length, 1f)
+			new Vector2(this.length, 0f),
+			new Vector2(this.length, 1f),
+			new Vector2(this._Count + this.length, 0f),
+			new Vector2(this._Count + this.length, 1f)
 		};
 		this._vetColors = new Color[this._vertices.Length];
 		for (int x=0; x < this._vertices.Length; x++)

@@ -24,7 +24,7 @@ namespace TalnoTia.Graphics
 			// in 0.5 s shows 60.
 			if (realtimeSinceStartup > this.lastInterval + this.updateInterval)
 			{
-				this.currFPS = (float)this.frames / (realtimeSinceStartup - this.lastInterval);
+				this.currFPS = this.frames / (realtimeSinceStartup - this.lastInterval);
 				this.frames = 0;
 				this.lastInterval = realtimeSinceStartup;
 			}
@@ -34,8 +34,8 @@ namespace TalnoTia.Graphics
 		{
 			GUILayout.Label("FPS:" + this.currFPS.ToString("f2"), this._labelStyle, new GUILayoutOption[]
 			{
-				GUILayout.Height((float)Screen.height * 0.2f),
-				GUILayout.Width((float)Screen.width * 0.45f)
+				GUILayout.Height(Screen.height * 0.2f),
+				GUILayout.Width(Screen.width * 0.45f)
 			});
 		}
 	}
