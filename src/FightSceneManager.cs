@@ -1600,8 +1600,7 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		this.m_fr = fr;
 		this.m_isFight = false;
 		bool flag = true;
-		FightSceneManager.FightResult fr2 = this.m_fr;
-		if (fr2 == FightSceneManager.FightResult.Win)
+		if (this.m_fr == FightSceneManager.FightResult.Win)
 		{
 			flag = this.m_fightController.IsRealEndWhenSmallFightWin();
 		}

@@ -49,8 +49,7 @@ public class PathLine : MonoBehaviour
 		{
 			this._vetColors[x] = this.GetColor(color);
 		}
-		MeshFilter mf = base.GetComponent<MeshFilter>();
-		MeshFilter f = mf;
+		MeshFilter f = base.GetComponent<MeshFilter>();
 		Mesh mesh = new Mesh();
 		mesh.name = "path_mesh";
 		mesh.hideFlags = HideFlags.HideAndDontSave;
