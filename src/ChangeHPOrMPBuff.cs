@@ -50,56 +50,56 @@ public class ChangeHPOrMPBuff : BuffBase
         // Every term is multiplied by the stack count, so three stacks apply three times the
         // change.
         float value = m_count * SkillCalculater.GetLevelUpgrade(m_changeBlood, m_changeBloodAdd, m_skillLevel);
-        float num2 = 0f;
-        float num3 = 0f;
-        int num4 = 0;
+        float lostPart = 0f;
+        float currentPart = 0f;
+        int maxPart = 0;
         if (m_isHP)
         {
             // Lost-health, current-health and max-health percents are divided by
             // otherCalculateBase before the level upgrade is applied.
-            num2 = m_count * (SkillCalculater.GetLevelUpgrade(m_targetLoseBloodPercent / SkillCalculater.otherCalculateBase, m_targetLoseBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)(m_targetActor.GetActorProperty().MaxHP - m_targetActor.GetActorProperty().GetCurrentHP()));
-            num3 = m_count * (SkillCalculater.GetLevelUpgrade(m_targetCurrentBloodPercent / SkillCalculater.otherCalculateBase, m_targetCurrentBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetCurrentHP());
+            lostPart = m_count * (SkillCalculater.GetLevelUpgrade(m_targetLoseBloodPercent / SkillCalculater.otherCalculateBase, m_targetLoseBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)(m_targetActor.GetActorProperty().MaxHP - m_targetActor.GetActorProperty().GetCurrentHP()));
+            currentPart = m_count * (SkillCalculater.GetLevelUpgrade(m_targetCurrentBloodPercent / SkillCalculater.otherCalculateBase, m_targetCurrentBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetCurrentHP());
             // This term is cast to int before the count multiply, so fractions of max HP or MP are
             // cut off.
-            num4 = m_count * (int)(SkillCalculater.GetLevelUpgrade(m_changeBloodPercent / SkillCalculater.otherCalculateBase, m_changeBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().MaxHP);
+            maxPart = m_count * (int)(SkillCalculater.GetLevelUpgrade(m_changeBloodPercent / SkillCalculater.otherCalculateBase, m_changeBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().MaxHP);
         }
         else
         {
-            num2 = m_count * (SkillCalculater.GetLevelUpgrade(m_targetLoseBloodPercent / SkillCalculater.otherCalculateBase, m_targetLoseBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)(m_targetActor.GetActorProperty().GetMaxMP() - m_targetActor.GetActorProperty().GetCurrentMP()));
-            num3 = m_count * (SkillCalculater.GetLevelUpgrade(m_targetCurrentBloodPercent / SkillCalculater.otherCalculateBase, m_targetCurrentBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetCurrentMP());
-            num4 = m_count * (int)(SkillCalculater.GetLevelUpgrade(m_changeBloodPercent / SkillCalculater.otherCalculateBase, m_changeBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetMaxMP());
+            lostPart = m_count * (SkillCalculater.GetLevelUpgrade(m_targetLoseBloodPercent / SkillCalculater.otherCalculateBase, m_targetLoseBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)(m_targetActor.GetActorProperty().GetMaxMP() - m_targetActor.GetActorProperty().GetCurrentMP()));
+            currentPart = m_count * (SkillCalculater.GetLevelUpgrade(m_targetCurrentBloodPercent / SkillCalculater.otherCalculateBase, m_targetCurrentBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetCurrentMP());
+            maxPart = m_count * (int)(SkillCalculater.GetLevelUpgrade(m_changeBloodPercent / SkillCalculater.otherCalculateBase, m_changeBloodPercentAdd / SkillCalculater.otherCalculateBase, m_skillLevel) * (float)m_targetActor.GetActorProperty().GetMaxMP());
         }
 
         // The attack term uses the caster's ATK, not the target's.
-        float num5 = m_count * (SkillCalculater.GetLevelUpgrade(m_atkChange, m_atkChangeAdd, m_skillLevel) * m_castActor.GetActorProperty().GetAttributeVal(Property.AttributeType.ATK));
-        float num = value + (num2 + num3 + num4) + num5;
+        float atkPart = m_count * (SkillCalculater.GetLevelUpgrade(m_atkChange, m_atkChangeAdd, m_skillLevel) * m_castActor.GetActorProperty().GetAttributeVal(Property.AttributeType.ATK));
+        float total = value + (lostPart + currentPart + maxPart) + atkPart;
         if (m_isRandom)
         {
             // With the random flag, the total is scaled by a factor picked between 0.95 and 1.05.
-            num *= SkillCalculater.GetTargetFloat(0.95f, 1.05f, m_castActor.GetActorProperty());
+            total *= SkillCalculater.GetTargetFloat(0.95f, 1.05f, m_castActor.GetActorProperty());
         }
         if (m_isHP)
         {
             // A positive total heals and a negative total damages; each goes through its own
             // correction.
-            if (num > 0.0)
+            if (total > 0.0)
             {
-                num = SkillCalculater.HealValueRecorrect(num, m_targetActor.GetActorProperty());
+                total = SkillCalculater.HealValueRecorrect(total, m_targetActor.GetActorProperty());
             }
             else
             {
                 // Damage is negative, so Max against the negated cap limits the corrected
                 // damage; for example ATK 100 at level 10 gives a cap of 100 × 1.1 × 20 = 2200.
-                num = Mathf.Max(SkillCalculater.HurtValueRecorrect(num, m_targetActor.GetActorProperty()), -(m_castActor.GetActorProperty().ATK * (1f + 0.01f * m_castActor.GetActorProperty().Level) * 20));
+                total = Mathf.Max(SkillCalculater.HurtValueRecorrect(total, m_targetActor.GetActorProperty()), -(m_castActor.GetActorProperty().ATK * (1f + 0.01f * m_castActor.GetActorProperty().Level) * 20));
             }
 
             // A zero change applies nothing and writes no report entry.
-            if (num == 0)
+            if (total == 0)
             {
                 return;
             }
 
-            m_targetActor.ChangeHP((int)num, m_castActor, ActorBase.GetBreakHurtPercent(),
+            m_targetActor.ChangeHP((int)total, m_castActor, ActorBase.GetBreakHurtPercent(),
                                     false, false, false, (SkillEnum.FloatTextType)m_buffData.DamageNumType);
 
             // Only in the OnCalculate report mode is the HP change recorded for the frame; MP
@@ -111,14 +111,14 @@ public class ChangeHPOrMPBuff : BuffBase
                 info.BufferID = m_buffData.ID;
                 info.BufferUID = ServerID;
                 info.BufferType = 0;
-                info.BufferValue = (int)num;
+                info.BufferValue = (int)total;
 
                 Manager.FightDataSerilizer.AddSingleBuffResult(Manager.Handler.FrameCount, info);
             }
         }
         else
         {
-            m_targetActor.ChangeMP((int)num, true);
+            m_targetActor.ChangeMP((int)total, true);
         }
     }
 

@@ -15,11 +15,11 @@ public partial class LineLaser : MonoBehaviour
 		{
 			if (this.m_traceTarget != null)
 			{
-				float num = Vector3.Distance(base.transform.position, this.m_traceTarget.GetController().GetActorRenderer().m_hurt.position);
-				num = Vector3.Distance(base.transform.position, base.transform.position + num * (base.transform.rotation * base.transform.forward));
+				float length = Vector3.Distance(base.transform.position, this.m_traceTarget.GetController().GetActorRenderer().m_hurt.position);
+				length = Vector3.Distance(base.transform.position, base.transform.position + length * (base.transform.rotation * base.transform.forward));
 				// Length runs along local Z, stretched 10 percent past the hurt point; 5 units
 				// becomes 5.5.
-				this.m_line.SetPosition(1, new Vector3(0f, 0f, num * 1.1f));
+				this.m_line.SetPosition(1, new Vector3(0f, 0f, length * 1.1f));
 			}
 			else
 			{
@@ -28,8 +28,8 @@ public partial class LineLaser : MonoBehaviour
 				LayerMask layerMask = 256;
 				if (Physics.Raycast(ray, out raycastHit, Mathf.Infinity, layerMask) && raycastHit.transform != transform)
 				{
-					float num2 = Vector3.Distance(base.transform.position, raycastHit.transform.GetComponent<ActorRendererBase>().m_hurt.position);
-					this.m_line.SetPosition(1, new Vector3(0f, 0f, num2));
+					float hitDistance = Vector3.Distance(base.transform.position, raycastHit.transform.GetComponent<ActorRendererBase>().m_hurt.position);
+					this.m_line.SetPosition(1, new Vector3(0f, 0f, hitDistance));
 				}
 			}
 		}

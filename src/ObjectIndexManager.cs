@@ -56,12 +56,12 @@ public class ObjectIndexManager : Singleton<ObjectIndexManager> {
 
     void AddNotUseIndex(int count)
     {
-        int num = m_indexCount + count;
-        for (int i = m_indexCount; i < num; i++)
+        int end = m_indexCount + count;
+        for (int i = m_indexCount; i < end; i++)
         {
             m_notUesIndex.Enqueue(i);
         }
-        m_indexCount = num;
+        m_indexCount = end;
         // For example, after the initial 6000 the threshold is 3000, and after one growth to 8000
         // it is 4000.
         m_needClearCount = m_indexCount / 2;
@@ -103,10 +103,10 @@ public class ObjectIndexManager : Singleton<ObjectIndexManager> {
     {
         // The queue is never empty here, since PushGameObject refills it first when the count is
         // zero.
-        int num = m_notUesIndex.Dequeue();
-        m_objects[num] = gameObject;
+        int index = m_notUesIndex.Dequeue();
+        m_objects[index] = gameObject;
 
-        return num;
+        return index;
     }
 
     void ReturnUsedIndex(int index)

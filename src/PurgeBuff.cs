@@ -125,14 +125,14 @@ public class PurgeBuff : BuffBase
                     break;
                 }
 
-                int num = SkillCalculater.GetRandomValue(m_castActor.GetActorProperty(), 0, m_targetActor.GetBuffContainer().GetBuffList().Count - 1);
+                int index = SkillCalculater.GetRandomValue(m_castActor.GetActorProperty(), 0, m_targetActor.GetBuffContainer().GetBuffList().Count - 1);
 
-                if (num > m_targetActor.GetBuffContainer().GetBuffList().Count - 1)
+                if (index > m_targetActor.GetBuffContainer().GetBuffList().Count - 1)
                 {
                     break;
                 }
 
-                BuffBase buff2 = m_targetActor.GetBuffContainer().GetBuffList()[num];
+                BuffBase buff2 = m_targetActor.GetBuffContainer().GetBuffList()[index];
                 if (buff2.GetBuffData().PurgeType == 0)
                 {
                     noPurgeCount++;
@@ -169,7 +169,7 @@ public class PurgeBuff : BuffBase
                     buff2.End();
                     // The picked buff is also taken out of the list here, which keeps the next
                     // random index within the list that remains.
-                    m_targetActor.GetBuffContainer().GetBuffList().RemoveAt(num);
+                    m_targetActor.GetBuffContainer().GetBuffList().RemoveAt(index);
                     dropCount++;
                 }
             }
@@ -184,8 +184,8 @@ public class PurgeBuff : BuffBase
                     break;
                 }
 
-                int num = SkillCalculater.GetRandomValue(m_castActor.GetActorProperty(), 0, m_targetActor.GetBuffContainer().GetBuffList().Count - 1);
-                BuffBase buff2 = m_targetActor.GetBuffContainer().GetBuffList()[num];
+                int index = SkillCalculater.GetRandomValue(m_castActor.GetActorProperty(), 0, m_targetActor.GetBuffContainer().GetBuffList().Count - 1);
+                BuffBase buff2 = m_targetActor.GetBuffContainer().GetBuffList()[index];
 
                 if (buff2.GetBuffData().PurgeType == 0)
                 {
@@ -213,7 +213,7 @@ public class PurgeBuff : BuffBase
                 }
 
                 buff2.End();
-                m_targetActor.GetBuffContainer().GetBuffList().RemoveAt(num);
+                m_targetActor.GetBuffContainer().GetBuffList().RemoveAt(index);
                 dropCount++;
             }
 

@@ -71,29 +71,29 @@ public class TouchController : MonoBehaviour
 
 			Touch touch2 = Input.GetTouch(1);
 
-			float num = Vector2.Distance(touch.position, touch2.position);
+			float distance = Vector2.Distance(touch.position, touch2.position);
 
-			// On the first pinch frame the baseline equals the current distance, so num2 is zero
+			// On the first pinch frame the baseline equals the current distance, so change is zero
 			// and the view does not jump.
 			if (!_scaleflag)
 			{
-				lastDis = num;
+				lastDis = distance;
 
 				_scaleflag = true;
 			}
 
-			float num2 = num - lastDis;
+			float change = distance - lastDis;
 
-			lastDis = num;
+			lastDis = distance;
 
-			float num3 = Camera.main.fieldOfView;
+			float fieldOfView = Camera.main.fieldOfView;
 
 			// Spreading the fingers 50 pixels lowers the field of view by 10, which zooms in.
-			num3 -= num2 * 0.2f;
+			fieldOfView -= change * 0.2f;
 
-			num3 = Mathf.Clamp(num3, minFieldOfView, maxFieldOfView);
+			fieldOfView = Mathf.Clamp(fieldOfView, minFieldOfView, maxFieldOfView);
 
-			Camera.main.fieldOfView = num3;
+			Camera.main.fieldOfView = fieldOfView;
 
 		}
 	}

@@ -334,10 +334,10 @@ public class ViewController : MonoBehaviour
     private Vector3 CalculatePoint(Vector2 point)
     {
         Ray ray = Camera.main.ScreenPointToRay(point);
-        float num = 0f;
-        float num2 = (num - ray.origin.y) / ray.direction.y;
-        float x = ray.origin.x + num2 * ray.direction.x;
-        return new Vector3(x, 0f, ray.origin.z + num2 * ray.direction.z);
+        float planeY = 0f;
+        float distance = (planeY - ray.origin.y) / ray.direction.y;
+        float x = ray.origin.x + distance * ray.direction.x;
+        return new Vector3(x, 0f, ray.origin.z + distance * ray.direction.z);
     } 
     #endregion
     #region static method
