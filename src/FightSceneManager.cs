@@ -94,18 +94,18 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 				this.guid.ToString()[3],
 				","
 			});
-			float num = 0f;
-			float num2 = 0f;
+			float sum = 0f;
+			float perSecond = 0f;
 			foreach (FightSceneManager.RecountSkillData current in this.dataDic.Values)
 			{
 				if (current.DamageType == (int)type)
 				{
-					num += current.data;
+					sum += current.data;
 				}
 			}
 			// The per-second rate divides by elapsed time, which is the fixed 300 s limit minus
 			// the time left. With 240 s left, 1200 points over the 60 s elapsed gives 20.
-			num2 = num / (300f - this._manager.FightSceneMgr.GetFightTime());
+			perSecond = sum / (300f - this._manager.FightSceneMgr.GetFightTime());
 			if (type == SkillEnum.DamageType.Hurt)
 			{
 				object obj = text;
@@ -113,9 +113,9 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 				{
 					obj,
 					"        共造成了伤害 :",
-					num,
+					sum,
 					" 点.  DPS :",
-					(float)System.Math.Round((double)num2, 2)
+					(float)System.Math.Round((double)perSecond, 2)
 				});
 			}
 			else if (type == SkillEnum.DamageType.Heal)
@@ -125,9 +125,9 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 				{
 					obj,
 					"        共造成了治疗 :",
-					num,
+					sum,
 					" 点.  HPS :",
-					(float)System.Math.Round((double)num2, 2)
+					(float)System.Math.Round((double)perSecond, 2)
 				});
 			}
 			else if (type == SkillEnum.DamageType.GetHurt)
@@ -137,9 +137,9 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 				{
 					obj,
 					"        共承受了伤害 :",
-					num,
+					sum,
 					" 点.  DPS :",
-					(float)System.Math.Round((double)num2, 2)
+					(float)System.Math.Round((double)perSecond, 2)
 				});
 			}
 			else if (type == SkillEnum.DamageType.GetHeal)
@@ -149,9 +149,9 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 				{
 					obj,
 					"        共被治疗 :",
-					num,
+					sum,
 					" 点.  HPS :",
-					(float)System.Math.Round((double)num2, 2)
+					(float)System.Math.Round((double)perSecond, 2)
 				});
 			}
 			return text;
@@ -162,15 +162,15 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		/// </summary>
 		public float GetTypeSumData(SkillEnum.DamageType type)
 		{
-			float num = 0f;
+			float sum = 0f;
 			foreach (FightSceneManager.RecountSkillData current in this.dataDic.Values)
 			{
 				if (current.DamageType == (int)type)
 				{
-					num += current.data;
+					sum += current.data;
 				}
 			}
-			return num;
+			return sum;
 		}
 	}
 
@@ -1343,17 +1343,17 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		Camera camera = this.m_fight3DCamera;
 		this.myActor.Clear();
 		this.allActor.Clear();
-		bool flag = true;
+		bool allAttackersDead = true;
 		for (int i = 0; i < this.m_attacker.GetActorList().Count; i++)
 		{
 			if (!this.m_attacker.GetActorList()[i].IsDead())
 			{
-				flag = false;
+				allAttackersDead = false;
 				break;
 			}
 		}
 		// When every attacker is dead the camera stays where it is.
-		if (flag)
+		if (allAttackersDead)
 		{
 			return this.m_fight3DCamera.transform.position;
 		}
@@ -1382,9 +1382,9 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		this.allActor.Sort((ActorBase a, ActorBase b) => a.GetPosition().z.CompareTo(b.GetPosition().z));
 		result.x = 8f + 0.53333336f * this.myActor[this.myActor.Count - 1].GetPosition().x;
 		result.y = 8.5f;
-		float num = this.myActor[this.myActor.Count - 1].GetPosition().z - this.allActor[0].GetPosition().z;
-		result.z = this.myActor[this.myActor.Count - 1].GetPosition().z - 15f - Mathf.Max(num - 6f, 0f);
-		float filedOfView = 36f + Mathf.Max(num - 6f, 0f);
+		float spread = this.myActor[this.myActor.Count - 1].GetPosition().z - this.allActor[0].GetPosition().z;
+		result.z = this.myActor[this.myActor.Count - 1].GetPosition().z - 15f - Mathf.Max(spread - 6f, 0f);
+		float filedOfView = 36f + Mathf.Max(spread - 6f, 0f);
 		if (isMove && this.CanCameraMove(result) && !this.m_isShakeCamera)
 		{
 			if (this.m_cameraController != null)
@@ -1456,15 +1456,15 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			if (this.m_updateCount > 30f)
 			{
 				this.m_updateCount = 0;
-				int liveCount = this.GetSideInfo(true).GetLiveCount();
-				if (liveCount == 0)
+				int attackerLiveCount = this.GetSideInfo(true).GetLiveCount();
+				if (attackerLiveCount == 0)
 				{
 					this.SmallFightEnd(FightSceneManager.FightResult.Lost);
 				}
 				else
 				{
-					int liveCount2 = this.GetSideInfo(false).GetLiveCount();
-					if (liveCount2 == 0)
+					int defenderLiveCount = this.GetSideInfo(false).GetLiveCount();
+					if (defenderLiveCount == 0)
 					{
 						this.SmallFightEnd(FightSceneManager.FightResult.Win);
 					}
@@ -1560,11 +1560,11 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		bool result = true;
 		// The line sits at z 5.25 and runs from x −7.56 to 7.56. Dead heroes and non-heroes do not
 		// hold up the interlude.
-		Vector3 vector = new Vector3(-7.56f, 0f, 5.25f);
-		Vector3 vector2 = new Vector3(7.56f, 0f, 5.25f);
+		Vector3 lineStart = new Vector3(-7.56f, 0f, 5.25f);
+		Vector3 lineEnd = new Vector3(7.56f, 0f, 5.25f);
 		foreach (ActorBase current in this.m_attacker.GetActorList())
 		{
-			if (!current.IsDead() && current.IsActorType(ActorType.Hero) && !current.GetController().IsCrossLine(vector, vector2))
+			if (!current.IsDead() && current.IsActorType(ActorType.Hero) && !current.GetController().IsCrossLine(lineStart, lineEnd))
 			{
 				result = false;
 				break;
@@ -1581,10 +1581,10 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 			{
 				current.RecoveryHP();
 				current.ChangeMP(current.GetActorProperty().MPRecover, true);
-				int num = (int)current.GetActorProperty().HPRecover;
-				if (num > 0)
+				int recover = (int)current.GetActorProperty().HPRecover;
+				if (recover > 0)
 				{
-					current.AddHUDText(num, FightHUDText.Type.NormalHeal);
+					current.AddHUDText(recover, FightHUDText.Type.NormalHeal);
 				}
 			}
 		}
@@ -1599,15 +1599,15 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 	{
 		this.m_fr = fr;
 		this.m_isFight = false;
-		bool flag = true;
+		bool isRealEnd = true;
 		if (this.m_fr == FightSceneManager.FightResult.Win)
 		{
-			flag = this.m_fightController.IsRealEndWhenSmallFightWin();
+			isRealEnd = this.m_fightController.IsRealEndWhenSmallFightWin();
 		}
 		// The state is set to End before any callbacks, so UpdateByTime stops the countdown and
 		// the result checks.
 		this.SetFightState(FightSceneManager.FightState.End);
-		if (flag)
+		if (isRealEnd)
 		{
 			AudioMgr.Instance.StopBGMusicFade();
 			if (this.m_isOpenBattle)
@@ -1684,9 +1684,9 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		else if (GlobalValue.ReportType == GameEnum.ReportCalulate.Live)
 		{
 			this.ClearAttacker(true);
-			GameEvent gameEvent2 = new GameEvent();
-			gameEvent2.AddParamData(this.GetSideInfo(true).GetIsAuto());
-			this._fightManager.EventMgr.SendEvent(E_GAME_EVENT.FIGHT_WAITING_INTERLUDE, gameEvent2);
+			GameEvent waitingEvent = new GameEvent();
+			waitingEvent.AddParamData(this.GetSideInfo(true).GetIsAuto());
+			this._fightManager.EventMgr.SendEvent(E_GAME_EVENT.FIGHT_WAITING_INTERLUDE, waitingEvent);
 			this.m_isUpdateActor = false;
 			base.StartCoroutine(this.InterludeWait());
 		}
@@ -1958,8 +1958,8 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 		{
 			return false;
 		}
-		bool flag = ac.CanUseBigSkill();
-		if (flag)
+		bool canUse = ac.CanUseBigSkill();
+		if (canUse)
 		{
 			FightUI.UsingSkill = true;
 			CsharpCallLuaMgr.instance.CallPVE(2);
@@ -2003,23 +2003,23 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 
 	public Transform getNearestObj(List<ActorBase> list, GameObject self)
 	{
-		Transform transform = null;
+		Transform nearest = null;
 		foreach (ActorBase current in list)
 		{
-			Transform transform2 = current.GetController().GetActorRenderer().transform;
-			if (!(transform2 == self.transform) && transform2.gameObject.activeSelf)
+			Transform checkedTransform = current.GetController().GetActorRenderer().transform;
+			if (!(checkedTransform == self.transform) && checkedTransform.gameObject.activeSelf)
 			{
-				if (transform == null)
+				if (nearest == null)
 				{
-					transform = transform2;
+					nearest = checkedTransform;
 				}
-				else if (Vector3.Distance(self.transform.localPosition, transform2.transform.localPosition) < Vector3.Distance(self.transform.localPosition, transform.transform.localPosition))
+				else if (Vector3.Distance(self.transform.localPosition, checkedTransform.transform.localPosition) < Vector3.Distance(self.transform.localPosition, nearest.transform.localPosition))
 				{
-					transform = transform2;
+					nearest = checkedTransform;
 				}
 			}
 		}
-		return transform;
+		return nearest;
 	}
 
 	/// <summary>
@@ -2306,14 +2306,14 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 
 	public bool isAllInSight()
 	{
-		float num = 10f;
-		float num2 = 60f;
+		float marginX = 10f;
+		float marginY = 60f;
 		foreach (Transform transform in this.GetFightGroup().GetComponentInChildren<Transform>())
 		{
 			if (transform.gameObject.activeSelf)
 			{
-				Vector3 vector = UnityEngine.Camera.main.WorldToScreenPoint(transform.position);
-				if (vector.x > Screen.width - num || vector.x < num || vector.y > Screen.height - num2 || vector.y < num2)
+				Vector3 screenPos = UnityEngine.Camera.main.WorldToScreenPoint(transform.position);
+				if (screenPos.x > Screen.width - marginX || screenPos.x < marginX || screenPos.y > Screen.height - marginY || screenPos.y < marginY)
 				{
 					return false;
 				}
@@ -2324,14 +2324,14 @@ public class FightSceneManager : MonoBehaviour, IEventReceiver, IUpdator
 
 	public bool EdgeDetect()
 	{
-		float num = 60f;
-		float num2 = 120f;
+		float edgeX = 60f;
+		float edgeY = 120f;
 		foreach (Transform transform in this.GetFightGroup().GetComponentInChildren<Transform>())
 		{
 			if (transform.gameObject.activeSelf)
 			{
-				Vector3 vector = UnityEngine.Camera.main.WorldToScreenPoint(transform.position);
-				if ((vector.x > Screen.width - num && vector.x < Screen.width) || (vector.x > 0f && vector.x < num) || (vector.y > 0f && vector.y < num2) || (vector.y > Screen.height - num2 && vector.y < Screen.height))
+				Vector3 screenPos = UnityEngine.Camera.main.WorldToScreenPoint(transform.position);
+				if ((screenPos.x > Screen.width - edgeX && screenPos.x < Screen.width) || (screenPos.x > 0f && screenPos.x < edgeX) || (screenPos.y > 0f && screenPos.y < edgeY) || (screenPos.y > Screen.height - edgeY && screenPos.y < Screen.height))
 				{
 					return true;
 				}
