@@ -1160,9 +1160,9 @@ public class SkillCalculater
     /// <returns></returns>
     public static float GetBattleHitRate(Property attackerProperty, Property defenderProperty)
     {
-        // Mathf.Min caps the hit rate at 0.5. Equal levels give min(1, 0.5) = 0.5, and a defender
-        // 20 levels higher gives 0.
-        return Mathf.Min(1 + (attackerProperty.Level - defenderProperty.Level) * 0.05f, 0.5f);
+        // The hit rate never drops below 0.5. Equal levels give 1, and a defender 20 levels higher
+        // gives max(0, 0.5) = 0.5.
+        return Mathf.Max(1 + (attackerProperty.Level - defenderProperty.Level) * 0.05f, 0.5f);
     }
 
     /// <summary>

@@ -215,6 +215,19 @@ public class RulesTests : IDisposable
     }
 
     [Fact]
+    public void ABuffOnAnEnemyOfTheSameLevelLandsAtItsFullProbability()
+    {
+        BattleReportNew report = Fight(1);
+
+        // The swordsman's big skill stuns (400002, probability 1) the enemy it hits: at equal levels the hit rate is 1.
+        var hits = All(report, f => f.SkillResultInfoList).Where(r => r.info.SkillID == 101001101)
+            .SelectMany(r => r.info.SkillResults.Select(h => (r.frame, h.AttackedPlayerUID))).ToList();
+        var stuns = All(report, f => f.BufferReleaseInfoList).Where(b => b.info.BufferID == 400002).ToList();
+        Assert.NotEmpty(hits);
+        Assert.All(hits, h => Assert.Contains(stuns, s => s.frame == h.frame && s.info.TarPlayerUID == h.AttackedPlayerUID));
+    }
+
+    [Fact]
     public void ABuffWhoseStacksAreUsedUpEndsOnceWhenItsContainerTicks()
     {
         BattleReportNew report = Fight(7);
