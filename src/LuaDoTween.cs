@@ -32,10 +32,8 @@ public class LuaDoTween : Singleton<LuaDoTween>
         {
             Sequence sequence = DOTween.Sequence();
             sequence.AppendInterval(interval);
-            // The callback sits right after the opening interval, not at the end. It fires once
-            // the interval has passed, before any of the joined tweens finish, and it fires again
-            // on every loop.
-            sequence.AppendCallback(delegate {
+            // The completion callback fires once the whole sequence, with all its loops, is done.
+            sequence.OnComplete(delegate {
                 if (callback != null)
                     callback.call();
             });
@@ -67,14 +65,13 @@ public class LuaDoTween : Singleton<LuaDoTween>
 
                 if (tween != null)
                 {
-                    // Join starts every group at the same time, after the interval, instead of one
+                    // Every group starts at the same time, after the interval, instead of one
                     // after another. A group whose object index resolves to no object returns null
                     // and adds nothing.
-                    sequence.Join(tween);
+                    sequence.Insert(interval, tween);
                 }
             }
-            // This runs after all appends and joins, so the loop count covers the interval, the
-            // callback and all joined tweens.
+            // This runs after the interval and the tweens are in, so the loop count covers them all.
             sequence.SetLoops(loops);
         }
     }

@@ -131,6 +131,12 @@ namespace DG.Tweening
             s.InsertCallback(s.duration, callback);
             return s;
         }
+
+        public static Sequence Insert(this Sequence s, float atPosition, Tween t)
+        {
+            s.Insert(atPosition, t);
+            return s;
+        }
     }
 
     public static class TweenExtensions

@@ -71,19 +71,21 @@ public class DotweenTests : IDisposable
     }
 
     [Fact]
-    public void SequenceWaitsTheIntervalCallsBackThenMovesItsGroupsTogether()
+    public void SequenceWaitsTheIntervalMovesItsGroupsTogetherThenCallsBackOnceAllItsLoopsAreDone()
     {
         GameObject go = new GameObject("title");
-        Lua(go, "LuaDoTween.DotweenSequence(0.5, 'DOLocalMoveX,' .. h .. ',12,1,0,DOLocalMoveY,' .. h .. ',6,1,0', 1, function() shown = (shown or 0) + 1 end)");
+        Lua(go, "LuaDoTween.DotweenSequence(0.5, 'DOLocalMoveX,' .. h .. ',12,1,0,DOLocalMoveY,' .. h .. ',6,1,0', 2, function() shown = (shown or 0) + 1 end)");
 
         Frames(12);
-        Assert.Equal(0, Calls("shown"));
         Near(Vector3.zero, go.transform.localPosition);
         Frames(18);
-        Assert.Equal(1, Calls("shown"));
         Near(new Vector3(6, 3, 0), go.transform.localPosition);
         Frames(30);
+        Assert.Equal(0, Calls("shown"));
+        Frames(45);
         Near(new Vector3(12, 6, 0), go.transform.localPosition);
+        Assert.Equal(1, Calls("shown"));
+        Frames(30);
         Assert.Equal(1, Calls("shown"));
     }
 
