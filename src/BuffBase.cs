@@ -211,12 +211,15 @@ public class BuffBase : InstanceObject, IComparer
             if (val > m_count) // 大于说明加层数
             {
                 m_count = val;
-                // Clamping here returns before BuffCountChange, so the stored count changes to
-                // MaxStack without effects hearing of it.
+                // A count over MaxStack is clamped; effects hear of it only when the count changed.
                 if (m_count > m_buffData.MaxStack)
                 {
                     m_count = m_buffData.MaxStack;
-                    return;
+                    if (m_count == oldCount)
+                    {
+                        return;
+                    }
+                    OnIncreaseCount();
                 }
                 else
                 {

@@ -247,6 +247,21 @@ public class RulesTests : IDisposable
     }
 
     [Fact]
+    public void ABuffSetPastItsMaxStackHoldsMaxStackAndItsEffectsFollow()
+    {
+        Fight(7);
+        ActorBase survivor = m_manager.FightSceneMgr.GetSideInfo(true).GetAliveActorList()[0];
+        float atk = survivor.GetActorProperty().ATK;
+
+        // As CountToCountBuff sets a buff to the count of the one it watches: 400001 (10% and 20 ATK a stack) holds 3.
+        BuffBase buff = survivor.AddBuff(GameDataManager.GetInstance().GetBuffDataByID(400001), survivor, 1, 10);
+        buff.ChangeCount(5);
+
+        Assert.Equal(3, buff.GetCount());
+        Assert.Equal(atk * 1.331f + 60, survivor.GetActorProperty().ATK, 2);
+    }
+
+    [Fact]
     public void ABuffTicksAtItsFrequencyUntilItEnds()
     {
         BattleReportNew report = Fight(7);
