@@ -581,13 +581,12 @@ public abstract class ActorBase : InstanceObject, IComparable
     }
 
     /// <summary>
-    /// Travel time is distance divided by speed. For example, 6 units at speed 3 takes 2s. The
-    /// compile argument is ignored here: MoveByTime is always called with compile set to true, so
-    /// the move happens even under a CantMove or BeatBack buff.
+    /// Travel time is distance divided by speed. For example, 6 units at speed 3 takes 2s. Only a
+    /// compelled move (compile true) happens under a CantMove or BeatBack buff.
     /// </summary>
     public void MoveBySpeed(Vector3 target, float speed, bool compile = false)
     {
-        MoveByTime(target, Math.Abs(GetController().Get3DDistance(target) / speed), true);
+        MoveByTime(target, Math.Abs(GetController().Get3DDistance(target) / speed), compile);
     }
 
     public void MoveByTime(Vector3 target, float time, bool compile = false)

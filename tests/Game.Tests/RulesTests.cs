@@ -262,6 +262,31 @@ public class RulesTests : IDisposable
     }
 
     [Fact]
+    public void AFighterThatCannotMoveStaysWhereItIsUnlessTheMoveIsCompelled()
+    {
+        Fight(7);
+        ActorBase survivor = m_manager.FightSceneMgr.GetSideInfo(true).GetAliveActorList()[0];
+        Vector3 start = survivor.GetPosition();
+        Vector3 enemy = start + new Vector3(0, 0, -6);
+
+        // A CantMove buff (10103): its AI's move toward an enemy out of reach does not take it there.
+        survivor.AddBuff(new BuffData { ID = 499001, Probability = 1, FunctionType = 10103, Time = 5000, StackType = 2, MaxStack = 1 }, survivor, 1, 10);
+        survivor.MoveBySpeedInCombat(enemy, 6, 2, 4);
+        for (int i = 0; i < 60; i++)
+        {
+            m_manager.UpdateManager(Frame);
+        }
+        Assert.Equal(start, survivor.GetPosition());
+
+        survivor.MoveBySpeed(enemy, 4, true);
+        for (int i = 0; i < 60; i++)
+        {
+            m_manager.UpdateManager(Frame);
+        }
+        Assert.NotEqual(start, survivor.GetPosition());
+    }
+
+    [Fact]
     public void ABuffTicksAtItsFrequencyUntilItEnds()
     {
         BattleReportNew report = Fight(7);
