@@ -328,6 +328,8 @@ public class SocketManager {
                     mReadBufDataReadAvailableSize += availableBytes;
                 } else {
                     CSharpUtils.LogWarning(" some socket rec error occured");
+                    // A zero-byte successful receive means the peer closed the connection.
+                    return -1;
                 }
 
                 // The length prefix counts the whole packet including itself. For example a prefix

@@ -199,6 +199,25 @@ public class NetworkTests : IDisposable
     }
 
     [Fact]
+    public void APeerThatClosesInTheMiddleOfAPacketIsADisconnect()
+    {
+        System.Net.Sockets.TcpListener peer = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        peer.Start();
+        NetCenter net = Singleton<NetCenter>.Instance;
+        net.Connect(AppEngine.GetDomain(), ((IPEndPoint)peer.LocalEndpoint).Port);
+        using (System.Net.Sockets.TcpClient client = peer.AcceptTcpClient())
+        {
+            WaitUntil(() => net.IsConnected);
+            // The header of a 40-byte packet (command 7, action 2) and 4 bytes of its body, then the peer closes.
+            byte[] part = BitConverter.GetBytes(40).Concat(BitConverter.GetBytes(7)).Concat(BitConverter.GetBytes(2)).Concat(new byte[4]).ToArray();
+            client.GetStream().Write(part, 0, part.Length);
+        }
+        peer.Stop();
+
+        WaitUntil(() => !net.IsConnected);
+    }
+
+    [Fact]
     public void LuaHearsOfTheConnectAfterTheLoginIsSentAndMayDisconnectThereAtOnce()
     {
         List<string> faults = new List<string>();
