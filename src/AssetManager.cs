@@ -53,8 +53,12 @@ public class AssetManager : CSingletonMonoBehaviour<AssetManager>
         if (mats && mats.shader != null)
         {
             // The material's shader is swapped for the cached shader of the same name; with no
-            // match it becomes null.
-            mats.shader = FindShader(mats.shader.name);
+            // match it keeps its own.
+            Shader shader = FindShader(mats.shader.name);
+            if (shader != null)
+            {
+                mats.shader = shader;
+            }
         }
     }
 
@@ -199,18 +203,15 @@ public class AssetManager : CSingletonMonoBehaviour<AssetManager>
             }
         };
 
-        // In resource-editor mode neither callback is ever called.
-        if (!CSingletonMonoBehaviour<AppEngine>.Instance.IsResEidtor())
+        // In resource-editor mode too the pool spawns it, reading the prefab from the editor's assets.
+        resName = CSharpUtils.RemoveRelativePath(resName);
+        if(action!= null)
         {
-            resName = CSharpUtils.RemoveRelativePath(resName);
-            if(action!= null)
-            {
-                ResourcePoolManager.GetInstance().SpawnASynchronous(resName, action);
-            }
-            else
-            {
-                ResourcePoolManager.GetInstance().SpawnASynchronous(resName, tempAction);
-            }
+            ResourcePoolManager.GetInstance().SpawnASynchronous(resName, action);
+        }
+        else
+        {
+            ResourcePoolManager.GetInstance().SpawnASynchronous(resName, tempAction);
         }
     }
 

@@ -165,6 +165,10 @@ public class ResourcesTests : IDisposable
             return preloaded, ready, a.name, b.name, c.name, a.activeSelf, pool:GetResourceByID(910000001).Path");
 
         Assert.Equal(new object[] { 1.0, true, "effect_arrow001", "effect_arrow002", "effect_arrow001", true, "prefabs/fight/effect_arrow.prefab" }, r);
+
+        // A Lua asynchronous load by name hears back in the editor too.
+        m_lua.doString("AssetManager.LoadPrefabASyn('effect/effect_arrow', function(go) loaded = go.name end)");
+        Assert.Equal("effect_arrow003", m_lua["loaded"]);
     }
 
     /// <summary>A scene script that counts its starts where Lua can read them.</summary>
