@@ -617,7 +617,7 @@ public partial class FormationController : MonoBehaviour
                         enemyPawn.AddRange(formation.GetController().Pawns);
                         index = enemyPawn.Count - 1;
                         if (enemyPawn.Count == 0)
-                            return;
+                            break;
                     }
                     if (Pawns[i].GetState() == PawnBase.PawnState.Dead)
                         continue;
@@ -630,7 +630,7 @@ public partial class FormationController : MonoBehaviour
                         enemyPawn.RemoveAt(index);
                         index--;
                         if (enemyPawn.Count == 0)
-                            return;
+                            break;
                     }
                     else
                     {
@@ -672,6 +672,7 @@ public partial class FormationController : MonoBehaviour
             if (formation.IsHeroUnit && formation.GetController().GetHero() != null)
             {
                 enemy = formation.GetController().GetHero();
+                PawnBattleWith(m_Hero, enemy, useBig, isAttackBuilding);
             }
             else if (formation.GetController().Pawns.Count > 0)
             {

@@ -731,18 +731,18 @@ public class FormationController : MonoBehaviour {
                     if (index < 0) {//保证输入的目标数量打光
                         list.AddRange(formation.GetController().Pawns);
                         index = list.Count - 1;
-                        if (list.Count == 0) return;
+                        if (list.Count == 0) break;
                     }
                     if (Pawns[i].GetState() == PawnBase.PawnState.Dead) {
                         continue;
                     }
                     // A dead target is dropped and the same attacker is retried (i-- undoes the
-                    // loop step). The method returns once the pool is empty.
+                    // loop step). The soldiers stop once the pool is empty, and the hero still acts.
                     if (list[index].GetState() == PawnBase.PawnState.Dead) {
                         i--;
                         list.RemoveAt(index);
                         index--;
-                        if (list.Count == 0) return;
+                        if (list.Count == 0) break;
                     } else {
                         // A pawn keeps its previous target while that target lives. It is only
                         // reassigned when the old target has died.
@@ -773,6 +773,7 @@ public class FormationController : MonoBehaviour {
             PawnBase fb = null;
             if (formation.IsHeroUnit && formation.GetController().GetHero() != null) {
                 fb = formation.GetController().GetHero();
+                PawnBattleWith(m_Hero, fb, useBig, isAttackBuilding);
             } else if (formation.GetController().Pawns.Count > 0) {
                 if (index < 0) {//保证输入的目标数量打光
                     list.AddRange(formation.GetController().Pawns);

@@ -321,10 +321,10 @@ public class PawnSkillBase
 		{
 			if (m_targetPawn != null)
 				targetPosition = m_targetPawn.GetPosition();
-			else
+			else if (m_pawn.GetFormation().FormationBase.TargetEnemy != null)
 			{
 				// With no target pawn, a hero aims at the enemy hero, or else at the enemy
-				// director position.
+				// director position; with no enemy it keeps its last aim.
 				if(m_pawn.GetFormation().FormationBase.TargetEnemy.GetController().GetHero()!=null)
 				{
 					targetPosition = m_pawn.GetFormation().FormationBase.TargetEnemy.GetController().GetHero().GetPosition();

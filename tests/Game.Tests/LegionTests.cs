@@ -240,6 +240,32 @@ public class LegionTests : IDisposable
     }
 
     [Fact]
+    public void AHeroStrikesTheEnemyHeroOnceItsSoldiersAreGoneAndPlaysItsSkillWithNoEnemyInSight()
+    {
+        SceneManager.LoadScene("LordFight");
+        EngineLoop.Frame();
+        GlobalValue.ReportType = GameEnum.ReportCalulate.OnFight;
+        GlobalValue.BattleType = GameEnum.BattleType.LordBattle;
+        new ClientHandler().InitLegionBattle();
+        HeroData hero = GameDataManager.GetInstance().GetHeroDataByID(101001000);
+        FormationBase ours = new FormationBase(FightManager.GetInstance(), Arms(600001), true);
+        ours.InitFormationTotalPropertyAndPreformance(new List<ArmyController.ArmyData> { new ArmyController.ArmyData(600001, 2) }, hero);
+        FormationBase theirs = new FormationBase(FightManager.GetInstance(), Arms(600001), false);
+        theirs.InitFormationTotalPropertyAndPreformance(new List<ArmyController.ArmyData> { new ArmyController.ArmyData(600001, 2) }, hero);
+        theirs.GetController().Pawns.ForEach(p => p.SetState(PawnBase.PawnState.Dead));
+
+        ours.GetController().BattleWith(theirs);
+
+        // Its soldiers are gone; our hero (in reach) strikes its hero.
+        Assert.True(ours.GetController().GetHero().isPlayingSkill());
+
+        // Their hero, with no enemy in its formation's sight, plays its skill with no target, keeping its aim.
+        PawnBase theirHero = theirs.GetController().GetHero();
+        theirHero.UseSkill();
+        Assert.True(theirHero.isPlayingSkill());
+    }
+
+    [Fact]
     public void AHitOnTheWallIsHalvedWithItsLivingTrapsWhichFallWithIt()
     {
         FightManager manager = Calculating();
