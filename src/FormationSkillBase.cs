@@ -196,7 +196,7 @@ public class FormationSkillBase: InstanceObject
 			FormationSkillResult formationSkillResult = new FormationSkillResult();
 			// The order is: before-buffs, before-events, compute, apply HP, events, after-buffs.
 			// Listeners therefore see results before HP changes and again after.
-			this.CheckBuff(formationSkillResult, BuffEnum.AddTime.BeforeBloodTime);
+			this.CheckBuff(formationSkillResult, BuffEnum.AddTime.BeforeBloodTime, targetList);
 			this.SendSkillEvent(true, formationSkillResult);
 			for(int i = 0; i < targetList.Count; i++)
 			{
@@ -205,7 +205,7 @@ public class FormationSkillBase: InstanceObject
 			this.ChangeHpAll(formationSkillResult, isArrow);
 			this.SendUseHurtSkill();
 			this.SendSkillEvent(false, formationSkillResult);
-			this.CheckBuff(formationSkillResult, BuffEnum.AddTime.AfterBloodTime);
+			this.CheckBuff(formationSkillResult, BuffEnum.AddTime.AfterBloodTime, targetList);
 		}
 	}
 
@@ -303,16 +303,16 @@ public class FormationSkillBase: InstanceObject
 		return formationSkillResult;
 	}
 	
-	public void CheckBuff(FormationSkillResult result, BuffEnum.AddTime currentTime)
+	public void CheckBuff(FormationSkillResult result, BuffEnum.AddTime currentTime, List<FormationBase> targetList)
 	{
 		foreach(var buffID in FormationSkillBase.GetCarryBuffs(this.m_skillData))
 		{
-			this.CheckBuffAdd(buffID, currentTime);
+			this.CheckBuffAdd(buffID, currentTime, targetList);
 		}
 	}
 	
 	// 执行BUFF系统效果
-	public void CheckBuffAdd(int buffID, BuffEnum.AddTime currentTime)
+	public void CheckBuffAdd(int buffID, BuffEnum.AddTime currentTime, List<FormationBase> targetList)
 	{
 		// Negative IDs mark empty buff slots.
 		if(buffID < 0)
@@ -347,7 +347,7 @@ public class FormationSkillBase: InstanceObject
 				switch((BuffEnum.TargetType)buffData.TargetType)
 				{
 				case BuffEnum.TargetType.SkillTarget:
-					foreach(FormationBase target in m_targetList)
+					foreach(FormationBase target in targetList)
 					{
 						target.AddBuff(buffData, m_castActor, 1, 1);
 					}
