@@ -148,6 +148,7 @@ public sealed class WWWEX
             this.WWWHander = new WWW(url);
             this.IsDisposed = false;
             isTimeOut = false;
+            progressLastFrame = 0;
             
         }
         else
