@@ -467,15 +467,15 @@ public partial class Effect : FightObjectRenderer
             return;
         }
 
-        // Set first so the Resume below and any re-entrant calls from m_onEnd return early.
+        // Animators are restored to speed 1 before pooling so the next user does not get a frozen
+        // effect; Resume returns early once m_isDestroy is set.
+        Resume();
+
+        // Set before m_onEnd so any re-entrant calls from it return early.
         m_isDestroy = true;
         m_fadeStart = false;
         m_updatedFadeTime = 0;
 
-        
-        // Animators are restored to speed 1 before pooling so the next user does not get a frozen
-        // effect.
-        Resume();
 
         if (m_pawnBase != null)
         {
