@@ -129,7 +129,11 @@ public partial class ResourcePoolManager : MonoBehaviour,IEventReceiver,IUpdator
     {
 
         // GameResource wrappers are created lazily per name and cached for the life of the
-        // manager.
+        // manager; the null name of an unknown ID gets none.
+        if (name == null)
+        {
+            return null;
+        }
         if (!m_resources.ContainsKey(name))
         {
             ResourceData resourceData = GetResourceByName(name);
