@@ -476,7 +476,6 @@ public partial class Effect : FightObjectRenderer
         m_fadeStart = false;
         m_updatedFadeTime = 0;
 
-
         if (m_pawnBase != null)
         {
             // Keeps the formation's live effect count in step; each effect bound to a pawn
