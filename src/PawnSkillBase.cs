@@ -678,8 +678,7 @@ public class PawnSkillBase
 			{
 				EffectDelay data = new EffectDelay();
 
-				// Delays are used raw, without dividing by calculateBase.
-				data.m_delayTime = m_data.HitEffectDelay[i];
+				data.m_delayTime = m_data.HitEffectDelay[i] / SkillCalculater.calculateBase;
 
 				int hitEffectId = m_data.HitEffect[i];
 				// Hit effects land on the target formation's centre and copy the caster's

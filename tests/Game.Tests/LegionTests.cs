@@ -248,6 +248,9 @@ public class LegionTests : IDisposable
         GlobalValue.BattleType = GameEnum.BattleType.LordBattle;
         new ClientHandler().InitLegionBattle();
         HeroData hero = GameDataManager.GetInstance().GetHeroDataByID(101001000);
+        // Its strike shows a hit effect 300 thousandths of a second after the blow.
+        FormationSkillData strike = GameDataManager.GetInstance().GetFormationSkillDataById(hero.LSkill0);
+        (strike.HitEffect, strike.HitEffectDelay) = (new[] { 910000002 }, new[] { 300f });
         FormationBase ours = new FormationBase(FightManager.GetInstance(), Arms(600001), true);
         ours.InitFormationTotalPropertyAndPreformance(new List<ArmyController.ArmyData> { new ArmyController.ArmyData(600001, 2) }, hero);
         FormationBase theirs = new FormationBase(FightManager.GetInstance(), Arms(600001), false);
@@ -258,6 +261,10 @@ public class LegionTests : IDisposable
 
         // Its soldiers are gone; our hero (in reach) strikes its hero.
         Assert.True(ours.GetController().GetHero().isPlayingSkill());
+
+        for (int i = 0; i < 10; i++) ours.GetController().UpdateByTime(0.1f);
+        (strike.HitEffect, strike.HitEffectDelay) = (null, null);
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<Effect>(), e => e.name.StartsWith("effect_hit"));
 
         // Their hero, with no enemy in its formation's sight, plays its skill with no target, keeping its aim.
         PawnBase theirHero = theirs.GetController().GetHero();
