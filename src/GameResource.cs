@@ -261,7 +261,8 @@ public class GameResource
             }
         }
 
-        ret = Spawn();
+        // A prefab that cannot be found makes no pool, so the caller gets nothing.
+        ret = m_pool != null ? Spawn() : null;
         return ret;
     }
 

@@ -178,9 +178,8 @@ public partial class ResourcePoolManager : MonoBehaviour,IEventReceiver,IUpdator
     {
         GameObject go = null;
         GameResource gameResource = GetGameResource(name);
-        if (gameResource != null)
+        if (gameResource != null && (go = gameResource.SpawnSynchronous()) != null)
         {
-            go = gameResource.SpawnSynchronous();
             // Scale is reset because pooled instances can return with the scale from their last
             // use.
             go.transform.localScale = Vector3.one;

@@ -242,9 +242,8 @@ public class ResourcePoolManager : MonoBehaviour, IEventReceiver, IUpdator
     {
         GameObject go = null;
         GameResource gameResource = GetGameResource(name);
-        if (gameResource != null)
+        if (gameResource != null && (go = gameResource.SpawnSynchronous()) != null)
         {
-            go = gameResource.SpawnSynchronous();
             // The scale is reset and the object moved under the hidden cache parent, so callers
             // must reparent and activate it themselves.
             go.transform.localScale = Vector3.one;

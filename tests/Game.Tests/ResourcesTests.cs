@@ -139,13 +139,15 @@ public class ResourcesTests : IDisposable
             pool:SpawnResourceAsynchronous(1, function(go) spark = go.name end)
             pool:SpawnResourceAsynchronous(2, function(go) smoke = go == nil end)
             AssetManager.PreloadResource({ 'spark', 'fog' }, function() byName = true end)
-            unknown = pool:SpawnResourceSynchronous(3) == nil");
+            unknown = pool:SpawnResourceSynchronous(3) == nil
+            smokeNow = pool:SpawnResourceSynchronous(2) == nil");
 
         Assert.Equal(true, m_lua["preloaded"]);
         Assert.Equal("spark001", m_lua["spark"]);
         Assert.Equal(true, m_lua["smoke"]);
         Assert.Equal(true, m_lua["byName"]);
         Assert.Equal(true, m_lua["unknown"]);
+        Assert.Equal(true, m_lua["smokeNow"]);
     }
 
     [Fact]
