@@ -223,8 +223,9 @@ public class CCombineMesh
 
         for (int i = 0; i < _meshRendererList.Count; i++)
         {
-            // Objects named "Player" are left out of the atlas and the merge.
-            if (_meshRendererList[i].gameObject.name.Equals("Player"))
+            // Objects named "Player", and those without a mesh filter or renderer, are left out
+            // of the atlas and the merge.
+            if (!_meshRendererList[i] || !_meshList[i] || _meshRendererList[i].gameObject.name.Equals("Player"))
             {
                 continue;
             }
@@ -264,7 +265,7 @@ public class CCombineMesh
         //直接从子节点数组遍历
         for (int i = 0; i < _meshList.Count; i++)
         {
-            if (_meshList[i].gameObject.name.Equals("Player"))
+            if (!_meshRendererList[i] || !_meshList[i] || _meshList[i].gameObject.name.Equals("Player"))
             {
                 continue;
             }
